@@ -1,0 +1,13 @@
+namespace FenleRel.Image;
+
+/// <summary>
+/// Shares the plateau histogram settings used as the base stage of this mode.
+/// </summary>
+public struct DdeSettings
+{
+    public ColorDistributionMode Mode;
+    public PlateauHistogramEqSettings PlateauHistogramEqSettings; 
+    public Single DetailToBackground;
+    public Single SmoothingFactor;
+    public Single DetailHeadroom;
+}

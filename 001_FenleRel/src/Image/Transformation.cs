@@ -1,0 +1,13 @@
+using FenleRel.Live;
+
+namespace FenleRel.Image;
+
+/// <summary>
+/// Carries no fields yet; instances only pass through the fusion getters and setters.
+/// </summary>
+public class Transformation
+{
+    public Transformation()
+    {
+    }
+}

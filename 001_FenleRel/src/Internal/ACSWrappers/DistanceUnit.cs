@@ -1,0 +1,11 @@
+namespace FenleRel.Internal.ACSWrappers
+{
+    /// <summary>
+    /// Units for distance values.
+    /// </summary>
+    public enum DistanceUnit
+    {
+        Meter,
+        Feet,
+    };
+}

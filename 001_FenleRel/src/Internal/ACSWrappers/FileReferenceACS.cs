@@ -1,0 +1,89 @@
+using FenleRel.Exceptions;
+using FenleRel.Internal.DllImport.Live;
+using FenleRel.Internal.Utils;
+using System;
+using System.Runtime.Intrinsics.Arm;
+
+namespace FenleRel.Internal.ACSWrappers
+{
+    /// <summary>
+    /// Represents a wrapper of the native ACS_FileReference that exposes managed-type methods for usage in C#.
+    /// </summary>
+    public class FileReferenceACS : DisposableObject
+    {
+        /// <summary>
+        /// This pointer also serves as the hash code, so it must not change over the object's
+        /// lifetime.
+        /// </summary>
+        internal readonly nint NativeReference;
+
+        /// <summary>
+        /// When true, the native reference belongs to someone else and dispose leaves it alone.
+        /// </summary>
+        private readonly bool borrowed;
+
+        internal FileReferenceACS(int location, string path)
+        {
+            NativeReference = ImporterImport.ACS_FileReference_alloc( location, path.ToUtf8CString() );
+            ErrorException.CheckExceptionStatus();
+            borrowed = false;
+        }
+
+        internal FileReferenceACS( nint reference, bool wasBorrowed )
+        {
+            this.borrowed = wasBorrowed;
+            NativeReference = reference;
+        }
+
+        internal static FileReferenceACS Copy(FileReferenceACS fileReference)
+        {
+            // A copy is owned by the new wrapper and freed when it is disposed.
+            var res= new FileReferenceACS(ImporterImport.ACS_FileReference_copy(fileReference.NativeReference),false );
+            ErrorException.CheckExceptionStatus();
+            return res;
+        }
+
+        internal Location GetLocation()
+        {
+            var res= ImporterImport.ACS_FileReference_getLocation( NativeReference );
+            ErrorException.CheckExceptionStatus();
+            return (Location)res;
+        }
+
+        internal String GetPath()
+        {
+            var res= CStringMarshaler.ToString( ImporterImport.ACS_FileReference_getPath( NativeReference ) );
+            ErrorException.CheckExceptionStatus();
+            return res;
+        }
+
+        public override bool Equals( object obj )
+        {
+            if ( obj is not FileReferenceACS fileReftoCompare )
+            {
+                return false;
+            }
+            // Equality is decided by the native comparison, not by pointer identity.
+            var res= ImporterImport.ACS_FileReference_equal( NativeReference, fileReftoCompare.NativeReference );
+            ErrorException.CheckExceptionStatus();
+            return res;
+
+        }
+
+        public override int GetHashCode()
+        {
+            // The pointer is truncated to int. Two references that are equal natively but are
+            // different objects can hash differently.
+            return (int)this.NativeReference;
+        }
+
+        protected override void DisposeUnmanagedResources()
+        {
+            // Only references this wrapper allocated or copied are freed.
+            if( !borrowed )
+            {
+                ImporterImport.ACS_FileReference_free( NativeReference );
+            }
+        }
+    }
+}

@@ -1,0 +1,81 @@
+using FenleRel.Exceptions;
+using FenleRel.Internal.DllImport.Live;
+using FenleRel.Internal.Utils;
+using System;
+using System.Runtime.Intrinsics.Arm;
+
+namespace FenleRel.Internal.ACSWrappers
+{
+    /// <summary>
+    /// Represents a wrapper of the native ACS_FolderReference that exposes managed-type methods for usage in C#.
+    /// </summary>
+    internal class FolderReferenceACS : DisposableObject
+    {
+        internal readonly nint NativeReference;
+
+        /// <summary>
+        /// When true, dispose does not free the native reference. The path-based constructor leaves
+        /// it false, so it owns what it allocates.
+        /// </summary>
+        private readonly bool isBorrowed;
+
+        public FolderReferenceACS(int location, string path)
+        {
+            NativeReference = ImporterImport.ACS_FolderReference_alloc( location, path.ToUtf8CString() );
+            ErrorException.CheckExceptionStatus();
+        }
+
+        public FolderReferenceACS(nint reference,bool isBorrowed)
+        {
+            NativeReference = reference;
+            this.isBorrowed = isBorrowed;
+        }
+
+        internal static FolderReferenceACS Copy(FolderReferenceACS folderReference)
+        {
+            var res= new FolderReferenceACS( ImporterImport.ACS_FolderReference_copy(folderReference.NativeReference) ,false);
+            ErrorException.CheckExceptionStatus();
+            return res;
+        }
+
+        internal Location GetLocation()
+        {
+            var res= ImporterImport.ACS_FolderReference_getLocation( NativeReference );
+            ErrorException.CheckExceptionStatus();
+            return (Location)res;
+        }
+
+        internal String GetPath()
+        {
+            var res= CStringMarshaler.ToString( ImporterImport.ACS_FolderReference_getPath( NativeReference ) );
+            ErrorException.CheckExceptionStatus();
+            return res;
+        }
+
+        public override bool Equals( object obj )
+        {
+            if ( obj is not FolderReferenceACS fileReftoCompare )
+            {
+                return false;
+            }
+            // Equality is decided by the native comparison.
+            var res= ImporterImport.ACS_FolderReference_equal( NativeReference, fileReftoCompare.NativeReference );
+            ErrorException.CheckExceptionStatus();
+            return res;
+
+        }
+
+        public override int GetHashCode()
+        {
+            // Hashes on the pointer value, truncated to int.
+            return (int)NativeReference;
+        }
+
+        protected override void DisposeUnmanagedResources()
+        {
+            // Only references this wrapper owns are freed.
+            if(!isBorrowed)
+            ImporterImport.ACS_FolderReference_free( NativeReference );
+        }
+    }
+}

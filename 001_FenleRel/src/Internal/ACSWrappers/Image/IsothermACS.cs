@@ -1,0 +1,95 @@
+using FenleRel.Exceptions;
+using FenleRel.Internal.DllImport.Image;
+
+namespace FenleRel.Internal.ACSWrappers.Image;
+
+/// <summary>
+/// Thin view over a native list of colours.
+/// </summary>
+internal class ListYcbcr
+{
+    private readonly nint nativeReference;
+
+    /// <summary>
+    /// The native size is unsigned and is cast to int. A count above int.MaxValue would wrap to a
+    /// negative number.
+    /// </summary>
+    internal int Size()
+    {
+        var qrt =
+            (int)IsothermImport.ACS_ListYcbcr_size(nativeReference);
+        ErrorException.CheckExceptionStatus();
+        return qrt;
+    }
+}
+
+/// <summary>
+/// Non-owning view of one native isotherm. It has no dispose step, so the handle's lifetime belongs
+/// to the collection it came from.
+/// </summary>
+internal class IsothermACS
+{
+    internal readonly nint nativeReference;
+
+    internal IsothermACS(nint isotherms)
+    {
+        nativeReference = isotherms;
+    }
+
+    /// <summary>
+    /// The id is cast from the native unsigned value to int, the same width IsothermsACS.Find and
+    /// Remove take.
+    /// </summary>
+    internal int GetId()
+    {
+        var qrt =
+            (int)IsothermImport.ACS_Isotherm_getId(nativeReference);
+        ErrorException.CheckExceptionStatus();
+        return qrt;
+    }
+
+    internal void SetFillMode(Ycbcr[] palette)
+    {
+        // Only the fill-mode type is set here, and the value union is left at its default.
+        var fillMode = new IsothermImport.ACS_Isotherm_FillMode()
+        {
+            type = (int)ACS_FillModes.ACS_FillModes_palette
+        };
+        IsothermImport.ACS_Isotherm_setFillMode(nativeReference, ref fillMode);
+        ErrorException.CheckExceptionStatus();
+    }
+
+    internal void SetFillMode(BlendedColor blendedColor)
+    {
+        // The blended colour goes into the union's colour member. The type field set below tells
+        // the native side which member to read.
+        var union = new IsothermImport.ACS_FillModeType
+        {
+            color = new IsothermImport.ACS_FillMode_BlendedColor()
+            {
+                blendingMode = (int)blendedColor.mode,
+                color = blendedColor.color
+            }
+        };
+        // The type must match the union member that was filled, or the native side reads the wrong
+        // layout.
+        var fillMode = new IsothermImport.ACS_Isotherm_FillMode()
+        {
+            type = (int)ACS_FillModes.ACS_FillModes_blendedColor,
+            value = union
+        };
+        IsothermImport.ACS_Isotherm_setFillMode(nativeReference, ref fillMode);
+        ErrorException.CheckExceptionStatus();
+    }
+
+
+    /// <summary>
+    /// The numeric values must stay equal to the native fill-mode codes, because they are passed
+    /// across as raw ints.
+    /// </summary>
+    internal enum ACS_FillModes
+    {
+        ACS_FillModes_blendedColor = 0,
+        ACS_FillModes_palette = 1
+    }
+}

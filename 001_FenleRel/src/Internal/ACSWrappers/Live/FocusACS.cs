@@ -1,0 +1,236 @@
+using FenleRel.Exceptions;
+using FenleRel.Internal.DllImport.Live;
+using FenleRel.Internal.DllImport.Tools;
+
+namespace FenleRel.Internal.ACSWrappers.Live;
+
+/// <summary>
+/// Wraps focus control on a remote control handle it does not own. Each command comes as a blocking
+/// call and as a callback pair.
+/// </summary>
+internal class FocusACS
+{
+    readonly nint nativeRemoteControl;
+
+    internal FocusACS(nint remote)
+    {
+        nativeRemoteControl = remote;
+    }
+
+    internal void DoAutoFocus()
+    {
+        // The sync result is discarded. Only a pending native exception status reports failure.
+        FocusImport.ACS_Remote_Focus_autofocus_executeSync(nativeRemoteControl);
+        ErrorException.CheckExceptionStatus();
+    }
+
+    internal void DoAutoFocus(Action onCompletion, Action<Exception> onError)
+    {
+        FocusImport.ACS_Remote_Focus_autofocus_execute(nativeRemoteControl, PropertyACS.wrapOnCompletion(onCompletion), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        ErrorException.CheckExceptionStatus();
+    }
+
+    /// <summary>
+    /// Starts moving the focus distance and keeps going until DistanceStop is called.
+    /// </summary>
+    internal void DistanceStartIncrease(FocusSpeed speed)
+    {
+        FocusImport.ACS_Remote_Focus_distanceStartIncrease_executeSync(nativeRemoteControl, speed);
+        ErrorException.CheckExceptionStatus();
+    }
+
+    internal void DistanceStartIncrease(FocusSpeed speed, Action onCompletion, Action<Exception> onError)
+    {
+        // The async variant takes the speed after the callbacks and context, not before them as
+        // the sync variant does.
+        FocusImport.ACS_Remote_Focus_distanceStartIncrease_execute(
+                nativeRemoteControl, PropertyACS.wrapOnCompletion(onCompletion), PropertyACS.wrapOnError(onError), PropertyACS.NoContext, speed
+            );
+        ErrorException.CheckExceptionStatus();
+    }
+
+    internal void DistanceStartDecrease(FocusSpeed speed)
+    {
+        FocusImport.ACS_Remote_Focus_distanceStartDecrease_executeSync(nativeRemoteControl, speed);
+        ErrorException.CheckExceptionStatus();
+    }
+
+    internal void DistanceStartDecrease(FocusSpeed speed, Action onCompletion, Action<Exception> onError)
+    {
+        FocusImport.ACS_Remote_Focus_distanceStartDecrease_execute(
+                nativeRemoteControl, PropertyACS.wrapOnCompletion(onCompletion), PropertyACS.wrapOnError(onError), PropertyACS.NoContext, speed
+            );
+        ErrorException.CheckExceptionStatus();
+    }
+
+    internal void DistanceStop()
+    {
+        FocusImport.ACS_Remote_Focus_distanceStop_executeSync(nativeRemoteControl);
+        ErrorException.CheckExceptionStatus();
+    }
+
+    internal void DistanceStop(Action onCompletion, Action<Exception> onError)
+    {
+        FocusImport.ACS_Remote_Focus_distanceStop_execute(nativeRemoteControl, PropertyACS.wrapOnCompletion(onCompletion), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        ErrorException.CheckExceptionStatus();
+    }
+
+    internal double GetDistance()
+    {
+        var doubleProperty = DistanceProperty();
+
+        // Reads the native double property directly instead of going through
+        // PropertyACS.GetDoubleSync, and checks the status afterwards.
+        var distance = PropertyImport.ACS_Property_Double_getSync(doubleProperty);
+        ErrorException.CheckExceptionStatus();
+
+        return distance;
+    }
+
+    internal unsafe void GetDistance(Action<double> onReceived, Action<Exception> onError)
+    {
+        var doubleProperty = DistanceProperty();
+
+        PropertyImport.ACS_Property_Double_get(doubleProperty, PropertyACS.wrapOnReceived(onReceived), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        ErrorException.CheckExceptionStatus();
+    }
+
+    internal void SetDistance(double newValue)
+    {
+        var doubleProperty = DistanceProperty();
+
+        PropertyImport.ACS_Property_Double_setSync(doubleProperty, newValue);
+        ErrorException.CheckExceptionStatus();
+    }
+
+    internal void SetDistance(double newValue, Action onCompletion, Action<Exception> onError)
+    {
+        var doubleProperty = DistanceProperty();
+
+        PropertyImport.ACS_Property_Double_set(doubleProperty, newValue, PropertyACS.wrapOnCompletion(onCompletion), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        ErrorException.CheckExceptionStatus();
+    }
+
+    internal unsafe void SubscribeDistance(Action<double> onReceived)
+    {
+        var doubleProperty = DistanceProperty();
+
+        PropertyACS.SubscribeDouble(doubleProperty, onReceived);
+
+        return;
+    }
+
+    /// <summary>
+    /// Unsubscribes with the int routine even though the subscription went through SubscribeDouble.
+    /// </summary>
+    internal void UnsubscribeDistance() => PropertyACS.UnsubscribeInt(DistanceProperty());
+
+    internal FocusCalculationMethod GetCalculationMethod()
+    {
+        var intProperty = CalculationMethodProperty();
+
+        var method = PropertyImport.ACS_Property_Int_getSync(intProperty);
+        ErrorException.CheckExceptionStatus();
+
+        // The cast does not validate. An int with no matching FocusCalculationMethod member comes
+        // back as an unnamed enum value.
+        return (FocusCalculationMethod)method;
+    }
+
+    internal unsafe void GetCalculationMethod(Action<FocusCalculationMethod> onReceived, Action<Exception> onError)
+    {
+        var intProperty = CalculationMethodProperty();
+
+        // The adapter converts the native int into the enum inside the callback, with no range
+        // check.
+        PropertyImport.ACS_Property_Int_get(intProperty, PropertyACS.wrapOnReceived(onReceived, (value) => (FocusCalculationMethod)value), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        ErrorException.CheckExceptionStatus();
+    }
+
+    internal void SetCalculationMethod(FocusCalculationMethod newValue)
+    {
+        var intProperty = CalculationMethodProperty();
+
+        // The enum is written as its underlying int, so its values must match the native
+        // numbering.
+        PropertyImport.ACS_Property_Int_setSync(intProperty, (int)newValue);
+        ErrorException.CheckExceptionStatus();
+    }
+
+    internal void SetCalculationMethod(FocusCalculationMethod newValue, Action onCompletion, Action<Exception> onError)
+    {
+        var intProperty = CalculationMethodProperty();
+
+        PropertyImport.ACS_Property_Int_set(intProperty, (int)newValue, PropertyACS.wrapOnCompletion(onCompletion), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        ErrorException.CheckExceptionStatus();
+    }
+
+    internal int GetPosition()
+    {
+        var intProperty = PositionProperty();
+
+        var position = PropertyImport.ACS_Property_Int_getSync(intProperty);
+        ErrorException.CheckExceptionStatus();
+
+        return position;
+    }
+
+    internal unsafe void GetPosition(Action<int> onReceived, Action<Exception> onError)
+    {
+        var intProperty = PositionProperty();
+
+        PropertyImport.ACS_Property_Int_get(intProperty, PropertyACS.wrapOnReceived(onReceived, PropertyACS.IdentityAdapter<int>), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        ErrorException.CheckExceptionStatus();
+    }
+
+    internal void SetPosition(int newValue)
+    {
+        var intProperty = PositionProperty();
+
+        PropertyImport.ACS_Property_Int_setSync(intProperty, newValue);
+        ErrorException.CheckExceptionStatus();
+    }
+
+    internal void SetPosition(int newValue, Action onCompletion, Action<Exception> onError)
+    {
+        var intProperty = PositionProperty();
+
+        PropertyImport.ACS_Property_Int_set(intProperty, newValue, PropertyACS.wrapOnCompletion(onCompletion), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        ErrorException.CheckExceptionStatus();
+    }
+
+    internal unsafe void SubscribePosition(Action<int> onReceived)
+    {
+        var intProperty = PositionProperty();
+
+        PropertyACS.SubscribeInt(intProperty, onReceived);
+
+        return;
+    }
+
+    internal void UnsubscribePosition() => PropertyACS.UnsubscribeInt(PositionProperty());
+
+    nint DistanceProperty()
+    {
+        nint nativeProperty = FocusImport.ACS_Remote_Focus_distance(nativeRemoteControl);
+        ErrorException.CheckExceptionStatus();
+
+        return nativeProperty;
+    }
+
+    nint PositionProperty()
+    {
+        nint nativeProperty = FocusImport.ACS_Remote_Focus_position(nativeRemoteControl);
+        ErrorException.CheckExceptionStatus();
+
+        return nativeProperty;
+    }
+
+    nint CalculationMethodProperty()
+    {
+        nint nativeProperty = FocusImport.ACS_Remote_Focus_calculationMethod(nativeRemoteControl);
+        ErrorException.CheckExceptionStatus();
+
+        return nativeProperty;
+    }
+}

@@ -1,0 +1,12 @@
+namespace FenleRel.Internal.ACSWrappers.Live
+{
+    /// <summary>
+    /// Values from 0 must match native codes.
+    /// </summary>
+    internal enum RemoteMeasurementValueType
+    {
+        Average = 0,
+        Min,
+        Max
+    }
+}

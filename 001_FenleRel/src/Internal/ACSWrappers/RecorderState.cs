@@ -1,0 +1,12 @@
+namespace FenleRel.Internal.ACSWrappers
+{
+    /// <summary>
+    /// Recorder states.
+    /// </summary>
+    public enum RecorderState
+    {
+        Stopped,
+        Paused,
+        Recording
+    }
+}

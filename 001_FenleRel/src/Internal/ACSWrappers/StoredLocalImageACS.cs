@@ -1,0 +1,40 @@
+using FenleRel.Exceptions;
+using FenleRel.Internal.DllImport.Image;
+using FenleRel.Internal.Utils;
+
+namespace FenleRel.Internal.ACSWrappers;
+
+internal class StoredLocalImageACS : DisposableObject
+{
+    private readonly nint nativeImage;
+
+    internal StoredLocalImageACS(nint image)
+    {
+        nativeImage = image;
+    }
+
+    /// <summary>
+    /// The path string is copied into managed memory, so it stays usable after this wrapper is
+    /// disposed.
+    /// </summary>
+    internal string GetThermalImage()
+    {
+        var image = CStringMarshaler.ToString(StoredImageImport.ACS_StoredLocalImage_getThermalImage(nativeImage));
+        ErrorException.CheckExceptionStatus();
+        return image;
+    }
+
+    internal string GetVisualImage()
+    {
+        var image = CStringMarshaler.ToString(StoredImageImport.ACS_StoredLocalImage_getVisualImage(nativeImage));
+        ErrorException.CheckExceptionStatus();
+        return image;
+    }
+
+    protected override void DisposeUnmanagedResources()
+    {
+        StoredImageImport.ACS_StoredLocalImage_free(nativeImage);
+
+        base.DisposeUnmanagedResources();
+    }
+}

@@ -1,0 +1,12 @@
+namespace FenleRel.Internal.ACSWrappers
+{
+    /// <summary>
+    /// Temperature display units.
+    /// </summary>
+    public enum TemperatureUnit
+    {
+        Celsius,
+        Fahrenheit,
+        Kelvin
+    }
+}

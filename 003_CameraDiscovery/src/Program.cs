@@ -1,0 +1,20 @@
+using System;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Declarations for the user32 window-state and foreground calls. All of them are private.
+/// </summary>
+internal sealed class WindowNativeMethods
+{
+    [DllImport("user32.dll", EntryPoint = "IsIconic")]
+    private static extern bool IsIconic(IntPtr hWnd);
+
+    [DllImport("user32.dll", EntryPoint = "ShowWindow")]
+    private static extern int ShowWindow(IntPtr hwnd, uint nCmdShow);
+
+    [DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
+    private static extern bool SetForegroundWindow(IntPtr hWnd);
+
+    [DllImport("user32.dll", EntryPoint = "GetForegroundWindow")]
+    private static extern IntPtr GetForegroundWindow();
+}
