@@ -1,0 +1,9 @@
+namespace Valvobex.Cronos.DeviceProtocols.Common
+{
+    public enum DeviceCommandPriority
+    {
+        LOW,
+        NORMAL,
+        HIGH
+    }
+}
