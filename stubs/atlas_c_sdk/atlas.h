@@ -1,0 +1,92 @@
+/* Stand-in for the native camera library atlas_c_sdk (not the real library): declarations shared by
+ * the stand-in's files. It emulates one camera in memory; layouts follow FenleRel's C# declarations. */
+#ifndef ATLAS_STANDIN_H
+#define ATLAS_STANDIN_H
+
+#include <stdbool.h>
+#include <stddef.h>
+#include <stdint.h>
+
+typedef struct { int32_t code; void *category; } ACS_Error;
+typedef struct { double value; int32_t unit; int32_t state; } ThermalValue;
+typedef struct { ThermalValue min, max; } TemperatureRange;
+typedef struct { int32_t tm_sec, tm_min, tm_hour, tm_mday, tm_mon, tm_year, tm_wday, tm_yday, tm_isdst; } Tm;
+typedef struct { int32_t min, max; uint8_t isAutoRange; int32_t rangeID; } FireCameraTemperatureRange;
+typedef struct { int32_t x, y, width, height; } Rectangle;
+typedef struct { int32_t x, y; } Point;
+typedef struct { int32_t x, y, radius; } Circle;
+typedef struct { int32_t coordinate, orientation; } Line;
+typedef struct { char *chars; } ACS_String;
+
+typedef void (*ACS_OnCompletion)(void *context);
+typedef void (*ACS_OnError)(ACS_Error error, void *context);
+
+/* Codes are FenleRel's ErrorCondition values. */
+enum { ERR_OK = 0, ERR_NOT_CONNECTED = 4, ERR_CANCELED = 12, ERR_ALREADY_SCANNING = 14, ERR_INVALID_IMAGE = 15,
+       ERR_PROPERTY_NOT_SUPPORTED = 16, ERR_READONLY = 17, ERR_INVALID_PROPERTY_STATE = 21, ERR_INVALID_FILE_FORMAT = 30,
+       ERR_INTERNAL = 33, ERR_UNKNOWN = 34 };
+enum { LOG_OFF = 0, LOG_ERROR, LOG_WARN, LOG_INFO, LOG_DEBUG, LOG_TRACE };
+enum { UNIT_CELSIUS = 0, UNIT_FAHRENHEIT, UNIT_KELVIN };
+enum { IFACE_USB = 1, IFACE_NETWORK = 2, IFACE_EMULATOR = 8 };
+
+/* Last error of the calling thread: acs_ok clears it, acs_fail sets it (and logs it). */
+void acs_ok(void);
+void acs_fail(int32_t code, const char *fmt, ...);
+ACS_Error acs_error(int32_t code, const char *fmt, ...);
+ACS_Error acs_last(void);
+/* Reports the last error through onError and clears it: one callback per request. */
+void acs_report(ACS_OnError onError, void *context);
+void acs_log(int level, const char *fmt, ...);
+
+/* Live handles: a freed or unknown handle is refused with an error. */
+void *handle_new(const char *kind, size_t size);
+bool handle_ok(const void *handle, const char *kind);
+bool handle_free(void *handle, const char *kind);
+
+char *str_dup(const char *s);
+ACS_String *acs_string(const char *s);
+void ACS_String_free(ACS_String *s);
+
+/* The emulated camera. */
+typedef struct {
+    char model[32];
+    char serial[32];
+    bool connected;
+    bool up;
+    void *remote; /* the remote control handle of the connected client */
+} Device;
+Device *device(void);
+bool device_connected(void); /* sets NotConnected when not */
+bool remote_ok(const void *remote); /* a valid remote control of a connected camera */
+
+/* Properties: one generic record per named setting of the emulated camera. */
+typedef enum { P_INT, P_DOUBLE, P_BOOL, P_STRING, P_TM, P_THERMAL, P_TRANGE, P_FCRANGE, P_RECT, P_POINT,
+               P_CIRCLE, P_LINE, P_PTR } PropType;
+typedef union {
+    int32_t i; double d; uint8_t b; ACS_String *s; Tm tm; ThermalValue tv; TemperatureRange tr;
+    FireCameraTemperatureRange fr; Rectangle rect; Point pt; Circle circle; Line line; void *p;
+} PropValue;
+typedef struct Property {
+    const char *name;
+    PropType type;
+    PropValue value, initial;
+    bool readOnly;
+    void *subscriber, *subscriberContext;
+    void (*onChange)(struct Property *); /* called after a set */
+    struct Property *next;
+} Property;
+/* Finds the camera's property of that name, creating it with its default on first use. */
+Property *prop(const char *name, PropType type, PropValue initial);
+Property *prop_int(const char *name, int32_t initial);
+Property *prop_double(const char *name, double initial);
+Property *prop_bool(const char *name, bool initial);
+Property *prop_string(const char *name, const char *initial);
+void prop_set(Property *p, PropValue v); /* stores and notifies the subscriber */
+void props_reset(void);                  /* factory defaults */
+
+/* The stand-in's thermal image files (thermal_file.c): ASCII PGM "P2", values in hundredths of a kelvin.
+ * read allocates *kelvin (free it); both set the last error on failure. */
+bool thermal_file_read(const char *path, int *width, int *height, double **kelvin);
+bool thermal_file_write(const char *path, int width, int height, const double *kelvin);
+
+#endif
