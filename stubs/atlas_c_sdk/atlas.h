@@ -59,6 +59,12 @@ Device *device(void);
 bool device_connected(void); /* sets NotConnected when not */
 bool remote_ok(const void *remote); /* a valid remote control of a connected camera */
 
+/* The camera's file system is a local folder (ATLAS_STANDIN_STORAGE, else a folder under the temp
+ * folder made for this process); camera paths are absolute ("/images/a.jpg"). camera_path mallocs. */
+const char *camera_storage(void);
+char *camera_path(const char *cameraPath);
+#define CAMERA_IMAGE_FOLDER "/images"
+
 /* Properties: one generic record per named setting of the emulated camera. */
 typedef enum { P_INT, P_DOUBLE, P_BOOL, P_STRING, P_TM, P_THERMAL, P_TRANGE, P_FCRANGE, P_RECT, P_POINT,
                P_CIRCLE, P_LINE, P_PTR } PropType;

@@ -7,7 +7,9 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <sys/stat.h>
 #include <time.h>
+#include <unistd.h>
 
 #define CAMERA_ADDRESS "127.0.0.1"
 
@@ -37,6 +39,29 @@ bool remote_ok(const void *remote)
     if (remote != device()->remote) { acs_fail(ERR_NOT_CONNECTED, "the camera is not connected"); return false; }
     acs_ok();
     return true;
+}
+
+const char *camera_storage(void)
+{
+    static char root[512];
+    if (!root[0]) {
+        const char *configured = getenv("ATLAS_STANDIN_STORAGE"), *tmp = getenv("TMPDIR");
+        if (configured && *configured) snprintf(root, sizeof root, "%s", configured);
+        else snprintf(root, sizeof root, "%s/atlas-standin-%d", tmp && *tmp ? tmp : "/tmp", (int)getpid());
+        mkdir(root, 0755);
+        char images[600];
+        snprintf(images, sizeof images, "%s%s", root, CAMERA_IMAGE_FOLDER);
+        mkdir(images, 0755);
+    }
+    return root;
+}
+
+char *camera_path(const char *cameraPath)
+{
+    const char *root = camera_storage();
+    char *path = malloc(strlen(root) + strlen(cameraPath ? cameraPath : "") + 2);
+    sprintf(path, "%s%s%s", root, cameraPath && cameraPath[0] == '/' ? "" : "/", cameraPath ? cameraPath : "");
+    return path;
 }
 
 /* ---- identities ---- */
