@@ -31,6 +31,10 @@ namespace FenleRel.Internal.ACSWrappers
         /// </summary>
         internal static T IdentityAdapter<T>(T t) => t;
 
+        // Native code keeps a subscriber for later calls: its delegate stays referenced here.
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, Delegate> Subscribers = new();
+        private static T KeepAlive<T>(IntPtr prop, T callback) where T : Delegate => (T)(Subscribers[prop] = callback);
+
         /// <summary>
         /// Copies the characters of a native ACS string into a managed string. The copy is made
         /// before the optional free, so the returned string stays valid after the native buffer is
@@ -215,7 +219,7 @@ namespace FenleRel.Internal.ACSWrappers
         {
             // Subscriptions hand the raw int through unchanged.
             PropertyImport.ACS_Property_Int_subscribe(prop,
-                wrapOnReceived(onReceived, IdentityAdapter),
+                KeepAlive(prop, wrapOnReceived(onReceived, IdentityAdapter)),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -265,7 +269,7 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void SubscribeDouble(IntPtr prop, Action<double> onReceived)
         {
             PropertyImport.ACS_Property_Double_subscribe(prop,
-                wrapOnReceived(onReceived),
+                KeepAlive(prop, wrapOnReceived(onReceived)),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -316,7 +320,7 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void SubscribeThermalValue(IntPtr prop, Action<ThermalValue> onReceived)
         {
             PropertyImport.ACS_Property_ThermalValue_subscribe(prop,
-                wrapOnReceived(onReceived),
+                KeepAlive(prop, wrapOnReceived(onReceived)),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
