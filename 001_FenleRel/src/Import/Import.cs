@@ -1,3 +1,4 @@
+using FenleRel.Exceptions;
 using FenleRel.Interfaces.Import;
 using FenleRel.Interfaces.Live;
 using FenleRel.Internal.ACSWrappers;
@@ -76,10 +77,8 @@ public class Importer : IImporter
         // The task only ever completes with true; failure is reported through the exception
         // instead.
         TaskCompletionSource<bool> tcs = new TaskCompletionSource<bool>();
-        // Goes through ImportFileAs with the folder as the destination argument, same native call
-        // as the rename variant.
-        importerACS.ImportFileAs(fileRef.ReferenceACS, destinationFolder, overwrite,
-            () => { tcs.SetResult(true); }, tcs.SetException,
+        importerACS.ImportFile(fileRef.ReferenceACS, destinationFolder, overwrite,
+            () => { tcs.SetResult(true); }, error => tcs.SetException(new ErrorException(error)),
             OnImportProgress);
         return tcs.Task;
     }

@@ -1,36 +1,36 @@
 using FenleRel.Interfaces.Live;
-using FenleRel.Internal.RALNONOWrappers;
+using FenleRel.Internal.ACSWrappers;
 using FenleRel.Internal.Utils;
 
 namespace FenleRel.Live;
 
 public class Discovery : DisposableObject, IDiscovery
 {
-    private readonly DiscoveryRALNONO discoveryRALNONO = new();
+    private readonly DiscoveryACS discoveryACS = new();
 
     public Discovery()
     {
-        // These are events of the DiscoveryRALNONO type, not of the field, so every Discovery
+        // These are events of the DiscoveryACS type, not of the field, so every Discovery
         // instance forwards notices from any search.
-        DiscoveryRALNONO.CameraFound += OnCameraFound;
-        DiscoveryRALNONO.CameraLost += OnCameraLost;
-        DiscoveryRALNONO.DiscoveryFinished += OnDiscoveryFinished;
-        DiscoveryRALNONO.DiscoveryError += OnDiscoveryError;
+        DiscoveryACS.CameraFound += OnCameraFound;
+        DiscoveryACS.CameraLost += OnCameraLost;
+        DiscoveryACS.DiscoveryFinished += OnDiscoveryFinished;
+        DiscoveryACS.DiscoveryError += OnDiscoveryError;
     }
 
     public void Scan(CommunicationInterface interfaces)
     {
-        discoveryRALNONO.Scan(interfaces);
+        discoveryACS.Scan(interfaces);
     }
 
     public void Stop()
     {
-        discoveryRALNONO.Stop();
+        discoveryACS.Stop();
     }
 
     public bool IsScanning()
     {
-        return discoveryRALNONO.IsScanning();
+        return discoveryACS.IsScanning();
     }
 
     public event EventHandler<CameraFoundEventArgs>? CameraFound;
@@ -64,7 +64,7 @@ public class Discovery : DisposableObject, IDiscovery
     {
         // Stop the search before disposing the layer so it is not released mid-scan.
         Stop();
-        discoveryRALNONO.Dispose();
+        discoveryACS.Dispose();
         base.DisposeUnmanagedResources();
     }
 }

@@ -3,6 +3,7 @@ using FenleRel.Internal.ACSWrappers;
 using FenleRel.Internal.ACSWrappers.Image;
 using FenleRel.Live;
 using Scale = FenleRel.Image.Scale;
+using CameraInformation = FenleRel.Image.CameraInformation;
 using AiModel = FenleRel.AI.AiModel;
 
 namespace FenleRel.Interfaces.Image;

@@ -2,7 +2,6 @@ using System;
 using FenleRel.Internal.ACSWrappers;
 using FenleRel.Internal.ACSWrappers.Live;
 using FenleRel.Live;
-using FenleRel.Util;
 namespace FenleRel.Interfaces.Live
 {
     /// <summary>

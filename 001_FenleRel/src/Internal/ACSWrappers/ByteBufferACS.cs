@@ -2,6 +2,7 @@ using FenleRel.Exceptions;
 using FenleRel.Internal.DllImport.Tools;
 using FenleRel.Internal.Utils;
 using System;
+using System.Runtime.InteropServices;
 
 namespace FenleRel.Internal.ACSWrappers
 {
@@ -38,8 +39,10 @@ namespace FenleRel.Internal.ACSWrappers
         /// <returns></returns>
         internal byte[] Data()
         {
-            var res = CommonImport.ACS_ByteBuffer_getData(nativeBuffer);
+            var data = CommonImport.ACS_ByteBuffer_getData(nativeBuffer);
             ErrorException.CheckExceptionStatus();
+            var res = new byte[Size()];
+            Marshal.Copy(data, res, 0, res.Length);
             return res;
         }
         /// <summary>

@@ -1,4 +1,3 @@
-using FenleRel.Conversion;
 using FenleRel.Internal.Utils;
 using System;
 using System.Linq;
@@ -44,7 +43,7 @@ namespace FenleRel.Internal.ACSWrappers
 
     internal static class Utils
     {
-        internal static DateTime? ToDateTime(Tm t)
+        internal static DateTime? ToDateTime(this Tm t)
         {
             // tm_year counts from 1900 and tm_mon from 0, so year 124 and month 0 become January
             // 2024. Out-of-range fields make the DateTime constructor throw.

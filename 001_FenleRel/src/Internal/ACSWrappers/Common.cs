@@ -32,7 +32,7 @@ public struct ThermalValue
     /// </summary>
     public ThermalValue(double value, bool state, TemperatureUnit unit)
     {
-        this.state = state ? ThermalValueState.Incalid : ThermalValueState.Ok;
+        this.state = state ? ThermalValueState.Invalid : ThermalValueState.Ok;
         this.unit = unit;
         this.value = value;
     }
@@ -80,6 +80,11 @@ public struct FireCameraTemperatureRange
      * \brief If the auto-range algorithm is on
      */
     public bool isAutoRange;
+
+    /// <summary>
+    /// The camera's id of this range; it follows isAutoRange in the native struct too.
+    /// </summary>
+    public int rangeID;
 
     public override string ToString()
     {

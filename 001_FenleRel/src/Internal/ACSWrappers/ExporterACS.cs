@@ -3,7 +3,7 @@ using FenleRel.Internal.DllImport.Live;
 using FenleRel.Internal.DllImport.Tools;
 using FenleRel.Internal.Utils;
 using FenleRel.Import;
-using FenleRel.Conversion;
+using FenleRel.Live;
 using System;
 using System.Linq;
 namespace FenleRel.Internal.ACSWrappers
@@ -125,7 +125,7 @@ namespace FenleRel.Internal.ACSWrappers
         /// </summary>
         internal static ImporterImport.ACS_OnProgress wrapOnProgressFuture(Action<ImportExportProgressEventArgs> onProgress) => (nint file , Int32 current, Int32 total, nint context) =>
         {
-            onProgress( new( ( new( new( file, true ) ) ), current, total ) );
+            onProgress( new( ( new FileReference( new( file, true ) ) ), current, total ) );
         };
         internal static PropertyACS.ACS_OnCompletion wrapOnCompletionFuture( Action onCompletion ) => (future ) =>
         {

@@ -1,4 +1,3 @@
-using FenleRel.Conversion;
 using FenleRel.Exceptions;
 using FenleRel.Internal.DllImport.Live;
 using FenleRel.Internal.Utils;

@@ -123,14 +123,14 @@ internal class ImporterACS
         return (file, current, total, context) => {
             // The file handle is marked as borrowed so that wrapping it never frees the native
             // reference that the importer passed in.
-            onProgress(new FileReference(new FileReferenceACS(file, isBorrowed: true)), current, total);
+            onProgress(new FileReference(new FileReferenceACS(file, wasBorrowed: true)), current, total);
         };
     }
 
     internal static ImporterImport.ACS_OnProgress wrapOnProgressFuture(Action<FileReference, int, int> onProgress)
     {
         return (file, current, total, context) => {
-            onProgress(new FileReference(new FileReferenceACS(file, isBorrowed: true)), current, total);
+            onProgress(new FileReference(new FileReferenceACS(file, wasBorrowed: true)), current, total);
         };
     }
 

@@ -52,7 +52,7 @@ namespace FenleRel.Internal.ACSWrappers
             {
                 // Decodes the whole buffer as UTF-8; with no handler attached, the message is
                 // simply dropped.
-                string s = Encoding.UTF8.GetString(message);
+                string s = System.Text.Encoding.UTF8.GetString(message);
                 LogMessage?.Invoke(null, new LogEventArgs(s));
             };
         }

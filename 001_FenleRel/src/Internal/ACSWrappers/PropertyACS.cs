@@ -741,15 +741,15 @@ namespace FenleRel.Internal.ACSWrappers
         // Property<List<FireCamera.TriggerBehaviour>> (As proxy for List<uint32_t>)
         //
         
-        internal static ACS_Property_Legacy_ListFireCameraTriggerBehaviour_OnReceived wrapOnReceived(Action<List<FireCamera.TriggerBehaviour>> onReceived) =>
+        internal static ACS_Property_Legacy_ListFireCameraTriggerBehaviour_OnReceived wrapOnReceived(Action<List<global::FenleRel.Live.FireCamera.FireCamera.TriggerBehaviour>> onReceived) =>
             (v, _) =>
             {
                 // Each uint32 item is cast straight to the enum. A value with no named member
                 // passes through as that number; it is not rejected.
-                List<FireCamera.TriggerBehaviour> val = GetList(v,
+                List<global::FenleRel.Live.FireCamera.FireCamera.TriggerBehaviour> val = GetList(v,
                     FireCameraControlImport.ACS_Legacy_ListFireCameraTriggerBehaviour_getSize,
                     FireCameraControlImport.ACS_Legacy_ListFireCameraTriggerBehaviour_getItem,
-                    item => (FireCamera.TriggerBehaviour)item
+                    item => (global::FenleRel.Live.FireCamera.FireCamera.TriggerBehaviour)item
                 );
                 onReceived.Invoke(val);
             };
@@ -758,13 +758,13 @@ namespace FenleRel.Internal.ACSWrappers
         // Property<List<FireCamera.Mode>> (As proxy for List<uint32_t>)
         //
         
-        internal static ACS_Property_Legacy_ListFireCameraMode_OnReceived wrapOnReceived(Action<List<FireCamera.Mode>> onReceived) =>
+        internal static ACS_Property_Legacy_ListFireCameraMode_OnReceived wrapOnReceived(Action<List<global::FenleRel.Live.FireCamera.FireCamera.Mode>> onReceived) =>
             (v, _) =>
             {
-                List<FireCamera.Mode> val = GetList(v,
+                List<global::FenleRel.Live.FireCamera.FireCamera.Mode> val = GetList(v,
                     FireCameraControlImport.ACS_Legacy_ListFireCameraMode_getSize,
-                    FireCameraControlImport.ACS_Legacy_ListFireCameraTriggerBehaviour_getItem,
-                    item => (FireCamera.Mode)item
+                    FireCameraControlImport.ACS_Legacy_ListFireCameraMode_getItem,
+                    item => (global::FenleRel.Live.FireCamera.FireCamera.Mode)item
                 );
                 onReceived.Invoke(val);
             };

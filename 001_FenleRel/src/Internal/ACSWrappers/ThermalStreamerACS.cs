@@ -4,7 +4,6 @@ using FenleRel.Image;
 using FenleRel.Internal.ACSWrappers.Image;
 using FenleRel.Internal.ACSWrappers.Live;
 using FenleRel.Internal.DllImport.Live;
-using FenleRel.Internal.Interfaces.Streamer;
 using FenleRel.Internal.Utils;
 using FenleRel.Interfaces.Image;
 

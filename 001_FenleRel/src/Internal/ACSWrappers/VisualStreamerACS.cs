@@ -1,7 +1,6 @@
 using FenleRel.Exceptions;
 using FenleRel.Internal.ACSWrappers.Live;
 using FenleRel.Internal.DllImport.Live;
-using FenleRel.Internal.Interfaces.Streamer;
 using FenleRel.Internal.Utils;
 
 namespace FenleRel.Internal.ACSWrappers

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using FenleRel.Internal.ACSWrappers;
-using FenleRel.Util;
 namespace FenleRel.Interfaces.Live.RemoteControl
 {
     /// <summary>

@@ -2,7 +2,6 @@ namespace FenleRel.Internal.ACSWrappers.Image;
 
 using System;
 using System.Runtime.InteropServices;
-using ACS;
 using Exceptions;
 using FenleRel.Image;
 using FenleRel.Internal.ACSWrappers.Image;

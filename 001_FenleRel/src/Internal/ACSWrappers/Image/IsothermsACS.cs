@@ -1,5 +1,6 @@
 using FenleRel.Exceptions;
 using FenleRel.Internal.DllImport.Image;
+using FenleRel.Internal.Utils;
 
 namespace FenleRel.Internal.ACSWrappers.Image;
 

@@ -120,10 +120,7 @@ internal class FocusACS
         return;
     }
 
-    /// <summary>
-    /// Unsubscribes with the int routine even though the subscription went through SubscribeDouble.
-    /// </summary>
-    internal void UnsubscribeDistance() => PropertyACS.UnsubscribeInt(DistanceProperty());
+    internal void UnsubscribeDistance() => PropertyACS.UnsubscribeDouble(DistanceProperty());
 
     internal FocusCalculationMethod GetCalculationMethod()
     {

@@ -60,22 +60,23 @@ internal class LiveCameraInformationACS
 
     private static CameraInformation ToCameraInformation(nint cameraInfo)
     {
-        var cameraInformation = new CameraInformation();
-
-        cameraInformation.Name = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getName(cameraInfo));
-        cameraInformation.DisplayName = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getDisplayName(cameraInfo));
-        cameraInformation.Description = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getDescription(cameraInfo));
-        cameraInformation.SerialNumber = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getSerialNumber(cameraInfo));
-        cameraInformation.OsImageKitName = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getOsImageKitName(cameraInfo));
-        cameraInformation.SwCombinationVersion = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getSwCombinationVersion(cameraInfo));
-        cameraInformation.Article = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getArticle(cameraInfo));
-        cameraInformation.Date = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getDate(cameraInfo));
-        cameraInformation.FirmwareRevision = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getFirmwareRevision(cameraInfo));
-        cameraInformation.ConfKitName = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getConfKitName(cameraInfo));
-        cameraInformation.ModelName = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getModelName(cameraInfo));
-        cameraInformation.HwType = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getHwType(cameraInfo));
-        cameraInformation.ResolutionWidth = LiveCameraInformationImport.ACS_Remote_CameraInformation_getResolutionWidth(cameraInfo);
-        cameraInformation.ResolutionHeight = LiveCameraInformationImport.ACS_Remote_CameraInformation_getResolutionHeight(cameraInfo);
+        var cameraInformation = new CameraInformation
+        {
+            Name = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getName(cameraInfo)),
+            DisplayName = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getDisplayName(cameraInfo)),
+            Description = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getDescription(cameraInfo)),
+            SerialNumber = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getSerialNumber(cameraInfo)),
+            OsImageKitName = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getOsImageKitName(cameraInfo)),
+            SwCombinationVersion = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getSwCombinationVersion(cameraInfo)),
+            Article = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getArticle(cameraInfo)),
+            Date = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getDate(cameraInfo)),
+            FirmwareRevision = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getFirmwareRevision(cameraInfo)),
+            ConfKitName = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getConfKitName(cameraInfo)),
+            ModelName = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getModelName(cameraInfo)),
+            HwType = CStringMarshaler.ToString(LiveCameraInformationImport.ACS_Remote_CameraInformation_getHwType(cameraInfo)),
+            ResolutionWidth = LiveCameraInformationImport.ACS_Remote_CameraInformation_getResolutionWidth(cameraInfo),
+            ResolutionHeight = LiveCameraInformationImport.ACS_Remote_CameraInformation_getResolutionHeight(cameraInfo)
+        };
 
         // A single error check follows all fourteen getter calls, so a native failure in any of
         // them surfaces here rather than at the field that caused it.

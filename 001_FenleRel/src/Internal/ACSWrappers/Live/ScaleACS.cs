@@ -1,7 +1,6 @@
 namespace FenleRel.Internal.ACSWrappers.Live;
 
 using System;
-using ACS;
 using Exceptions;
 using Image;
 using FenleRel.Internal;

@@ -10,7 +10,7 @@ namespace FenleRel.Internal.ACSWrappers.Tools
         {
             // Encoded as ASCII, so any non-ASCII character in the path turns into '?' before
             // reaching native code.
-            var path = CommonImport.ACS_NativeString_get(CommonImport.ACS_NativeString_createFrom(System.Text.Encoding.ASCII.GetBytes(filePath)));
+            var path = CommonImport.ACS_NativeString_get(CommonImport.ACS_NativeString_createFrom(System.Text.Encoding.ASCII.GetBytes(filePath + "\0")));
             ErrorException.CheckExceptionStatus();
             return path;
         }

@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using FenleRel.Internal.ACSWrappers;
 using FenleRel.Internal.ACSWrappers.Image;
-using FenleRel.Internal.ACSWrappers.Image.FusionACS;
+using static FenleRel.Internal.ACSWrappers.Image.FusionACS;
 
 namespace FenleRel.Internal.DllImport.Image;
 

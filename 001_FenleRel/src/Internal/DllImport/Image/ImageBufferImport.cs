@@ -2,8 +2,8 @@ using System.Runtime.InteropServices;
 
 namespace FenleRel.Internal.DllImport.Image;
 
-using static ACSWrappers.Image.ImageBuffer;
-using static ACSWrappers.Image.ImageCameraInformation;
+using static ACSWrappers.Image.ImageBufferACS;
+using static ACSWrappers.Image.ImageCameraInformationACS;
 using ACSWrappers;
 
 #region // Image buffer object handling

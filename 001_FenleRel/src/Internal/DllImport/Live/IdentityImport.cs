@@ -1,4 +1,3 @@
-using FenleRel.Enums;
 using System.Runtime.InteropServices;
 
 namespace FenleRel.Internal.DllImport.Live;

@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using FenleRel.Internal.ACSWrappers.PropertyACS;
+using static FenleRel.Internal.ACSWrappers.PropertyACS;
 
 namespace FenleRel.Internal.DllImport.Live;
 

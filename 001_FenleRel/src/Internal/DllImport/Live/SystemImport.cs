@@ -1,6 +1,6 @@
 using System.Runtime.InteropServices;
 using FenleRel.Internal.ACSWrappers;
-using FenleRel.Internal.ACSWrappers.PropertyACS;
+using static FenleRel.Internal.ACSWrappers.PropertyACS;
 
 namespace FenleRel.Internal.DllImport.Live;
 

@@ -58,11 +58,11 @@ internal static class CommonImport
     [System.Runtime.InteropServices.DllImport("atlas_c_sdk.dll", CallingConvention = CallingConvention.Cdecl)]
     internal static extern void ACS_ByteBuffer_free(IntPtr byteBuffer);
     /// <summary>
-    /// The return is declared as byte[], yet the native function returns a pointer with no length,
-    /// so ACS_ByteBuffer_getSize is needed to know how many bytes belong to the buffer.
+    /// The native function returns a pointer with no length, so ACS_ByteBuffer_getSize is needed to
+    /// know how many bytes belong to the buffer.
     /// </summary>
     [System.Runtime.InteropServices.DllImport("atlas_c_sdk.dll", CallingConvention = CallingConvention.Cdecl)]
-    internal static extern byte[] ACS_ByteBuffer_getData(IntPtr buffer);
+    internal static extern IntPtr ACS_ByteBuffer_getData(IntPtr buffer);
     [System.Runtime.InteropServices.DllImport("atlas_c_sdk.dll", CallingConvention = CallingConvention.Cdecl)]
     internal static extern nuint ACS_ByteBuffer_getSize(IntPtr buffer);
     
