@@ -1,0 +1,25 @@
+// A small replacement of Prism written for this project.
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+
+namespace Prism.Mvvm;
+
+public abstract class BindableBase : INotifyPropertyChanged
+{
+    public event PropertyChangedEventHandler PropertyChanged;
+
+    /// <summary>Stores a changed value and raises PropertyChanged; false when the value is equal.</summary>
+    protected bool SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
+    {
+        if (EqualityComparer<T>.Default.Equals(storage, value))
+        {
+            return false;
+        }
+        storage = value;
+        RaisePropertyChanged(propertyName);
+        return true;
+    }
+
+    protected void RaisePropertyChanged([CallerMemberName] string propertyName = null) =>
+        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+}
