@@ -90,7 +90,7 @@ public class RemoteControlTests
         using (var plain = storage.SnapshotToLocal(folder))
         {
             Assert.True(File.Exists(plain.GetThermalImage()));
-            Assert.Contains("no visual image", Assert.Throws<ErrorException>(() => plain.GetVisualImage()).GetMessage());
+            Assert.Contains("no visual image", Assert.Throws<ErrorException>(() => plain.GetVisualImage()).Error.GetErrorMessage());
         }
 
         await storage.SetRemoteStorageFileFormatAsync(StorageFileFormat.IrVisual);
@@ -110,6 +110,6 @@ public class RemoteControlTests
 
         var e = Assert.Throws<ErrorException>(() => cam.Remote.Storage.SnapshotToLocal(missing));
 
-        Assert.Equal($"no such folder: {missing}", e.GetMessage());
+        Assert.Equal($"no such folder: {missing}", e.Error.GetErrorMessage());
     }
 }
