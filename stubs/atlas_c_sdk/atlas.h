@@ -53,7 +53,7 @@ typedef struct {
     char serial[32];
     bool connected;
     bool up;
-    void *remote; /* the remote control handle of the connected client */
+    void *remote; /* the camera's remote control, made on the first connection */
 } Device;
 Device *device(void);
 bool device_connected(void); /* sets NotConnected when not */

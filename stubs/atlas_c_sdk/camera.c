@@ -35,8 +35,8 @@ bool device_connected(void)
 
 bool remote_ok(const void *remote)
 {
-    if (!handle_ok(remote, "RemoteControl")) return false;
-    if (remote != device()->remote) { acs_fail(ERR_NOT_CONNECTED, "the camera is not connected"); return false; }
+    /* The camera's one remote control outlives its connections; it answers while connected. */
+    if (!handle_ok(remote, "RemoteControl") || !device_connected()) return false;
     acs_ok();
     return true;
 }
@@ -164,7 +164,7 @@ Identity *ACS_DiscoveredCamera_getIdentity(DiscoveredCamera *c) { acs_ok(); retu
 
 typedef void (*OnDisconnected)(ACS_Error error, void *context);
 typedef struct { bool connected; OnDisconnected onDisconnected; void *context; } Camera;
-typedef struct { Camera *camera; } RemoteControl;
+typedef struct { int unused; } RemoteControl;
 
 static Camera *client; /* the client connected to the emulated camera */
 
@@ -176,8 +176,6 @@ static void drop_link(Camera *c)
     if (client == c) {
         client = NULL;
         device()->connected = false;
-        handle_free(device()->remote, "RemoteControl");
-        device()->remote = NULL;
     }
 }
 
@@ -219,9 +217,7 @@ ACS_Error ACS_Camera_connect(Camera *c, Identity *id, void *security, OnDisconne
     client = c;
     device()->connected = true;
     if (!device()->remote) {
-        RemoteControl *remote = handle_new("RemoteControl", sizeof(RemoteControl));
-        remote->camera = c;
-        device()->remote = remote;
+        device()->remote = handle_new("RemoteControl", sizeof(RemoteControl));
     }
     acs_log(LOG_INFO, "connected to %s %s", device()->model, device()->serial);
     acs_ok();

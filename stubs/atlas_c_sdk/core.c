@@ -72,8 +72,10 @@ int ACS_getLastErrorCode(void) { return lastError.code; }
 void *ACS_getLastErrorCategory(void) { return lastError.category; }
 int ACS_getErrorCondition(ACS_Error e) { return e.code; }
 
+/* Reading a message succeeds, so it clears the last error as every succeeding call does. */
 ACS_String *ACS_getErrorMessage(ACS_Error e)
 {
+    acs_ok();
     return acs_string(e.code == 0 ? "" : e.category ? (const char *)e.category : "Unknown error");
 }
 

@@ -1,5 +1,6 @@
 using FenleRel;
 using FenleRel.Exceptions;
+using FenleRel.Internal.ACSWrappers;
 using FenleRel.Live;
 using Xunit;
 

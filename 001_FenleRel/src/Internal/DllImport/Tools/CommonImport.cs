@@ -78,7 +78,7 @@ internal static class CommonImport
     /// keep the delegate instance referenced for as long as the sink stays registered, or the
     /// garbage collector can reclaim it while native code still holds the function pointer.
     /// </summary>
-    public delegate void ACS_LogCallback(byte[] message, nuint length, IntPtr context);
+    public delegate void ACS_LogCallback([MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] message, nuint length, IntPtr context);
 
     /// <summary>
     /// The context pointer is handed back unchanged as the third argument of every callback, so it
