@@ -61,6 +61,8 @@ public class RemoteControlTests
         var reflected = new List<ThermalValue>();
         parameters.SubscribeEmissivity(emissivities.Add);
         parameters.SubscribeReflectedTemperature(reflected.Add);
+        GC.Collect(); // the subscribers handed to the camera outlive a collection
+        GC.WaitForPendingFinalizers();
 
         parameters.SetEmissivity(0.8);
         await parameters.SetReflectedTemperatureAsync(new ThermalValue(35, TemperatureUnit.Celsius));
