@@ -61,25 +61,25 @@ static void receive_frame(Stream *s)
 
 static bool stream_ok(Stream *s) { return handle_ok(s, "Stream") && device_connected(); }
 
-void ACS_Stream_start(Stream *s, void (*onImageReceived)(void *), ACS_OnError onError, CallbackContext context)
-{
-    (void)onError; /* the emulated stream does not fail once started */
-    if (!stream_ok(s)) return;
-    if (s->streaming) { acs_fail(5 /* AlreadyStreaming */, "the stream is already started"); return; }
-    s->streaming = true;
-    s->context = context;
-    receive_frame(s);
-    acs_ok();
-    if (onImageReceived) onImageReceived(context.context);
-    acs_ok();
-}
-
 void ACS_Stream_stop(Stream *s)
 {
     if (!handle_ok(s, "Stream")) return;
     if (s->streaming && s->context.deleter) s->context.deleter(s->context.context);
     s->streaming = false;
     s->context = (CallbackContext){ 0 };
+    acs_ok();
+}
+
+void ACS_Stream_start(Stream *s, void (*onImageReceived)(void *), ACS_OnError onError, CallbackContext context)
+{
+    (void)onError; /* the emulated stream does not fail once started */
+    if (!stream_ok(s)) return;
+    ACS_Stream_stop(s); /* a restart drops the former context */
+    s->streaming = true;
+    s->context = context;
+    receive_frame(s);
+    acs_ok();
+    if (onImageReceived) onImageReceived(context.context);
     acs_ok();
 }
 

@@ -104,7 +104,7 @@ public class ImageTests : IDisposable
         renderer.SetOutputColorSpace(ColorSpace.RGBA);
         renderer.Update();
         Assert.Equal(20.0, colorizer.GetTemperatureRange().min.value, 6);
-        Assert.Equal((4, PixelType.U8C4), (output.GetBytesPerPixel(), output.GetPixelType()));
+        Assert.Equal((4, PixelType.U8C4, ColorSpace.RGBA), (output.GetBytesPerPixel(), output.GetPixelType(), output.GetColorSpace()));
         Assert.Equal(new byte[] { 0, 255, 0, 128, 255, 255 }, Pixels(output).Where((_, i) => i % 4 == 0));
         Assert.Equal(255, Pixels(output)[3]);
         Assert.Equal(256, colorizer.GetScaleImage().GetHeight());
@@ -131,7 +131,7 @@ public class ImageTests : IDisposable
     [Fact]
     public void Stream_StartReceivesAFrame_TheThermalStreamerHandsAndRendersIt()
     {
-        using var cam = new ConnectedCamera();
+        var cam = new ConnectedCamera();
         Assert.Equal(1, cam.Camera.GetStreamCount());
         var stream = cam.Camera.GetStream(0);
         Assert.True(stream.IsThermal());
@@ -142,11 +142,11 @@ public class ImageTests : IDisposable
         {
             Assert.Equal(1, received);
             Assert.True(stream.IsStreaming());
-            Assert.Throws<ErrorException>(() => stream.Start());
             var streamer = stream.GetThermalStreamer();
             double hottest = 0;
             streamer.WithThermalImage(image => hottest = image.GetScale().GetMax().value);
             Assert.True(hottest > 500);
+            Assert.Equal(hottest, streamer.AsColorizer().GetTemperatureRange().max.value);
             var renderer = streamer.AsStreamer().AsRenderer();
             renderer.Update();
             Assert.Equal((320, 240), (renderer.GetImage().GetWidth(), renderer.GetImage().GetHeight()));
@@ -158,8 +158,10 @@ public class ImageTests : IDisposable
         finally
         {
             stream.Stop();
+            cam.Dispose();
         }
         Assert.False(stream.IsStreaming());
+        Assert.Equal("the camera is not connected", Assert.Throws<ErrorException>(() => stream.Start()).GetMessage());
     }
 
     [Fact]

@@ -108,6 +108,6 @@ internal class ThermalSequencePlayerACS : DisposableObject
 
     private nint ConvertPath(string str)
     {
-        return nint.Zero;
+        return Tools.PathConverter.ToNativePath(str);
     }
 }
