@@ -14,16 +14,19 @@ enum { RANGE_LOW_GAIN = 2, RANGE_AUTO_GAIN = 5, LOCATION_ACTIVE = 1 };
 void *ACS_FileReference_alloc(int32_t location, const char *path); /* importer.c */
 
 /* Per model: the modes it has and those shown at first (a bit per mode), the trigger behaviours it
- * offers (a bit per behaviour). The program tells the models apart by these only; every model starts
- * in NFPA mode, in Celsius, with the temperature bar. */
+ * offers (a bit per behaviour; NotAvailable is never offered). Every model has NFPA B/W, the mode the
+ * program takes the gain setting from; every model starts in NFPA mode, in Celsius, with the
+ * temperature bar (the program expects nothing model-specific there). */
 #define M(mode) (1u << (mode))
 #define ALL 0xFFu
+#define BASIC (M(NFPA) | M(NFPA_BW) | M(FIRE) | M(SEARCH_RESCUE))
+#define DETECT (BASIC | M(HEAT_DETECT) | M(COLD_DETECT))
 static const struct Model { const char *name; uint32_t modes, visible, triggers; } models[] = {
-    { "K65", ALL & ~(M(INSPECT) | M(CUSTOM)), M(NFPA) | M(NFPA_BW) | M(FIRE) | M(SEARCH_RESCUE), 0x7F },
+    { "K65", DETECT, BASIC, 0x7F },
     { "K45", M(NFPA) | M(NFPA_BW), M(NFPA) | M(NFPA_BW), 0x07 },
-    { "K55", M(NFPA) | M(NFPA_BW) | M(FIRE) | M(SEARCH_RESCUE), M(NFPA) | M(NFPA_BW) | M(FIRE) | M(SEARCH_RESCUE), 0x7F },
-    { "K85", ALL, ALL & ~(M(INSPECT) | M(CUSTOM)), 0x7F },
-    { "K130", ALL, ALL & ~(M(INSPECT) | M(CUSTOM)), 0x7F },
+    { "K55", BASIC, BASIC, 0x7F },
+    { "K85", ALL, DETECT, 0x7F },
+    { "K130", ALL, DETECT, 0x7F },
     { "K100", ALL, ALL, 0 },
     { "FR_K45_75", M(NFPA) | M(NFPA_BW) | M(FIRE), M(NFPA) | M(FIRE), 0x07 },
 };
