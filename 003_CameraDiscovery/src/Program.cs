@@ -18,3 +18,16 @@ internal sealed class WindowNativeMethods
     [DllImport("user32.dll", EntryPoint = "GetForegroundWindow")]
     private static extern IntPtr GetForegroundWindow();
 }
+
+/// <summary>
+/// The program's start: one shell application, run on an STA thread as WPF requires.
+/// </summary>
+internal static class Program
+{
+    [STAThread]
+    private static void Main()
+    {
+        using var application = new ShellApplication();
+        application.Run();
+    }
+}

@@ -117,7 +117,7 @@ namespace CameraDiscovery
 
             // Discovery_CameraFound only acts while this view is in the main region, so it has to
             // be added before scanning starts.
-            RegionManager.Regions[FireCameraConfigurationModule.MainRegion].Add(ProductInfoView, nameof(ProductInformationView));
+            RegionManager.Regions[FireModule.MainRegion].Add(ProductInfoView, nameof(ProductInformationView));
 
             Activate();
 
@@ -125,7 +125,7 @@ namespace CameraDiscovery
 
             // Scanning is the last step, after the handlers, the initial view and the startup
             // event are all in place.
-            _discovery.Scan(CommunicationInterface.DiscoveryTypeLive);
+            _discovery.Scan(CommunicationInterface.USB);
         }
 
         /// <summary>
@@ -169,11 +169,11 @@ namespace CameraDiscovery
         /// <param name="e">The e.</param>
         private async void Discovery_CameraFound(object? sender, CameraFoundEventArgs e)
         {
-            _serilog.Information($"Discovery_CameraFound for model {e.Camera.Model} with display name {e.Camera.DisplayName} and identity {e.Camera.Identity.DeviceId()}");
+            _serilog.Information($"Discovery_CameraFound with display name {e.Camera.DisplayName} and identity {e.Camera.Identity.DeviceId()}");
 
             // Cameras found after leaving the product information page are ignored, so a second
             // camera cannot replace the one being configured.
-            if (!RegionManager.Regions[FireCameraConfigurationModule.MainRegion].Views.Contains(ProductInfoView))
+            if (!RegionManager.Regions[FireModule.MainRegion].Views.Contains(ProductInfoView))
             {
                 _serilog.Information("Already past initial view; doing nothing");
                 return;
@@ -232,8 +232,8 @@ namespace CameraDiscovery
 
                 // The product view is removed before the configuration view is added, so the check
                 // in Discovery_CameraFound ignores any later cameras.
-                RegionManager.Regions[FireCameraConfigurationModule.MainRegion].Remove(ProductInfoView);
-                RegionManager.Regions[FireCameraConfigurationModule.MainRegion].Add(CameraConfigurationView, nameof(CameraConfigurationView));
+                RegionManager.Regions[FireModule.MainRegion].Remove(ProductInfoView);
+                RegionManager.Regions[FireModule.MainRegion].Add(CameraConfigurationView, nameof(CameraConfigurationView));
 
                 BusySpinner.Visibility = Visibility.Hidden;
             });
@@ -292,7 +292,7 @@ namespace CameraDiscovery
         {
             // Returns early unless the configuration view is in the main region, so repeated or
             // spinner-stage calls do nothing.
-            if (RegionManager.Regions[FireCameraConfigurationModule.MainRegion]
+            if (RegionManager.Regions[FireModule.MainRegion]
                     .GetView(nameof(CameraConfigurationView))
                 is not CameraConfigurationView foundView)
             {
@@ -307,9 +307,9 @@ namespace CameraDiscovery
             // Removing and then re-adding the tab item puts it back in ProductTabRegion under the
             // ProductInformationView name.
             var productInformationView = Container.Resolve<UserInterfaceTabItem>();
-            RegionManager.Regions[FireCameraConfigurationModule.ProductTabRegion]
+            RegionManager.Regions[FireModule.ProductTabRegion]
                 .Remove(productInformationView);
-            RegionManager.Regions[FireCameraConfigurationModule.ProductTabRegion].Add(productInformationView, nameof(ProductInformationView));
+            RegionManager.Regions[FireModule.ProductTabRegion].Add(productInformationView, nameof(ProductInformationView));
 
             // This prevents the spinner from interrupting the product information page
             // after the user connects the camera, goes to the camera configuration page, then
@@ -322,8 +322,8 @@ namespace CameraDiscovery
             foundView.DataContext = null;
             // The configuration view is removed before the product view is re-added, which
             // re-enables the check in Discovery_CameraFound.
-            RegionManager.Regions[FireCameraConfigurationModule.MainRegion].Remove(foundView);
-            RegionManager.Regions[FireCameraConfigurationModule.MainRegion].Add(ProductInfoView, nameof(ProductInformationView));
+            RegionManager.Regions[FireModule.MainRegion].Remove(foundView);
+            RegionManager.Regions[FireModule.MainRegion].Add(ProductInfoView, nameof(ProductInformationView));
         }
 
         private void Discovery_DiscoveryFinished(object? sender, DiscoveryFinishedEventArgs e)
