@@ -9,7 +9,8 @@
 enum { NFPA, NFPA_BW, FIRE, SEARCH_RESCUE, HEAT_DETECT, COLD_DETECT, INSPECT, CUSTOM, MODES };
 enum { TRIGGER_NOT_AVAILABLE = 8, INDICATOR_TEMPERATURE_BAR = 1 };
 enum { RANGE_LOW_GAIN = 2, RANGE_AUTO_GAIN = 5, LOCATION_ACTIVE = 1 };
-#define BOOT_LOGO_PATH "/system/bootlogo.jpg"
+/* Named as the configurator reads the boot logo back after importing it into a folder. */
+#define BOOT_LOGO_PATH "/system/ImportImage.jpg"
 
 void *ACS_FileReference_alloc(int32_t location, const char *path); /* importer.c */
 
