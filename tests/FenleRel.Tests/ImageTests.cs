@@ -150,8 +150,10 @@ public class ImageTests : IDisposable
             var renderer = streamer.AsStreamer().AsRenderer();
             renderer.Update();
             Assert.Equal((320, 240), (renderer.GetImage().GetWidth(), renderer.GetImage().GetHeight()));
+            var rate = stream.GetFrameRate();
             stream.SetFrameRate(stream.GetMinFrameRate());
             Assert.Equal(stream.GetMinFrameRate(), stream.GetFrameRate());
+            stream.SetFrameRate(rate);
             Assert.Throws<ErrorException>(() => stream.SetFrameRate(stream.GetMaxFrameRate() + 1));
             Assert.Throws<ErrorException>(() => stream.GetVisualStreamer());
         }
