@@ -94,15 +94,15 @@ void props_reset(void);                  /* factory defaults */
  * read allocates *kelvin (free it); both set the last error on failure. */
 bool thermal_file_read(const char *path, int *width, int *height, double **kelvin);
 bool thermal_file_write(const char *path, int width, int height, const double *kelvin);
+/* Reads one P2 image from memory; *used counts its bytes and the blanks and comments after it. */
+bool thermal_memory_read(const char *name, const char *data, size_t size, size_t *used, int *width, int *height,
+                         double **kelvin);
 
 /* Thermal images and colorizers (image.c), shared with the sequence player and the streams. */
 typedef struct ThermalImage ThermalImage;
 typedef struct Colorizer Colorizer;
 ThermalImage *ACS_ThermalImage_alloc(void);
 void image_set(ThermalImage *image, int width, int height, double *kelvin, const char *path); /* takes kelvin */
-/* Reads one P2 image from memory; *used counts its bytes and the blanks and comments after it. */
-bool thermal_memory_read(const char *name, const char *data, size_t size, size_t *used, int *width, int *height,
-                         double **kelvin);
 Colorizer *colorizer_new(ThermalImage *image);
 void colorizer_free(Colorizer *colorizer);
 

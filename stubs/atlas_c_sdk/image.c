@@ -57,51 +57,6 @@ static double in_unit(double kelvin, int32_t unit)
 
 static ThermalValue value_of(double kelvin, int32_t unit) { return (ThermalValue){ in_unit(kelvin, unit), unit, STATE_OK }; }
 
-/* ---- reading P2 from memory: the format of thermal_file.c ---- */
-
-static const char *skip_blanks(const char *p, const char *end)
-{
-    while (p < end && (isspace((unsigned char)*p) || *p == '#'))
-        if (*p++ == '#') while (p < end && *p != '\n') p++;
-    return p;
-}
-
-static bool read_number(const char **p, const char *end, long *value)
-{
-    const char *s = skip_blanks(*p, end);
-    if (s >= end || !isdigit((unsigned char)*s)) return false;
-    long v = 0;
-    while (s < end && isdigit((unsigned char)*s) && v < 1L << 40) v = v * 10 + (*s++ - '0');
-    *value = v;
-    *p = s;
-    return true;
-}
-
-bool thermal_memory_read(const char *name, const char *data, size_t size, size_t *used, int *width, int *height,
-                         double **kelvin)
-{
-    const char *end = data + size, *p = data ? skip_blanks(data, end) : end;
-    long w = 0, h = 0, max = 0;
-    bool ok = end - p >= 2 && p[0] == 'P' && p[1] == '2' && (p += 2) && read_number(&p, end, &w) &&
-              read_number(&p, end, &h) && read_number(&p, end, &max) && w > 0 && h > 0 && w * h <= 64L * 1024 * 1024;
-    double *values = ok ? malloc(sizeof(double) * w * h) : NULL;
-    for (long i = 0; ok && i < w * h; i++) {
-        long v;
-        ok = read_number(&p, end, &v) && v <= max;
-        if (ok) values[i] = v / 100.0;
-    }
-    if (!ok) {
-        free(values);
-        acs_fail(ERR_INVALID_FILE_FORMAT, "%s is not a thermal image", name);
-        return false;
-    }
-    *used = (size_t)(skip_blanks(p, end) - data);
-    *width = (int)w;
-    *height = (int)h;
-    *kelvin = values;
-    return true;
-}
-
 /* ---- image buffers ---- */
 
 static ImageBuffer *buffer_new(void) { return handle_new("ImageBuffer", sizeof(ImageBuffer)); }

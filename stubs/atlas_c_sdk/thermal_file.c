@@ -2,45 +2,68 @@
  * image file format, ASCII PGM "P2" whose values are temperatures in hundredths of a kelvin. */
 #include "atlas.h"
 
+#include <ctype.h>
 #include <stdio.h>
 #include <stdlib.h>
+#include <string.h>
 
-static bool read_number(FILE *f, long *value)
+static const char *skip_blanks(const char *p, const char *end)
 {
-    int c;
-    while ((c = fgetc(f)) != EOF) {
-        if (c == '#') { while ((c = fgetc(f)) != EOF && c != '\n') {} continue; }
-        if (c != ' ' && c != '\t' && c != '\r' && c != '\n') break;
+    while (p < end && (isspace((unsigned char)*p) || *p == '#'))
+        if (*p++ == '#') while (p < end && *p != '\n') p++;
+    return p;
+}
+
+static bool read_number(const char **p, const char *end, long *value)
+{
+    const char *s = skip_blanks(*p, end);
+    if (s >= end || !isdigit((unsigned char)*s)) return false;
+    long v = 0;
+    while (s < end && isdigit((unsigned char)*s) && v < 1L << 40) v = v * 10 + (*s++ - '0');
+    *value = v;
+    *p = s;
+    return true;
+}
+
+bool thermal_memory_read(const char *name, const char *data, size_t size, size_t *used, int *width, int *height,
+                         double **kelvin)
+{
+    const char *end = data + size, *p = data ? skip_blanks(data, end) : end;
+    long w = 0, h = 0, max = 0;
+    bool ok = end - p >= 2 && p[0] == 'P' && p[1] == '2' && (p += 2) && read_number(&p, end, &w) &&
+              read_number(&p, end, &h) && read_number(&p, end, &max) && w > 0 && h > 0 && w * h <= 64L * 1024 * 1024;
+    double *values = ok ? malloc(sizeof(double) * w * h) : NULL;
+    for (long i = 0; ok && i < w * h; i++) {
+        long v;
+        ok = read_number(&p, end, &v) && v <= max;
+        if (ok) values[i] = v / 100.0;
     }
-    if (c == EOF) return false;
-    ungetc(c, f);
-    return fscanf(f, "%ld", value) == 1;
+    if (!ok) {
+        free(values);
+        acs_fail(ERR_INVALID_FILE_FORMAT, "%s is not a thermal image", name);
+        return false;
+    }
+    *used = (size_t)(skip_blanks(p, end) - data);
+    *width = (int)w;
+    *height = (int)h;
+    *kelvin = values;
+    return true;
 }
 
 bool thermal_file_read(const char *path, int *width, int *height, double **kelvin)
 {
     FILE *f = path ? fopen(path, "rb") : NULL;
     if (!f) { acs_fail(ERR_INVALID_IMAGE, "cannot open %s", path ? path : "(null)"); return false; }
-    char magic[3] = { 0 };
-    long w = 0, h = 0, max = 0;
-    bool ok = fread(magic, 1, 2, f) == 2 && magic[0] == 'P' && magic[1] == '2' && read_number(f, &w) &&
-              read_number(f, &h) && read_number(f, &max) && w > 0 && h > 0 && w * h <= 64L * 1024 * 1024;
-    double *values = ok ? malloc(sizeof(double) * w * h) : NULL;
-    for (long i = 0; ok && i < w * h; i++) {
-        long v;
-        ok = read_number(f, &v) && v >= 0 && v <= max;
-        if (ok) values[i] = v / 100.0;
+    size_t size = 0, used;
+    char *data = NULL, chunk[65536];
+    for (size_t n; (n = fread(chunk, 1, sizeof chunk, f)) > 0; size += n) {
+        data = realloc(data, size + n);
+        memcpy(data + size, chunk, n);
     }
     fclose(f);
-    if (!ok) {
-        free(values);
-        acs_fail(ERR_INVALID_FILE_FORMAT, "%s is not a thermal image", path);
-        return false;
-    }
-    *width = (int)w;
-    *height = (int)h;
-    *kelvin = values;
-    return true;
+    bool ok = thermal_memory_read(path, data, size, &used, width, height, kelvin);
+    free(data);
+    return ok;
 }
 
 bool thermal_file_write(const char *path, int width, int height, const double *kelvin)
