@@ -18,7 +18,7 @@ void *ACS_Remote_cameraInformation(void *remote);
 int32_t ACS_Remote_CameraInformation_getResolutionWidth(void *info);
 int32_t ACS_Remote_CameraInformation_getResolutionHeight(void *info);
 void *ACS_ByteBuffer_createFrom(const uint8_t *data, size_t size);
-void *ACS_FileReference_alloc(int32_t location, const char *path); /* the camera's file references */
+void *ACS_FileReference_alloc(int32_t location, const char *path); /* importer.c */
 void ACS_FileReference_free(void *reference);
 
 void *ACS_Remote_Storage_fileFormat(void *remote)

@@ -1,4 +1,6 @@
 using FenleRel.Exceptions;
+using FenleRel.Image;
+using Scale = FenleRel.Live.Scale;
 using FenleRel.Internal.ACSWrappers;
 using FenleRel.Live;
 using Xunit;
@@ -78,6 +80,21 @@ public class RemoteControlTests
         Assert.Single(emissivities);
         Assert.Single(reflected);
         cam.Remote.System.FactoryReset();
+    }
+
+    [Fact]
+    public async Task Storage_ASnapshotIsAThermalImageOfTheScene_LocallyAndOnTheCamera()
+    {
+        using var cam = new ConnectedCamera();
+        var file = Path.Combine(Directory.CreateTempSubdirectory().FullName, "snapshot.jpg");
+        using var local = await cam.Remote.Storage.SnapshotToLocalFileAsync(file, "");
+        var image = ThermalImage.OpenFromFile(local.GetThermalImage());
+        Assert.Equal(cam.Remote.GetCameraInformation().ResolutionWidth, image.GetWidth());
+        Assert.Equal(20, image.GetValueAt(0, 0).value, 2);
+        Assert.Equal(120, image.GetValueAt(image.GetWidth() - 1, 0).value, 2);
+
+        using var onCamera = cam.Remote.Storage.Snapshot();
+        Assert.Matches(@"^/images/IR_\d{4}\.jpg$", onCamera.GetThermalImage().GetPath());
     }
 
     [Fact]
