@@ -110,7 +110,7 @@ namespace FenleRel.Internal.ACSWrappers
             // Each received value is copied into a managed string inside the callback, because the
             // native string is not owned here.
             PropertyImport.ACS_Property_String_subscribe(prop,
-                wrapOnReceived_ACS_String(onReceived, IdentityAdapter),
+                KeepAlive(prop, wrapOnReceived_ACS_String(onReceived, IdentityAdapter)),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -163,7 +163,7 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void SubscribeBool(IntPtr prop, Action<bool> onReceived)
         {
             PropertyImport.ACS_Property_Bool_subscribe(prop,
-                wrapOnReceived(onReceived),
+                KeepAlive(prop, wrapOnReceived(onReceived)),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -372,7 +372,7 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void SubscribeTemperatureRange(IntPtr prop, Action<TemperatureRange> onReceived)
         {
             PropertyImport.ACS_Property_TemperatureRange_subscribe(prop,
-                wrapOnReceived(onReceived),
+                KeepAlive(prop, wrapOnReceived(onReceived)),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -422,7 +422,7 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void SubscribePoint(IntPtr prop, Action<Point> onReceived)
         {
             PropertyImport.ACS_Property_Point_subscribe(prop,
-                wrapOnReceived(onReceived),
+                KeepAlive(prop, wrapOnReceived(onReceived)),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -472,7 +472,7 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void SubscribeLine(IntPtr prop, Action<Line> onReceived)
         {
             PropertyImport.ACS_Property_Line_subscribe(prop,
-                wrapOnReceived(onReceived),
+                KeepAlive(prop, wrapOnReceived(onReceived)),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -523,7 +523,7 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void SubscribeRectangle(IntPtr prop, Action<Rectangle> onReceived)
         {
             PropertyImport.ACS_Property_Rectangle_subscribe(prop,
-                wrapOnReceived(onReceived),
+                KeepAlive(prop, wrapOnReceived(onReceived)),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -573,7 +573,7 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void SubscribeCircle(IntPtr prop, Action<Circle> onReceived)
         {
             PropertyImport.ACS_Property_Circle_subscribe(prop,
-                wrapOnReceived(onReceived),
+                KeepAlive(prop, wrapOnReceived(onReceived)),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
