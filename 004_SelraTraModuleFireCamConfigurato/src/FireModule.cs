@@ -10,6 +10,10 @@ namespace SelraTra.Module.FireCamConfigurator
     [Module(ModuleName = "FireModule")] // Register with prism provided Module attribute
     public class FireModule : IModule
     {
+        // Region names: the main window's content and the product page's tabs
+        public const string MainRegion = "MainRegion";
+        public const string ProductTabRegion = "ProductTabRegion";
+
         // Dependency injected objects to be passed on
         [Dependency]
         public IUnityContainer Container { get; set; }

@@ -1,5 +1,6 @@
 using FenleRel.Internal.ACSWrappers;
 using FenleRel.Live.FireCamera;
+using FireCamera = FenleRel.Live.FireCamera.FireCamera;
 using Valvobex.Cronos.Windows.Shell.Dialogs;
 using Prism.Commands;
 using Prism.Events;
@@ -62,12 +63,12 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
         }
 
         /// <summary>
-        /// True only for a K45 previewing AreaScan whose ConfKitVersion parses as an
+        /// True only for a K45 previewing Nfpa (its AreaScan) whose ConfKitVersion parses as an
         /// invariant-culture number of at least 3.4. For example, "3.5" qualifies, while "3.3" and
         /// text that does not parse do not.
         /// </summary>
         public bool IsNFPA2021Available => Device.Model.Equals(KSeriesModels.K45.ToString())
-                && PreviewCameraModeViewModel.Mode == FireCamera.Mode.AreaScan
+                && PreviewCameraModeViewModel.Mode == FireCamera.Mode.Nfpa
                 && double.TryParse(Device.ConfKitVersion, NumberStyles.Float, CultureInfo.InvariantCulture, out var conkitVersion) && conkitVersion >= 3.4;
 
         private readonly DelegateCommand _disconnectCommand;
@@ -137,18 +138,18 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
                 {
                     folderPath = Family.Ex.GetDescription();
                 }
-                object modeName = FireCameraModeViewModel.ModeNames[PreviewCameraModeViewModel.Mode];
-                var temperatureUnit = IsCelsiusUnit ? TemperatureUnit.Celcius : TemperatureUnit.Fahrenheit;
+                object modeName = FireCameraModeViewModel.ModeName[PreviewCameraModeViewModel.Mode];
+                var temperatureUnit = IsCelsiusUnit ? TemperatureUnit.Celsius : TemperatureUnit.Fahrenheit;
                 // With neither DigitalReadout nor ReferenceBar selected, TemperatureBar is
                 // assumed.
-                var temperatureIndicator = IsDigitalReadoutSelected ? FireCamera.TemperatureIndicator.DigitalReadOut : (IsReferenceBarSelected ? FireCamera.TemperatureIndicator.ReferenceBar : FireCamera.TemperatureIndicator.TemperatureBar);
-                if (Device.Model.Equals(KSeriesModels.K45.ToString()) && PreviewCameraModeViewModel.Mode == FireCamera.Mode.AreaExtended)
+                var temperatureIndicator = IsDigitalReadoutSelected ? FireCamera.TemperatureIndicator.DigitalReadout : (IsReferenceBarSelected ? FireCamera.TemperatureIndicator.ReferenceBar : FireCamera.TemperatureIndicator.TemperatureBar);
+                if (Device.Model.Equals(KSeriesModels.K45.ToString()) && PreviewCameraModeViewModel.Mode == FireCamera.Mode.NfpaBw)
                 {
                     modeName = "Temperature Highlighter";
                 }
                 // The embedded resource name is "<family folder>\<mode name> - <unit>". Every
                 // model except K100 adds " - <indicator>". For example, a Celsius digital readout
-                // on a K55 gives "<IS folder>\<mode> - Celcius - DigitalReadOut".
+                // on a K55 gives "<IS folder>\<mode> - Celsius - DigitalReadout".
                 var imageFileName = $@"{folderPath}\{modeName} - {temperatureUnit}";
                 imageFileName += Device.Model != KSeriesModels.K100.ToString() ? $" - {temperatureIndicator}" : string.Empty;
                 // The NFPA 2021 layout uses one "General Mode" image whatever the unit and
@@ -392,9 +393,9 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
 
         public virtual void InitializeTriggerBehaviours()
         {
-            // Unspecified is never offered. An empty list makes IsTriggerBehaviourSupported false.
+            // NotAvailable is never offered. An empty list makes IsTriggerBehaviourSupported false.
             TriggerBehaviors = Device.RemoteControl.FireCameraControl.GetAvailableTriggerBehaviours()
-                .Where(x => x != FireCamera.TriggerBehaviour.Unspecified)
+                .Where(x => x != FireCamera.TriggerBehaviour.NotAvailable)
                 .Select(x => new TriggerBehaviorViewModel(x))
                 .ToList();
             TriggerBehaviour = Device.RemoteControl.FireCameraControl.GetTriggerBehaviour();
@@ -403,14 +404,14 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
         private void SetTemperatureUnit()
         {
             TemperatureUnit temperatureUnit = Device.RemoteControl.FireCameraControl.GetUITemperatureUnit();
-            IsCelsiusUnit = temperatureUnit == TemperatureUnit.Celcius;
+            IsCelsiusUnit = temperatureUnit == TemperatureUnit.Celsius;
             IsFahrenheitUnit = temperatureUnit == TemperatureUnit.Fahrenheit;
         }
 
         private void SetThermalIndication()
         {
             FireCamera.TemperatureIndicator thermalIndication = Device.RemoteControl.FireCameraControl.GetTemperatureIndicator();
-            IsDigitalReadoutSelected = thermalIndication == FireCamera.TemperatureIndicator.DigitalReadOut;
+            IsDigitalReadoutSelected = thermalIndication == FireCamera.TemperatureIndicator.DigitalReadout;
             IsReferenceBarSelected = thermalIndication == FireCamera.TemperatureIndicator.ReferenceBar;
             IsTemperatureBarSelected = thermalIndication == FireCamera.TemperatureIndicator.TemperatureBar;
         }
@@ -427,8 +428,8 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
             ActiveCameraMode = SupportedCameraModes.Single(IsModeControlActive);
             PreviewMode(ActiveCameraMode);
             // If the active mode offers at most one gain mode value, the range state comes from
-            // AreaExtended, and Single throws when that mode is not supported.
-            var activeCameraMode = ActiveCameraMode.AvailableGainModeValues.Count > 1 ? ActiveCameraMode : SupportedCameraModes.Single(x => x.Mode == FireCamera.Mode.AreaExtended);
+            // NfpaBw (the K45's AreaExtended), and Single throws when that mode is not supported.
+            var activeCameraMode = ActiveCameraMode.AvailableGainModeValues.Count > 1 ? ActiveCameraMode : SupportedCameraModes.Single(x => x.Mode == FireCamera.Mode.NfpaBw);
             InitializeAvailbleRange(activeCameraMode.ActiveRange.isAutoRange);
             IsAutoRangeEnabled = activeCameraMode.ActiveRange.isAutoRange;
             RaisePropertyChanged(nameof(CameraModeImage));
@@ -653,7 +654,7 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
                         {
                             // The unit is read when the queue is applied, not when queued, so the
                             // latest checkbox state wins.
-                            Device.RemoteControl.FireCameraControl.SetUITemperatureUnit(IsCelsiusUnit ? TemperatureUnit.Celcius : TemperatureUnit.Fahrenheit);
+                            Device.RemoteControl.FireCameraControl.SetUITemperatureUnit(IsCelsiusUnit ? TemperatureUnit.Celsius : TemperatureUnit.Fahrenheit);
                             _logger.Information(ActionLog.TemperatureUnitChanged);
                         };
                         RaisePropertyChanged(nameof(CameraModeImage));
@@ -664,10 +665,10 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
                         _pendingSettings[type] = () =>
                         {
                             // Flags are read at apply time. If more than one is set, each is sent
-                            // in turn and DigitalReadOut, sent last, wins.
+                            // in turn and DigitalReadout, sent last, wins.
                             if (IsReferenceBarSelected) SetThermalIndicationType(FireCamera.TemperatureIndicator.ReferenceBar);
                             if (IsTemperatureBarSelected) SetThermalIndicationType(FireCamera.TemperatureIndicator.TemperatureBar);
-                            if (IsDigitalReadoutSelected) SetThermalIndicationType(FireCamera.TemperatureIndicator.DigitalReadOut);
+                            if (IsDigitalReadoutSelected) SetThermalIndicationType(FireCamera.TemperatureIndicator.DigitalReadout);
                         };
                         RaisePropertyChanged(nameof(CameraModeImage));
                         break;
@@ -688,7 +689,7 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
                     ActiveCameraMode = SupportedCameraModes.Single(x => x.Mode == (FireCamera.Mode)settings[1]);
                     _pendingSettings[type] = () =>
                     {
-                        Device.RemoteControl.FireCameraControl.SetCurrentUIMode((FireCamera.Mode)settings[1]);
+                        Device.RemoteControl.FireCameraControl.ChangeUIMode((FireCamera.Mode)settings[1]);
                         _logger.Information(ActionLog.ActiveCameraModeChanged);
                     };
                     break;

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Media.Imaging;
 using FenleRel.Internal.ACSWrappers;
 using FenleRel.Live.FireCamera;
+using FireCamera = FenleRel.Live.FireCamera.FireCamera;
 using Prism.Mvvm;
 using Serilog;
 using SelraTra.Common.Camera;
@@ -37,26 +38,26 @@ public class FireCameraModeViewModel : SettingsViewModel
     /// </summary>
     internal static readonly Dictionary<FireCamera.Mode, object> ModeName = new()
     {
-        { FireCamera.Mode.NFPA_Distance, "ModeName_NFPA" },
-        { FireCamera.Mode.NFPA_BW, "ModeName_NFPA_BW_IRONBOW" },
+        { FireCamera.Mode.Nfpa, "ModeName_NFPA" },
+        { FireCamera.Mode.NfpaBw, "ModeName_NFPA_BW_IRONBOW" },
         { FireCamera.Mode.Fire, "ModeName_Fire" },
-        { FireCamera.Mode.SearchAndRescue, "ModeName_SEARCH_RESCUE" },
+        { FireCamera.Mode.SearchRescue, "ModeName_SEARCH_RESCUE" },
         { FireCamera.Mode.HeatDetect, "ModeName_HEAT_DETECT" },
         { FireCamera.Mode.ColdDetect, "ModeName_COLD_DETECT" },
-        { FireCamera.Mode.PerimeterInspect, "ModeName_PERIMETER_INSPECT" },
+        { FireCamera.Mode.Inspect, "ModeName_PERIMETER_INSPECT" },
         { FireCamera.Mode.Custom, "ModeName_CUSTOM" },
     };
 
     /// <summary>
-    /// PerimeterInspect has no entry here. AddIcon treats a missing entry the same as null and
+    /// Inspect has no entry here. AddIcon treats a missing entry the same as null and
     /// shows no badge.
     /// </summary>
     private static readonly Dictionary<FireCamera.Mode, string> ModeBadge = new()
     {
-        { FireCamera.Mode.NFPA_Distance, null },
-        { FireCamera.Mode.NFPA_BW, "ModeBadge_High" },
+        { FireCamera.Mode.Nfpa, null },
+        { FireCamera.Mode.NfpaBw, "ModeBadge_High" },
         { FireCamera.Mode.Fire, "ModeBadge_High" },
-        { FireCamera.Mode.SearchAndRescue, "ModeBadge_NFPA" },
+        { FireCamera.Mode.SearchRescue, "ModeBadge_NFPA" },
         { FireCamera.Mode.HeatDetect, "ModeBadge_NFPA" },
         { FireCamera.Mode.ColdDetect, "ModeBadge_NFPA" },
         { FireCamera.Mode.Custom, null },
@@ -71,9 +72,9 @@ public class FireCameraModeViewModel : SettingsViewModel
     public bool IsEnabled { get; set; }
 
     /// <summary>
-    /// NFPA_Distance counts as the default mode.
+    /// Nfpa counts as the default mode.
     /// </summary>
-    public bool IsNotDefaultMode => Mode != FireCamera.Mode.NFPA_Distance;
+    public bool IsNotDefaultMode => Mode != FireCamera.Mode.Nfpa;
 
     public List<string> PreviewImagesList { get; private set; }
 
@@ -81,11 +82,11 @@ public class FireCameraModeViewModel : SettingsViewModel
     {
         get
         {
-            // On the FR_K45_75 model, NFPA_Distance and Fire use model-specific keys, e.g.
+            // On the FR_K45_75 model, Nfpa and Fire use model-specific keys, e.g.
             // "ModeName_Fire_FR_K45_75". Every other model and mode uses the plain stem.
             if (Device.Model.Equals(System.Enum.GetName(typeof(KSeriesModels), KSeriesModels.FR_K45_75)))
             {
-                if (Mode == FireCamera.Mode.NFPA_Distance || Mode == FireCamera.Mode.Fire)
+                if (Mode == FireCamera.Mode.Nfpa || Mode == FireCamera.Mode.Fire)
                 {
                     return LocText.GetString($"{ModeName[Mode]}_{Device.Model}");
                 }
@@ -138,13 +139,13 @@ public class FireCameraModeViewModel : SettingsViewModel
         // cannot be built for it.
         FireCameraModeControl = Mode switch
         {
-            FireCamera.Mode.NFPA_Distance => Device.RemoteControl.FireCameraControl.Nfpa(),
-            FireCamera.Mode.NFPA_BW => Device.RemoteControl.FireCameraControl.NfpaBw(),
+            FireCamera.Mode.Nfpa => Device.RemoteControl.FireCameraControl.Nfpa(),
+            FireCamera.Mode.NfpaBw => Device.RemoteControl.FireCameraControl.NfpaBw(),
             FireCamera.Mode.Fire => Device.RemoteControl.FireCameraControl.Fire(),
-            FireCamera.Mode.SearchAndRescue => Device.RemoteControl.FireCameraControl.SearchRescue(),
+            FireCamera.Mode.SearchRescue => Device.RemoteControl.FireCameraControl.SearchRescue(),
             FireCamera.Mode.HeatDetect => Device.RemoteControl.FireCameraControl.HeatDetect(),
             FireCamera.Mode.ColdDetect => Device.RemoteControl.FireCameraControl.ColdDetect(),
-            FireCamera.Mode.PerimeterInspect => Device.RemoteControl.FireCameraControl.Inspect(),
+            FireCamera.Mode.Inspect => Device.RemoteControl.FireCameraControl.Inspect(),
             FireCamera.Mode.Custom => Device.RemoteControl.FireCameraControl.Custom(),
             _ => throw new System.ArgumentOutOfRangeException(nameof(mode))
         };
@@ -167,6 +168,15 @@ public class FireCameraModeViewModel : SettingsViewModel
         }
         // True only when this mode matches the camera's current UI mode at construction time.
         IsActive = Mode == Device.RemoteControl.FireCameraControl.GetCurrentUIMode();
+    }
+
+    /// <summary>
+    /// After a language change: tells bindings to re-read the localized texts.
+    /// </summary>
+    internal void RefreshResources()
+    {
+        RaisePropertyChanged(nameof(Name));
+        RaisePropertyChanged(nameof(Description));
     }
 
     /// <summary>

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Text;
 using Valvobex.Cronos.Windows.Shell.Infrastructure.Localization;
 using FenleRel.Live.FireCamera;
+using FireCamera = FenleRel.Live.FireCamera.FireCamera;
 using SelraTra.Module.FireCamConfigurator.Enums;
 
 namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration;
@@ -20,29 +21,29 @@ public class TriggerBehaviorViewModel : SettingsViewModel
     /// </summary>
     private readonly Dictionary<FireCamera.TriggerBehaviour, string> actionsClickDictionary = new()
     {
-        { FireCamera.TriggerBehaviour.Default, "ClickAction_GainSwitch" },
-        { FireCamera.TriggerBehaviour.OverlayMode, "ClickAction_GainSwitch" },
-        { FireCamera.TriggerBehaviour.PausePlayback, "ClickAction_GainSwitch" },
-        { FireCamera.TriggerBehaviour.GainSwitch, "ClickAction_ModeSwitch" },
-        { FireCamera.TriggerBehaviour.Pip, "ClickAction_ModeSwitch" },
-        { FireCamera.TriggerBehaviour.Palettes, "ClickAction_ModeSwitch" },
-        { FireCamera.TriggerBehaviour.Snapshot, "ClickAction_Snapshot" },
-        { FireCamera.TriggerBehaviour.Reserved, "ClickAction_Reserved" },
+        { FireCamera.TriggerBehaviour.Store, "ClickAction_GainSwitch" },
+        { FireCamera.TriggerBehaviour.FreezeStore, "ClickAction_GainSwitch" },
+        { FireCamera.TriggerBehaviour.NoneFreeze, "ClickAction_GainSwitch" },
+        { FireCamera.TriggerBehaviour.Video, "ClickAction_ModeSwitch" },
+        { FireCamera.TriggerBehaviour.VideoStill, "ClickAction_ModeSwitch" },
+        { FireCamera.TriggerBehaviour.HoldVideo, "ClickAction_ModeSwitch" },
+        { FireCamera.TriggerBehaviour.VideoContinous, "ClickAction_Snapshot" },
+        { FireCamera.TriggerBehaviour.None, "ClickAction_Reserved" },
     };
     
     /// <summary>
-    /// Reserved maps to an empty string, which means "no hold action" rather than a resource key.
+    /// None maps to an empty string, which means "no hold action" rather than a resource key.
     /// </summary>
     private readonly Dictionary<FireCamera.TriggerBehaviour, string> actionsHoldDictionary = new()
     {
-        { FireCamera.TriggerBehaviour.Default, "ClickAction_GainSwitch" },
-        { FireCamera.TriggerBehaviour.OverlayMode, "HoldAction_OverlayMode" },
-        { FireCamera.TriggerBehaviour.PausePlayback, "HoldAction_PausePlayback" },
-        { FireCamera.TriggerBehaviour.GainSwitch, "ClickAction_GainSwitch" },
-        { FireCamera.TriggerBehaviour.Pip, "HoldAction_OverlayMode" },
-        { FireCamera.TriggerBehaviour.Palettes, "HoldAction_PausePlayback" },
-        { FireCamera.TriggerBehaviour.Snapshot, "ClickAction_GainSwitch" },
-        { FireCamera.TriggerBehaviour.Reserved, string.Empty },
+        { FireCamera.TriggerBehaviour.Store, "ClickAction_GainSwitch" },
+        { FireCamera.TriggerBehaviour.FreezeStore, "HoldAction_OverlayMode" },
+        { FireCamera.TriggerBehaviour.NoneFreeze, "HoldAction_PausePlayback" },
+        { FireCamera.TriggerBehaviour.Video, "ClickAction_GainSwitch" },
+        { FireCamera.TriggerBehaviour.VideoStill, "HoldAction_OverlayMode" },
+        { FireCamera.TriggerBehaviour.HoldVideo, "HoldAction_PausePlayback" },
+        { FireCamera.TriggerBehaviour.VideoContinous, "ClickAction_GainSwitch" },
+        { FireCamera.TriggerBehaviour.None, string.Empty },
     };
 
     public TriggerBehaviorViewModel(FireCamera.TriggerBehaviour triggerBehavior)
