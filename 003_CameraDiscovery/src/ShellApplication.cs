@@ -12,6 +12,7 @@ using Prism.Unity;
 using Serilog;
 using Serilog.Events;
 using Unity;
+using Microsoft.Win32;
 
 public sealed partial class ShellApplication : PrismApplication, IDisposable
 {
@@ -27,6 +28,7 @@ public sealed partial class ShellApplication : PrismApplication, IDisposable
         AppDomain.CurrentDomain.UnhandledException += OnUnhandledException;
         DispatcherUnhandledException += OnDispatcherUnhandledException;
         Application.Current.Exit += OnApplicationExit;
+        SystemEvents.UserPreferenceChanged += OnUserPreferenceChanged;
     }
 
     protected override void OnStartup(StartupEventArgs e)
