@@ -6,6 +6,7 @@
 #include <stdbool.h>
 #include <stddef.h>
 #include <stdint.h>
+#include <time.h>
 
 typedef struct { int32_t code; void *category; } ACS_Error;
 typedef struct { double value; int32_t unit; int32_t state; } ThermalValue;
@@ -37,6 +38,8 @@ ACS_Error acs_last(void);
 /* Reports the last error through onError and clears it: one callback per request. */
 void acs_report(ACS_OnError onError, void *context);
 void acs_log(int level, const char *fmt, ...);
+/* Ends a command: onCompletion when it succeeded, else its error through onError. */
+void acs_finish(bool ok, ACS_OnCompletion onCompletion, ACS_OnError onError, void *context);
 
 /* Live handles: a freed or unknown handle is refused with an error. */
 void *handle_new(const char *kind, size_t size);
@@ -44,6 +47,10 @@ bool handle_ok(const void *handle, const char *kind);
 bool handle_free(void *handle, const char *kind);
 
 char *str_dup(const char *s);
+double kelvin_in_unit(double kelvin, int32_t unit);
+Tm tm_of(time_t t); /* UTC */
+/* A whole file in memory (free it), or NULL when it cannot be read. */
+char *file_read(const char *path, size_t *size);
 ACS_String *acs_string(const char *s);
 void ACS_String_free(ACS_String *s);
 

@@ -311,11 +311,7 @@ int32_t ACS_Remote_CameraInformation_getResolutionHeight(CameraInformation *i) {
 void *ACS_Remote_System_time(void *remote)
 {
     if (!remote_ok(remote)) return NULL;
-    time_t now = time(NULL);
-    struct tm t;
-    gmtime_r(&now, &t);
-    Tm initial = { t.tm_sec, t.tm_min, t.tm_hour, t.tm_mday, t.tm_mon, t.tm_year, t.tm_wday, t.tm_yday, 0 };
-    return prop("system.time", P_TM, (PropValue){ .tm = initial });
+    return prop("system.time", P_TM, (PropValue){ .tm = tm_of(time(NULL)) });
 }
 
 void *ACS_Remote_System_timeZoneName(void *remote) { return remote_ok(remote) ? prop_string("system.timeZoneName", "UTC") : NULL; }
@@ -358,18 +354,12 @@ ACS_Error ACS_Remote_System_reboot_executeSync(void *remote)
     return acs_last();
 }
 
-static void execute(ACS_Error (*command)(void *), void *remote, ACS_OnCompletion onDone, ACS_OnError onError, void *c)
-{
-    if (command(remote).code != 0) acs_report(onError, c);
-    else onDone(c);
-}
-
 void ACS_Remote_System_factoryReset_execute(void *remote, ACS_OnCompletion onDone, ACS_OnError onError, void *c)
 {
-    execute(ACS_Remote_System_factoryReset_executeSync, remote, onDone, onError, c);
+    acs_finish(ACS_Remote_System_factoryReset_executeSync(remote).code == 0, onDone, onError, c);
 }
 
 void ACS_Remote_System_reboot_execute(void *remote, ACS_OnCompletion onDone, ACS_OnError onError, void *c)
 {
-    execute(ACS_Remote_System_reboot_executeSync, remote, onDone, onError, c);
+    acs_finish(ACS_Remote_System_reboot_executeSync(remote).code == 0, onDone, onError, c);
 }

@@ -60,6 +60,13 @@ void acs_fail(int32_t code, const char *fmt, ...)
 
 ACS_Error acs_last(void) { return lastError; }
 
+void acs_finish(bool ok, ACS_OnCompletion onCompletion, ACS_OnError onError, void *context)
+{
+    if (!ok) { acs_report(onError, context); return; }
+    acs_ok();
+    onCompletion(context);
+}
+
 void acs_report(ACS_OnError onError, void *context)
 {
     ACS_Error e = lastError;
@@ -129,6 +136,27 @@ char *str_dup(const char *s)
 {
     char *copy = malloc(strlen(s ? s : "") + 1);
     return strcpy(copy, s ? s : "");
+}
+
+Tm tm_of(time_t t)
+{
+    struct tm u;
+    gmtime_r(&t, &u);
+    return (Tm){ u.tm_sec, u.tm_min, u.tm_hour, u.tm_mday, u.tm_mon, u.tm_year, u.tm_wday, u.tm_yday, 0 };
+}
+
+char *file_read(const char *path, size_t *size)
+{
+    FILE *f = path ? fopen(path, "rb") : NULL;
+    if (!f) return NULL;
+    char *data = NULL, chunk[65536];
+    *size = 0;
+    for (size_t n; (n = fread(chunk, 1, sizeof chunk, f)) > 0; *size += n) {
+        data = realloc(data, *size + n);
+        memcpy(data + *size, chunk, n);
+    }
+    fclose(f);
+    return data ? data : calloc(1, 1);
 }
 
 ACS_String *acs_string(const char *s)
@@ -214,14 +242,18 @@ static double to_kelvin(ThermalValue v)
     }
 }
 
+double kelvin_in_unit(double k, int32_t unit)
+{
+    return unit == UNIT_CELSIUS ? k - 273.15 : unit == UNIT_FAHRENHEIT ? (k - 273.15) * 9.0 / 5.0 + 32.0 : k;
+}
+
 static ThermalValue convert(ThermalValue v, int32_t unit)
 {
     if (v.unit < UNIT_CELSIUS || v.unit > UNIT_KELVIN) {
         acs_fail(ERR_UNKNOWN, "unknown temperature unit %d", v.unit);
         return v;
     }
-    double k = to_kelvin(v);
-    v.value = unit == UNIT_CELSIUS ? k - 273.15 : unit == UNIT_FAHRENHEIT ? (k - 273.15) * 9.0 / 5.0 + 32.0 : k;
+    v.value = kelvin_in_unit(to_kelvin(v), unit);
     v.unit = unit;
     acs_ok();
     return v;

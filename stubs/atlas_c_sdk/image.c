@@ -50,12 +50,7 @@ struct ThermalImage {
     FsxSettings fsx;
 };
 
-static double in_unit(double kelvin, int32_t unit)
-{
-    return unit == UNIT_CELSIUS ? kelvin - 273.15 : unit == UNIT_FAHRENHEIT ? (kelvin - 273.15) * 9.0 / 5.0 + 32.0 : kelvin;
-}
-
-static ThermalValue value_of(double kelvin, int32_t unit) { return (ThermalValue){ in_unit(kelvin, unit), unit, STATE_OK }; }
+static ThermalValue value_of(double kelvin, int32_t unit) { return (ThermalValue){ kelvin_in_unit(kelvin, unit), unit, STATE_OK }; }
 
 /* ---- image buffers ---- */
 
@@ -221,7 +216,7 @@ void ACS_ThermalImage_getValues(ThermalImage *img, double *buffer, size_t bytes,
     }
     for (int y = 0; y < r.height; y++)
         for (int x = 0; x < r.width; x++)
-            buffer[y * r.width + x] = in_unit(img->kelvin[(r.y + y) * img->width + r.x + x], img->unit);
+            buffer[y * r.width + x] = kelvin_in_unit(img->kelvin[(r.y + y) * img->width + r.x + x], img->unit);
     acs_ok();
 }
 

@@ -185,19 +185,13 @@ static bool transfer(Importer *im, const char *from, const char *fromName, const
     return ok;
 }
 
-static void finish(bool ok, ACS_OnCompletion onCompletion, ACS_OnError onError, void *context)
-{
-    if (ok) { acs_ok(); onCompletion(context); }
-    else acs_report(onError, context);
-}
-
 static void import_to(Importer *im, Reference *file, const char *destination, bool overwrite, ACS_OnCompletion onCompletion,
                       ACS_OnError onError, OnProgress onProgress, void *context)
 {
     char *from = camera_path(file->path);
     bool ok = transfer(im, from, file->path, destination, destination, overwrite, file, onProgress, context);
     free(from);
-    finish(ok, onCompletion, onError, context);
+    acs_finish(ok, onCompletion, onError, context);
 }
 
 /* Imports a camera file into a local folder under its own name. */
@@ -228,7 +222,7 @@ void ACS_Importer_exportFileAs(Importer *im, const char *localFile, Reference *d
     make_parents(to);
     bool ok = transfer(im, localFile, localFile, to, destinationFile->path, true, destinationFile, onProgress, context.context);
     free(to);
-    finish(ok, onCompletion, onError, context.context);
+    acs_finish(ok, onCompletion, onError, context.context);
 }
 
 void ACS_Importer_deleteFile(Importer *im, Reference *file, ACS_OnCompletion onCompletion, ACS_OnError onError,
@@ -239,20 +233,13 @@ void ACS_Importer_deleteFile(Importer *im, Reference *file, ACS_OnCompletion onC
     bool ok = unlink(path) == 0;
     if (!ok) acs_fail(ERR_INTERNAL, "cannot delete %s: %s", file->path, strerror(errno));
     free(path);
-    finish(ok, onCompletion, onError, context.context);
+    acs_finish(ok, onCompletion, onError, context.context);
 }
 
 /* ---- listing: file and folder infos of a camera folder; lists live while the process runs ---- */
 
 typedef struct { char *name; int64_t size; Tm time; bool directory; Reference *reference; } FileInfo;
 typedef struct { size_t size, capacity; void **items; } List;
-
-static Tm tm_of(time_t t)
-{
-    struct tm u;
-    gmtime_r(&t, &u);
-    return (Tm){ u.tm_sec, u.tm_min, u.tm_hour, u.tm_mday, u.tm_mon, u.tm_year, u.tm_wday, u.tm_yday, 0 };
-}
 
 static void list_add(List *l, void *item)
 {

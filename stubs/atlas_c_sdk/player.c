@@ -17,19 +17,6 @@ typedef struct {
     double frameRate;
 } SequencePlayer;
 
-static char *read_file(const char *path, size_t *size)
-{
-    FILE *f = path ? fopen(path, "rb") : NULL;
-    if (!f) return NULL;
-    fseek(f, 0, SEEK_END);
-    long length = ftell(f);
-    rewind(f);
-    char *data = malloc(length > 0 ? length : 1);
-    *size = length > 0 ? fread(data, 1, length, f) : 0;
-    fclose(f);
-    return data;
-}
-
 static void player_release(SequencePlayer *p)
 {
     for (size_t i = 0; i < p->count; i++) free(p->frames[i].kelvin);
@@ -41,7 +28,7 @@ static void player_release(SequencePlayer *p)
 SequencePlayer *ACS_ThermalSequencePlayer_alloc(const char *path)
 {
     size_t size = 0, used = 0;
-    char *data = read_file(path, &size);
+    char *data = file_read(path, &size);
     if (!data) { acs_fail(ERR_INVALID_IMAGE, "cannot open %s", path ? path : "(null)"); return NULL; }
     SequencePlayer *p = handle_new("SequencePlayer", sizeof(SequencePlayer));
     p->path = str_dup(path);

@@ -20,7 +20,7 @@ Property *prop(const char *name, PropType type, PropValue initial)
         p->name = str_dup(name);
         p->type = type;
         p->initial = initial;
-        if (type == P_STRING) p->value.s = acs_string(initial.s ? initial.s->chars : "");
+        if (type == P_STRING) p->initial.s = acs_string(initial.s->chars), p->value.s = acs_string(initial.s->chars);
         else p->value = initial;
         p->next = properties;
         properties = p;
@@ -36,14 +36,9 @@ Property *prop_bool(const char *name, bool initial) { return prop(name, P_BOOL, 
 
 Property *prop_string(const char *name, const char *initial)
 {
-    pthread_mutex_lock(&lock);
-    Property *p = properties;
-    while (p && strcmp(p->name, name) != 0) p = p->next;
-    pthread_mutex_unlock(&lock);
-    return p ? (acs_ok(), p) : prop(name, P_STRING, (PropValue){ .s = acs_string(initial) });
+    ACS_String s = { (char *)initial };
+    return prop(name, P_STRING, (PropValue){ .s = &s });
 }
-
-typedef void (*Notify)(PropValue v, void *context);
 
 static void notify(Property *p)
 {

@@ -85,34 +85,28 @@ void ACS_Remote_Focus_distanceStartIncrease_executeSync(void *remote, uint32_t s
 void ACS_Remote_Focus_distanceStartDecrease_executeSync(void *remote, uint32_t speed) { focus_move(remote, -1, speed); }
 void ACS_Remote_Focus_distanceStop_executeSync(void *remote) { remote_ok(remote); }
 
-static void finish(ACS_OnCompletion onDone, ACS_OnError onError, void *c)
-{
-    if (acs_last().code != 0) acs_report(onError, c);
-    else onDone(c);
-}
-
 void ACS_Remote_Focus_autofocus_execute(void *remote, ACS_OnCompletion onDone, ACS_OnError onError, void *c)
 {
     ACS_Remote_Focus_autofocus_executeSync(remote);
-    finish(onDone, onError, c);
+    acs_finish(acs_last().code == 0, onDone, onError, c);
 }
 
 void ACS_Remote_Focus_distanceStartIncrease_execute(void *remote, ACS_OnCompletion onDone, ACS_OnError onError, void *c,
                                                     uint32_t speed)
 {
     ACS_Remote_Focus_distanceStartIncrease_executeSync(remote, speed);
-    finish(onDone, onError, c);
+    acs_finish(acs_last().code == 0, onDone, onError, c);
 }
 
 void ACS_Remote_Focus_distanceStartDecrease_execute(void *remote, ACS_OnCompletion onDone, ACS_OnError onError, void *c,
                                                     uint32_t speed)
 {
     ACS_Remote_Focus_distanceStartDecrease_executeSync(remote, speed);
-    finish(onDone, onError, c);
+    acs_finish(acs_last().code == 0, onDone, onError, c);
 }
 
 void ACS_Remote_Focus_distanceStop_execute(void *remote, ACS_OnCompletion onDone, ACS_OnError onError, void *c)
 {
     ACS_Remote_Focus_distanceStop_executeSync(remote);
-    finish(onDone, onError, c);
+    acs_finish(acs_last().code == 0, onDone, onError, c);
 }

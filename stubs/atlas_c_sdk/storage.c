@@ -136,13 +136,7 @@ StoredLocalImage *ACS_Remote_Storage_snapshotToLocalFile_executeSync(void *remot
 
 static uint8_t *file_bytes(const char *path, size_t *size)
 {
-    FILE *f = fopen(path, "rb");
-    fseek(f, 0, SEEK_END);
-    *size = (size_t)ftell(f);
-    rewind(f);
-    uint8_t *data = malloc(*size ? *size : 1);
-    *size = fread(data, 1, *size, f);
-    fclose(f);
+    uint8_t *data = (uint8_t *)file_read(path, size);
     unlink(path);
     return data;
 }

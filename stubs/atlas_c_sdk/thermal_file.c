@@ -52,15 +52,9 @@ bool thermal_memory_read(const char *name, const char *data, size_t size, size_t
 
 bool thermal_file_read(const char *path, int *width, int *height, double **kelvin)
 {
-    FILE *f = path ? fopen(path, "rb") : NULL;
-    if (!f) { acs_fail(ERR_INVALID_IMAGE, "cannot open %s", path ? path : "(null)"); return false; }
-    size_t size = 0, used;
-    char *data = NULL, chunk[65536];
-    for (size_t n; (n = fread(chunk, 1, sizeof chunk, f)) > 0; size += n) {
-        data = realloc(data, size + n);
-        memcpy(data + size, chunk, n);
-    }
-    fclose(f);
+    size_t size, used;
+    char *data = file_read(path, &size);
+    if (!data) { acs_fail(ERR_INVALID_IMAGE, "cannot open %s", path ? path : "(null)"); return false; }
     bool ok = thermal_memory_read(path, data, size, &used, width, height, kelvin);
     free(data);
     return ok;
