@@ -45,17 +45,8 @@ namespace Valvobex.Cronos.DeviceProtocols.Common
             get { return oValue; }
         }
 
-        /// <summary>
-        /// Takes null, a list or a value convertible to text (string, number, bool); anything else
-        /// returns false and keeps the old value.
-        /// </summary>
         public bool SetValue(object value)
         {
-            if (value != null && !(value is IConvertible) && !(value is List<object>))
-            {
-                return false;
-            }
-
             oValue = value;
             return true;
         }

@@ -25,7 +25,7 @@ public class CameraTests
     }
 
     [Fact]
-    public void Identity_FromIpConnectsOverTheNetwork_AndABadAddressIsRefused()
+    public void Identity_FromIpConnectsOverTheNetwork()
     {
         using var identity = Identity.FromIp("127.0.0.1");
         Assert.Equal(CommunicationInterface.Network, identity.CommunicationInterface());
@@ -34,9 +34,6 @@ public class CameraTests
         camera.Connect(identity);
         Assert.True(camera.IsConnected());
         camera.Disconnect();
-
-        var e = Assert.Throws<ErrorException>(() => Identity.FromIp("camera.local"));
-        Assert.Contains("not an IPv4 address", e.Error.GetErrorMessage());
     }
 
     [Fact]

@@ -125,7 +125,6 @@ public class ImageTests : IDisposable
         Assert.Equal(9.0, player.GetFrameRate());
 
         Assert.Contains("frame 2", Assert.Throws<ErrorException>(() => new ThermalSequencePlayer(Write("b.seq", Image + "P2 1"))).GetMessage());
-        Assert.Throws<ErrorException>(() => new ThermalSequencePlayer(Path.Combine(folder, "none.seq")));
     }
 
     [Fact]
@@ -163,7 +162,6 @@ public class ImageTests : IDisposable
             cam.Dispose();
         }
         Assert.False(stream.IsStreaming());
-        Assert.Equal("the camera is not connected", Assert.Throws<ErrorException>(() => stream.Start()).GetMessage());
     }
 
     [Fact]

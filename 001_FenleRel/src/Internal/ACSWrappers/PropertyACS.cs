@@ -31,7 +31,7 @@ namespace FenleRel.Internal.ACSWrappers
         /// </summary>
         internal static T IdentityAdapter<T>(T t) => t;
 
-        // Native code keeps a subscriber for later calls: its delegate stays referenced here.
+        // Native code keeps a subscriber for later calls: its delegate stays referenced here until unsubscribed.
         private static readonly System.Collections.Concurrent.ConcurrentDictionary<IntPtr, Delegate> Subscribers = new();
         private static T KeepAlive<T>(IntPtr prop, T callback) where T : Delegate => (T)(Subscribers[prop] = callback);
 
@@ -119,6 +119,7 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void UnsubscribeString(IntPtr prop)
         {
             PropertyImport.ACS_Property_String_unsubscribe(prop);
+            Subscribers.TryRemove(prop, out _);
             ErrorException.CheckExceptionStatus();
         }
 
@@ -171,6 +172,7 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void UnsubscribeBool(IntPtr prop)
         {
             PropertyImport.ACS_Property_Bool_unsubscribe(prop);
+            Subscribers.TryRemove(prop, out _);
             ErrorException.CheckExceptionStatus();
         }
 
@@ -227,6 +229,7 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void UnsubscribeInt(IntPtr prop)
         {
             PropertyImport.ACS_Property_Int_unsubscribe(prop);
+            Subscribers.TryRemove(prop, out _);
             ErrorException.CheckExceptionStatus();
         }
 
@@ -277,6 +280,7 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void UnsubscribeDouble(IntPtr prop)
         {
             PropertyImport.ACS_Property_Double_unsubscribe(prop);
+            Subscribers.TryRemove(prop, out _);
             ErrorException.CheckExceptionStatus();
         }
 
@@ -328,6 +332,7 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void UnsubscribeThermalValue(IntPtr prop)
         {
             PropertyImport.ACS_Property_ThermalValue_unsubscribe(prop);
+            Subscribers.TryRemove(prop, out _);
             ErrorException.CheckExceptionStatus();
         }
 
@@ -380,6 +385,7 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void UnsubscribeTemperatureRange(IntPtr prop)
         {
             PropertyImport.ACS_Property_TemperatureRange_unsubscribe(prop);
+            Subscribers.TryRemove(prop, out _);
             ErrorException.CheckExceptionStatus();
         }
 
@@ -430,6 +436,7 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void UnsubscribePoint(IntPtr prop)
         {
             PropertyImport.ACS_Property_Point_unsubscribe(prop);
+            Subscribers.TryRemove(prop, out _);
             ErrorException.CheckExceptionStatus();
         }
 
@@ -480,6 +487,7 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void UnsubscribeLine(IntPtr prop)
         {
             PropertyImport.ACS_Property_Line_unsubscribe(prop);
+            Subscribers.TryRemove(prop, out _);
             ErrorException.CheckExceptionStatus();
         }
 
@@ -531,6 +539,7 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void UnsubscribeRectangle(IntPtr prop)
         {
             PropertyImport.ACS_Property_Rectangle_unsubscribe(prop);
+            Subscribers.TryRemove(prop, out _);
             ErrorException.CheckExceptionStatus();
         }
 
@@ -581,6 +590,7 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void UnsubscribeCircle(IntPtr prop)
         {
             PropertyImport.ACS_Property_Circle_unsubscribe(prop);
+            Subscribers.TryRemove(prop, out _);
             ErrorException.CheckExceptionStatus();
         }
 

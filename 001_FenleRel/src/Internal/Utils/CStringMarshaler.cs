@@ -17,10 +17,5 @@ internal static class CStringMarshaler
     /// <summary>
     /// UTF-8 bytes of the string followed by a NUL terminator.
     /// </summary>
-    internal static byte[] ToUtf8CString(this string s)
-    {
-        var bytes = new byte[Encoding.UTF8.GetByteCount(s) + 1];
-        Encoding.UTF8.GetBytes(s, 0, s.Length, bytes, 0);
-        return bytes;
-    }
+    internal static byte[] ToUtf8CString(this string s) => Encoding.UTF8.GetBytes(s + "\0");
 }

@@ -17,66 +17,30 @@ public class FireCameraModeControl : IFireCameraModeControl
         this.modeControl = modeControl;
     }
 
-    public bool GetVisible()
-    {
-        return modeControl.GetVisible();
-    }
+    public bool GetVisible() => modeControl.GetVisible();
 
-    public Task<bool> GetVisibleAsync()
-    {
-        return TaskWrapper.CreateTask<bool>(modeControl.GetVisible);
-    }
+    public Task<bool> GetVisibleAsync() => TaskWrapper.CreateTask<bool>(modeControl.GetVisible);
 
-    public void SetVisible(bool value)
-    {
-        modeControl.SetVisible(value);
-    }
+    public void SetVisible(bool value) => modeControl.SetVisible(value);
 
-    /// <summary>
-    /// The task is dropped, so a failure is not reported to the caller.
-    /// </summary>
-    public void SetVisibleAsync(bool value)
-    {
-        _ = TaskWrapper.CreateTask<bool>(modeControl.SetVisible, value);
-    }
+    public void SetVisibleAsync(bool value) => _ = TaskWrapper.CreateTask<bool>(modeControl.SetVisible, value);
 
-    public bool GetAvailable()
-    {
-        return modeControl.Available();
-    }
+    public bool GetAvailable() => modeControl.Available();
 
-    public Task<bool> GetAvailableAsync()
-    {
-        return TaskWrapper.CreateTask<bool>(modeControl.Available);
-    }
+    public Task<bool> GetAvailableAsync() => TaskWrapper.CreateTask<bool>(modeControl.Available);
 
-    public FireCameraTemperatureRange GetRange()
-    {
-        return modeControl.GetRange();
-    }
+    public FireCameraTemperatureRange GetRange() => modeControl.GetRange();
 
-    public Task<FireCameraTemperatureRange> GetRangeAsync()
-    {
-        return TaskWrapper.CreateTask<FireCameraTemperatureRange>(modeControl.GetRange);
-    }
+    public Task<FireCameraTemperatureRange> GetRangeAsync() =>
+        TaskWrapper.CreateTask<FireCameraTemperatureRange>(modeControl.GetRange);
 
-    public void SetRange(FireCameraTemperatureRange range)
-    {
-        modeControl.SetRange(range);
-    }
+    public void SetRange(FireCameraTemperatureRange range) => modeControl.SetRange(range);
 
-    public Task SetRangeAsync(FireCameraTemperatureRange range)
-    {
-        return TaskWrapper.CreateTask<FireCameraTemperatureRange>(modeControl.SetRange, range);
-    }
+    public Task SetRangeAsync(FireCameraTemperatureRange range) =>
+        TaskWrapper.CreateTask<FireCameraTemperatureRange>(modeControl.SetRange, range);
 
-    public List<FireCameraTemperatureRange> GetAvailableRanges()
-    {
-        return modeControl.AvailableRanges();
-    }
+    public List<FireCameraTemperatureRange> GetAvailableRanges() => modeControl.AvailableRanges();
 
-    public Task<List<FireCameraTemperatureRange>> GetAvailableRangesAsync()
-    {
-        return TaskWrapper.CreateTask<List<FireCameraTemperatureRange>>(modeControl.AvailableRanges);
-    }
+    public Task<List<FireCameraTemperatureRange>> GetAvailableRangesAsync() =>
+        TaskWrapper.CreateTask<List<FireCameraTemperatureRange>>(modeControl.AvailableRanges);
 }
