@@ -27,7 +27,6 @@ internal static class Program
     [STAThread]
     private static void Main()
     {
-        using var application = new ShellApplication();
-        application.Run();
+        new ShellApplication().Run();
     }
 }

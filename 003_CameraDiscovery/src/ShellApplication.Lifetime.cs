@@ -28,7 +28,6 @@ public sealed partial class ShellApplication
         if (disposing)
         {
             _singleInstanceMutex?.Dispose();
-            _singleInstanceMutex = null;
             _moduleContainer.Dispose();
         }
     }

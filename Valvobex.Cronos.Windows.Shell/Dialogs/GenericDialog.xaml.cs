@@ -2,7 +2,7 @@ using System.Windows;
 
 namespace Valvobex.Cronos.Windows.Shell.Dialogs;
 
-/// <summary>A modal window hosting a view, with Yes/No, OK or no buttons.</summary>
+/// <summary>A modal window hosting a view, with Yes/No, OK or no buttons; ShowDialog is true for Yes or OK.</summary>
 public partial class GenericDialog : Window
 {
     public GenericDialog(GenericDialogViewModel viewModel)
@@ -13,10 +13,5 @@ public partial class GenericDialog : Window
         Closed += (_, _) => DataContext = null;
     }
 
-    /// <summary>True for Yes or OK, false for No or any other close.</summary>
-    public new bool? ShowDialog() => base.ShowDialog() ?? false;
-
     private void Accept_Click(object sender, RoutedEventArgs e) => DialogResult = true;
-
-    private void Decline_Click(object sender, RoutedEventArgs e) => DialogResult = false;
 }

@@ -6,13 +6,19 @@ namespace Valvobex.Cronos.Windows.Shell.Dialogs;
 public class GenericDialogService
 {
     /// <summary>
-    /// A dialog hosting the content. isWarning: No is the default answer. isBusy: no buttons and
-    /// no title bar, closed by code. isOwned: owned by and centred over the main window.
-    /// askYesNo: Yes and No instead of OK.
+    /// A dialog hosting the content. isBusy: no buttons and no title bar, closed by code. isOwned:
+    /// owned by and centred over the main window. askYesNo: Yes and No instead of OK. isWarning
+    /// changes nothing here.
     /// </summary>
     public GenericDialog Create(string title, UserControl content, bool isWarning, bool isBusy, bool isOwned, bool askYesNo, int width, int height)
     {
-        var viewModel = new GenericDialogViewModel { Title = title, Content = content, IsWarning = isWarning, IsBusy = isBusy, AskYesNo = askYesNo };
+        var viewModel = new GenericDialogViewModel
+        {
+            Title = title,
+            Content = content,
+            ShowYesNo = askYesNo && !isBusy,
+            ShowOk = !askYesNo && !isBusy,
+        };
         var dialog = new GenericDialog(viewModel)
         {
             Width = width,

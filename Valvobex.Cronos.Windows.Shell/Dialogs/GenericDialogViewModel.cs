@@ -9,18 +9,9 @@ public class GenericDialogViewModel
 
     public UserControl Content { get; set; }
 
-    /// <summary>No is the default answer.</summary>
-    public bool IsWarning { get; set; }
+    /// <summary>Yes and No.</summary>
+    public bool ShowYesNo { get; set; }
 
-    /// <summary>No buttons: the dialog is closed by code.</summary>
-    public bool IsBusy { get; set; }
-
-    /// <summary>Yes and No instead of OK.</summary>
-    public bool AskYesNo { get; set; }
-
-    public bool ShowYesNo => AskYesNo && !IsBusy;
-
-    public bool ShowOk => !AskYesNo && !IsBusy;
-
-    public bool YesIsDefault => !IsWarning;
+    /// <summary>OK alone; with neither, the dialog is closed by code.</summary>
+    public bool ShowOk { get; set; }
 }

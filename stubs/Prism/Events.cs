@@ -25,24 +25,6 @@ internal sealed class EventAggregator : IEventAggregator
 }
 
 /// <summary>Handlers run on the publisher's thread, in subscription order.</summary>
-public class PubSubEvent
-{
-    private readonly List<Action> subscribers = new();
-
-    public void Subscribe(Action action)
-    {
-        lock (subscribers) subscribers.Add(action);
-    }
-
-    public void Publish()
-    {
-        Action[] handlers;
-        lock (subscribers) handlers = subscribers.ToArray();
-        foreach (var handler in handlers) handler();
-    }
-}
-
-/// <summary>Handlers run on the publisher's thread, in subscription order.</summary>
 public class PubSubEvent<TPayload>
 {
     private readonly List<Action<TPayload>> subscribers = new();
@@ -58,4 +40,12 @@ public class PubSubEvent<TPayload>
         lock (subscribers) handlers = subscribers.ToArray();
         foreach (var handler in handlers) handler(payload);
     }
+}
+
+/// <summary>An event without payload.</summary>
+public class PubSubEvent : PubSubEvent<object>
+{
+    public void Subscribe(Action action) => Subscribe(_ => action());
+
+    public void Publish() => Publish(null);
 }

@@ -14,7 +14,7 @@ public abstract class PrismApplication : Application
     public IContainerProvider Container { get; private set; }
 
     /// <summary>
-    /// Container, module catalog, registrations, module registrations, shell, region manager,
+    /// Container and region manager, module catalog, registrations, module registrations, shell,
     /// module initialisation, then the shell is shown.
     /// </summary>
     protected override void OnStartup(StartupEventArgs e)
@@ -34,13 +34,9 @@ public abstract class PrismApplication : Application
         modules.ForEach(module => module.RegisterTypes(container));
 
         var shell = CreateShell();
-        RegionManager.Attach(regionManager);
         modules.ForEach(module => module.OnInitialized(container));
-        if (shell != null)
-        {
-            MainWindow = shell;
-            shell.Show();
-        }
+        MainWindow = shell;
+        shell.Show();
     }
 
     protected abstract void RegisterTypes(IContainerRegistry containerRegistry);

@@ -31,14 +31,17 @@ public sealed class RegionManager : IRegionManager
     public static readonly DependencyProperty RegionNameProperty = DependencyProperty.RegisterAttached(
         "RegionName", typeof(string), typeof(RegionManager), new PropertyMetadata(null, OnRegionNameChanged));
 
-    // Hosts named before the application's manager is attached wait here.
-    private static readonly List<DependencyObject> Pending = new();
+    // The application's manager: made before the shell, so every region host finds it.
     private static RegionManager current;
 
     private readonly Dictionary<string, IRegion> regions = new();
     private readonly Dictionary<string, List<Func<object>>> registeredViews = new();
 
-    internal RegionManager(IContainerProvider container) => Container = container;
+    internal RegionManager(IContainerProvider container)
+    {
+        Container = container;
+        current = this;
+    }
 
     internal IContainerProvider Container { get; }
 
@@ -47,13 +50,6 @@ public sealed class RegionManager : IRegionManager
     public static string GetRegionName(DependencyObject target) => (string)target.GetValue(RegionNameProperty);
 
     public static void SetRegionName(DependencyObject target, string value) => target.SetValue(RegionNameProperty, value);
-
-    internal static void Attach(RegionManager manager)
-    {
-        current = manager;
-        Pending.ForEach(manager.CreateRegion);
-        Pending.Clear();
-    }
 
     /// <summary>Adds the view now if the region exists, and to the region each time it is created.</summary>
     internal void RegisterView(string regionName, Func<object> createView)
@@ -69,11 +65,8 @@ public sealed class RegionManager : IRegionManager
         }
     }
 
-    private static void OnRegionNameChanged(DependencyObject target, DependencyPropertyChangedEventArgs e)
-    {
-        if (current == null) Pending.Add(target);
-        else current.CreateRegion(target);
-    }
+    private static void OnRegionNameChanged(DependencyObject target, DependencyPropertyChangedEventArgs e) =>
+        current.CreateRegion(target);
 
     private void CreateRegion(DependencyObject host)
     {

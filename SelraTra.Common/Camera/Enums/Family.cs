@@ -1,11 +1,9 @@
-using System.ComponentModel;
-
 namespace SelraTra.Common.Camera.Enums;
 
-/// <summary>Camera families; each description is the folder name of the family's pictures.</summary>
+/// <summary>Camera families; each name (its description) is the folder name of the family's pictures.</summary>
 public enum Family
 {
-    [Description("OEB")] OEB,
-    [Description("IS")] IS,
-    [Description("Ex")] Ex
+    OEB,
+    IS,
+    Ex
 }

@@ -1,7 +1,7 @@
 using System.IO;
 using System.Reflection;
-using System.Windows;
 using System.Windows.Media.Imaging;
+using SelraTra.Common.Utils;
 
 namespace SelraTra.Common.Camera.Helpers;
 
@@ -19,14 +19,7 @@ public static class BitmapExtensions
     {
         if (name.StartsWith('/') || name.StartsWith("pack:"))
         {
-            try
-            {
-                return FromStream(Application.GetResourceStream(new Uri(name, UriKind.RelativeOrAbsolute))?.Stream);
-            }
-            catch (IOException)
-            {
-                return null;
-            }
+            return Extensions.LoadBitmapSourceFromImageSourceUri(name);
         }
         Assembly assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => !a.IsDynamic && a.GetManifestResourceInfo(name) is not null);
         return FromStream(assembly?.GetManifestResourceStream(name));
