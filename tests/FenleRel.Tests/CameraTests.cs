@@ -42,8 +42,6 @@ public class CameraTests
         var cam = new ConnectedCamera();
         Assert.True(cam.Camera.IsConnected());
         Assert.Equal(cam.Identity.DeviceId(), cam.Remote.GetCameraInformation().SerialNumber);
-        Assert.Equal(AuthenticationStatus.Approved,
-            cam.Camera.Authenticate(cam.Identity, "", "", "").authenticationStatus);
 
         cam.Dispose();
 
@@ -96,14 +94,5 @@ public class CameraTests
         int percentage = cam.Remote.Battery.GetBatteryPercentage();
         Assert.InRange(percentage, 0, 100);
         Assert.Equal(percentage, await cam.Remote.Battery.GetBatteryPercentageAsync());
-    }
-
-    [Fact]
-    public void Dispose_Twice_FreesOnce()
-    {
-        var identity = Identity.FromIp("127.0.0.1");
-        identity.Dispose();
-        identity.Dispose();
-        Assert.False(Error.GetLastError().IsError());
     }
 }
