@@ -104,4 +104,18 @@ public class FireCameraTests
         Assert.Contains("Not a directory", importError!.GetErrorMessage());
         exporter.DeleteBootlogo(logo);
     }
+
+    [Fact]
+    public async Task BootLogo_AsyncImportOfAMissingLogo_ReportsTheFailureAndCompletes()
+    {
+        using var cam = new ConnectedCamera();
+        var fire = cam.Remote.FireCameraControl;
+        var importer = fire.GetFireCameraImporter();
+        Error? importError = null;
+        importer.ImportFailure += (_, e) => importError = e;
+
+        await importer.ImportBootlogoAsync(fire.GetBootLogoReference(), Directory.CreateTempSubdirectory().FullName, true);
+
+        Assert.NotNull(importError);
+    }
 }

@@ -1,3 +1,4 @@
+using FenleRel.Exceptions;
 using FenleRel.Import;
 using FenleRel.Interfaces.Live.FireCamera;
 using FenleRel.Internal.ACSWrappers;
@@ -31,11 +32,21 @@ public class FireCameraExporter : IFireCameraExporter
     }
 
     /// <summary>
-    /// Runs the blocking export on the thread pool.
+    /// Runs the blocking export on the thread pool; a failure arrives through ExportFailure only, and the task completes.
     /// </summary>
     public Task ExportBootlogoAsync(FileReference fileRef, string localFile)
     {
-        return Task.Run(() => ExportBootlogo(fileRef, localFile));
+        return Task.Run(() =>
+        {
+            try
+            {
+                ExportBootlogo(fileRef, localFile);
+            }
+            catch (ErrorException)
+            {
+                // ExportFailure has reported it.
+            }
+        });
     }
 
     public void DeleteBootlogo(FileReference fileRef)

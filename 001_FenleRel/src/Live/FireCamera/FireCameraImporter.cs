@@ -1,3 +1,4 @@
+using FenleRel.Exceptions;
 using FenleRel.Import;
 using FenleRel.Interfaces.Live.FireCamera;
 using FenleRel.Internal.ACSWrappers;
@@ -29,11 +30,21 @@ public class FireCameraImporter : IFireCameraImporter
     }
 
     /// <summary>
-    /// Runs the blocking import on the thread pool.
+    /// Runs the blocking import on the thread pool; a failure arrives through ImportFailure only, and the task completes.
     /// </summary>
     public Task ImportBootlogoAsync(FileReference fileReference, string localFolder, bool overwrite)
     {
-        return Task.Run(() => ImportBootlogo(fileReference, localFolder, overwrite));
+        return Task.Run(() =>
+        {
+            try
+            {
+                ImportBootlogo(fileReference, localFolder, overwrite);
+            }
+            catch (ErrorException)
+            {
+                // ImportFailure has reported it.
+            }
+        });
     }
 
     public void CancelAll()
