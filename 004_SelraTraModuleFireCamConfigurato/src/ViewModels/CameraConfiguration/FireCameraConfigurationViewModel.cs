@@ -742,8 +742,8 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
 
         /// <summary>
         /// This runs directly at load as well as from the queue, so connecting already writes
-        /// ranges to the camera. For each mode, the one range limit whose isAutoRange differs from
-        /// the argument is written. A mode with no such limit is left unchanged, and
+        /// ranges to the camera. For each mode, the one range limit whose isAutoRange matches the
+        /// argument is written. A mode with no such limit is left unchanged, and
         /// SingleOrDefault throws on more than one.
         /// </summary>
         private void InitializeAvailbleRange(bool isAutoRange)
@@ -751,7 +751,7 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
             OnCameraSettingsChanged(SettingType.AvailableRange, isAutoRange ? GainMode.Auto : GainMode.Manual);
             foreach (var mode in SupportedCameraModes)
             {
-                var fixedRange = mode.RangeLimits.SingleOrDefault(r => r.isAutoRange == !isAutoRange);
+                var fixedRange = mode.RangeLimits.SingleOrDefault(r => r.isAutoRange == isAutoRange);
 
                 if (!fixedRange.Equals(default(FireCameraTemperatureRange)))
                 {
