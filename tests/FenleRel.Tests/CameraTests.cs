@@ -22,6 +22,13 @@ public class CameraTests
         Assert.Equal(new[] { CommunicationInterface.USB, CommunicationInterface.Network }, found);
         Assert.Equal(found, finished);
         Assert.False(discovery.IsScanning());
+
+        var disposed = new Discovery();
+        var reportedAfterDispose = false;
+        disposed.CameraFound += (_, _) => reportedAfterDispose = true;
+        disposed.Dispose();
+        discovery.Scan(CommunicationInterface.USB);
+        Assert.False(reportedAfterDispose);
     }
 
     [Fact]
@@ -64,6 +71,10 @@ public class CameraTests
     [Fact]
     public async Task System_TimeAndZoneAreKept_FactoryResetRestoresThem_RebootDropsTheLink()
     {
+        var earlier = new ConnectedCamera();
+        earlier.Dispose();
+        Error? strayed = null;
+        earlier.Camera.Disconnected += (_, e) => strayed = e.Error;
         using var cam = new ConnectedCamera();
         var system = cam.Remote.System;
         var time = new DateTime(2026, 3, 4, 5, 6, 7);
@@ -81,6 +92,7 @@ public class CameraTests
         cam.Camera.Disconnected += (_, e) => dropped = e.Error;
         system.Reboot();
         Assert.NotNull(dropped);
+        Assert.Null(strayed);
         Assert.False(cam.Camera.IsConnected());
         using var again = new ConnectedCamera();
         Assert.Equal("Europe/Stockholm", again.Remote.System.GetTimeZoneName());

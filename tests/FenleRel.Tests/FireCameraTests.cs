@@ -29,7 +29,7 @@ public class FireCameraTests
     }
 
     [Fact]
-    public void Modes_ChangeModeAndVisibility_ShowInCurrentAndVisibleModes()
+    public async Task Modes_ChangeModeAndVisibility_ShowInCurrentAndVisibleModes()
     {
         using var cam = new ConnectedCamera();
         var fire = cam.Remote.FireCameraControl;
@@ -45,6 +45,7 @@ public class FireCameraTests
         Assert.DoesNotContain(FireCamera.Mode.NfpaBw, fire.GetVisibleModes());
         nfpaBw.SetVisible(true);
         Assert.Contains(FireCamera.Mode.NfpaBw, fire.GetVisibleModes());
+        Assert.Equal(fire.GetVisibleModes(), await fire.GetVisibleModesAsync());
         nfpaBw.SetVisible(visible);
     }
 

@@ -44,6 +44,8 @@ public class ImporterTests
         Assert.Equal(File.ReadAllBytes(picture), File.ReadAllBytes(copy));
         var e = await Assert.ThrowsAsync<ErrorException>(() => importer.ImportFileAs(onCamera, false, copy));
         Assert.Equal($"{copy} already exists", e.Error.GetErrorMessage());
+        Assert.True(await importer.ImportFile((FileReference)info.GetFileReference(), dir, false));
+        Assert.Equal(File.ReadAllBytes(picture), File.ReadAllBytes(Path.Combine(dir, "importer_test.jpg")));
         exporter.DeleteBootlogo(onCamera);
     }
 }

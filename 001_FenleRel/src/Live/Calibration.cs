@@ -85,19 +85,16 @@ namespace FenleRel.Live
         }
 
         /// <summary>
-        /// The parameter is a FocusCalculationMethod value that is cast to int and sent to the
-        /// camera as the interval.
+        ///  Sets the time in seconds between shutter NUC calibrations.
         /// </summary>
-        public void SetNucInterval(FocusCalculationMethod newValue)
+        public void SetNucInterval(int newValue)
         {
-            calibrationACS.SetNucInterval((int)newValue);
+            calibrationACS.SetNucInterval(newValue);
         }
 
-        public Task SetNucIntervalAsync(FocusCalculationMethod newValue)
+        public Task SetNucIntervalAsync(int newValue)
         {
-            // The int result of the native setter is dropped; callers only get a Task without a
-            // value.
-            return TaskWrapper.CreateTask<int>(calibrationACS.SetNucInterval, (int)newValue);
+            return TaskWrapper.CreateTask<int>(calibrationACS.SetNucInterval, newValue);
         }
 
         private readonly CalibrationACS calibrationACS;

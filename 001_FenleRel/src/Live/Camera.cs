@@ -17,13 +17,15 @@ namespace FenleRel.Live
 
         public Camera()
         {
-            // Subscribes to a static event, so every Camera instance re-raises each disconnect,
-            // and the handler keeps this instance alive.
+            // Subscribes to a static event, which keeps this instance alive; Disconnect releases
+            // it and Connect subscribes again.
             CameraACS.Disconnected += OnDisconnected;
         }
 
         public Error Connect(Identity identity)
         {
+            CameraACS.Disconnected -= OnDisconnected;
+            CameraACS.Disconnected += OnDisconnected;
             return new Error(cameraACS.Connect(identity.IdentityACS));
         }
 
@@ -38,6 +40,7 @@ namespace FenleRel.Live
         public void Disconnect()
         {
             cameraACS.Disconnect();
+            CameraACS.Disconnected -= OnDisconnected;
         }
 
         public bool IsConnected()

@@ -11,7 +11,7 @@ public class Discovery : DisposableObject, IDiscovery
     public Discovery()
     {
         // These are events of the DiscoveryACS type, not of the field, so every Discovery
-        // instance forwards notices from any search.
+        // instance forwards notices from any search until it is disposed.
         DiscoveryACS.CameraFound += OnCameraFound;
         DiscoveryACS.CameraLost += OnCameraLost;
         DiscoveryACS.DiscoveryFinished += OnDiscoveryFinished;
@@ -64,6 +64,10 @@ public class Discovery : DisposableObject, IDiscovery
     {
         // Stop the search before disposing the layer so it is not released mid-scan.
         Stop();
+        DiscoveryACS.CameraFound -= OnCameraFound;
+        DiscoveryACS.CameraLost -= OnCameraLost;
+        DiscoveryACS.DiscoveryFinished -= OnDiscoveryFinished;
+        DiscoveryACS.DiscoveryError -= OnDiscoveryError;
         discoveryACS.Dispose();
         base.DisposeUnmanagedResources();
     }

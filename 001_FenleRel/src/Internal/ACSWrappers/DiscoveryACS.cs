@@ -49,14 +49,13 @@ namespace FenleRel.Internal.ACSWrappers
         /// <param name="interfaces"> interfaces to scan for discoverable cameras</param>
         internal void Scan( CommunicationInterface interfaces)
         {
-            // A new delegate is built for each callback on every scan. The four delegates must be
-            // passed in this order: found, error, lost, finished.
+            // The four delegates must be passed in this order: found, error, lost, finished.
             global::FenleRel.Internal.DllImport.Live.DiscoveryImport.ACS_Discovery_scan( nativeDiscovery,
                                                                                           (UInt32)interfaces,
-                                                                                          GetOnCameraFound(),
-                                                                                          GetOnDiscoveryError(),
-                                                                                          GetOnCameraLost(),
-                                                                                          GetOnDiscoveryFinished(),
+                                                                                          OnCameraFound,
+                                                                                          OnDiscoveryError,
+                                                                                          OnCameraLost,
+                                                                                          OnDiscoveryFinished,
                                                                                           PropertyACS.NoContext );
             ErrorException.CheckExceptionStatus();
         }
@@ -80,6 +79,13 @@ namespace FenleRel.Internal.ACSWrappers
         public static event EventHandler<Identity> CameraLost;
         public static event EventHandler<CommunicationInterface> DiscoveryFinished;
         public static event EventHandler<DiscoveryErrorEventArgs> DiscoveryError;
+
+        // Native code calls these while a scan runs, after Scan has returned, so they are built once
+        // and stay referenced here.
+        private static readonly DiscoveryImport.ACS_OnCameraFound OnCameraFound = GetOnCameraFound();
+        private static readonly DiscoveryImport.ACS_OnCameraLost OnCameraLost = GetOnCameraLost();
+        private static readonly DiscoveryImport.ACS_OnDiscoveryFinished OnDiscoveryFinished = GetOnDiscoveryFinished();
+        private static readonly DiscoveryImport.ACS_OnDiscoveryError OnDiscoveryError = GetOnDiscoveryError();
 
 
         private static DiscoveryImport.ACS_OnCameraFound GetOnCameraFound()

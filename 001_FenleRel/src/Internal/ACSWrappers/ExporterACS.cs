@@ -53,26 +53,31 @@ namespace FenleRel.Internal.ACSWrappers
             var localFileC = localFile.ToUtf8CString();
 
             ImporterImport.ACS_CallbackContext context = GetFutureContext();
-            
+            var call = new PendingCall();
+            try
+            {
                 // The call starts the export and returns at once, and completion is reported
                 // through the callbacks and the future.
                 ImporterImport.ACS_Importer_exportFileAs(nativeExporter,
                                                          localFileC, fileRef.NativeReference,
-                                                         wrapOnCompletionFuture(onCompletion),
-                                                         wrapOnErrorFuture(onError),
-                                                         wrapOnProgressFuture(onProgress),
+                                                         call.Keep(wrapOnCompletionFuture(call.Answer(onCompletion))),
+                                                         call.Keep(wrapOnErrorFuture(call.Answer(onError))),
+                                                         call.Keep(wrapOnProgressFuture(onProgress)),
                                                          context );
-            ErrorException.CheckExceptionStatus();
+                ErrorException.CheckExceptionStatus();
 
-            // Blocks until a callback sets a value or an error on the future, which makes this
-            // method synchronous.
-            FutureImport.ACS_Future_get( context.context );
-            // If the future held an error, this check throws before the free below runs.
-            ErrorException.CheckExceptionStatus();
-            // The future is freed only after get returns, because the callbacks still write to it
-            // until then.
-            FutureImport.ACS_Future_free( context.context );
-
+                // Blocks until a callback sets a value or an error on the future, which makes this
+                // method synchronous.
+                FutureImport.ACS_Future_get( context.context );
+                // If the future held an error, this check throws; the future is freed either way.
+                ErrorException.CheckExceptionStatus();
+            }
+            finally
+            {
+                // The future is freed only after get returns, because the callbacks still write to
+                // it until then.
+                FutureImport.ACS_Future_free( context.context );
+            }
         }
 
         /// <summary>
@@ -82,21 +87,25 @@ namespace FenleRel.Internal.ACSWrappers
         {
             var localFileC = localFile.ToUtf8CString();
             
-                ImporterImport.ACS_CallbackContext context = GetFutureContext();
-
+            ImporterImport.ACS_CallbackContext context = GetFutureContext();
+            var call = new PendingCall();
+            try
+            {
                 ImporterImport.ACS_Importer_exportFile(nativeExporter, localFileC, folderRef.NativeReference,
-                                                       wrapOnCompletionFuture (onCompletion),
-                                                       wrapOnErrorFuture(onError),
-                                                       wrapOnProgressFuture(onProgress),
+                                                       call.Keep(wrapOnCompletionFuture (call.Answer(onCompletion))),
+                                                       call.Keep(wrapOnErrorFuture(call.Answer(onError))),
+                                                       call.Keep(wrapOnProgressFuture(onProgress)),
                                                        context
                                                       );
                 ErrorException.CheckExceptionStatus();
                 // The call blocks here the same way as ExportFileAs.
                 FutureImport.ACS_Future_get( context.context );
                 ErrorException.CheckExceptionStatus();
+            }
+            finally
+            {
                 FutureImport.ACS_Future_free( context.context );
-
-
+            }
         }
 
         /// <summary>
@@ -104,19 +113,23 @@ namespace FenleRel.Internal.ACSWrappers
         /// </summary>
         internal void DeleteFile( FileReferenceACS fileToDelete, Action onCompletion, Action<Error> onError)
         {
-            
-                // Deletion reuses the same future pattern, with no progress callback.
-                ImporterImport.ACS_CallbackContext context = GetFutureContext();
-
+            // Deletion reuses the same future pattern, with no progress callback.
+            ImporterImport.ACS_CallbackContext context = GetFutureContext();
+            var call = new PendingCall();
+            try
+            {
                 ImporterImport.ACS_Importer_deleteFile(nativeExporter, fileToDelete.NativeReference,
-                                                       wrapOnCompletionFuture(onCompletion),
-                                                       wrapOnErrorFuture(onError),
+                                                       call.Keep(wrapOnCompletionFuture(call.Answer(onCompletion))),
+                                                       call.Keep(wrapOnErrorFuture(call.Answer(onError))),
                                                        context );
                 ErrorException.CheckExceptionStatus();
                 FutureImport.ACS_Future_get( context.context );
                 ErrorException.CheckExceptionStatus();
+            }
+            finally
+            {
                 FutureImport.ACS_Future_free( context.context );
-
+            }
         }
 
         /// <summary>

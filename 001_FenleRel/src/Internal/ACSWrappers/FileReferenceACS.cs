@@ -11,10 +11,6 @@ namespace FenleRel.Internal.ACSWrappers
     /// </summary>
     public class FileReferenceACS : DisposableObject
     {
-        /// <summary>
-        /// This pointer also serves as the hash code, so it must not change over the object's
-        /// lifetime.
-        /// </summary>
         internal readonly nint NativeReference;
 
         /// <summary>
@@ -72,9 +68,9 @@ namespace FenleRel.Internal.ACSWrappers
 
         public override int GetHashCode()
         {
-            // The pointer is truncated to int. Two references that are equal natively but are
-            // different objects can hash differently.
-            return (int)this.NativeReference;
+            // Hashes what the native comparison compares, so references that are equal natively
+            // hash alike.
+            return HashCode.Combine(GetLocation(), GetPath());
         }
 
         protected override void DisposeUnmanagedResources()

@@ -67,8 +67,9 @@ namespace FenleRel.Internal.ACSWrappers
 
         public override int GetHashCode()
         {
-            // Hashes on the pointer value, truncated to int.
-            return (int)NativeReference;
+            // Hashes what the native comparison compares, so references that are equal natively
+            // hash alike.
+            return HashCode.Combine(GetLocation(), GetPath());
         }
 
         protected override void DisposeUnmanagedResources()

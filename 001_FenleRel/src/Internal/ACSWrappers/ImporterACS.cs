@@ -31,8 +31,9 @@ internal class ImporterACS
     {
         // List results arrive through callbacks with no context; the status check only catches
         // errors raised while starting the request.
+        var call = new PendingCall();
         ImporterImport.ACS_Importer_listImages(nativeImporter, folderReference.NativeReference, recursive,
-            wrapOnReceived(onReceieved), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+            call.Keep(wrapOnReceived(call.Answer(onReceieved))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
     }
 
@@ -45,8 +46,9 @@ internal class ImporterACS
     public void ListWorkFolders(FolderReferenceACS folderReference, bool recursive, System.Action<ListFolderInfoACS> onReceieved,
         System.Action<Exception> onError)
     {
-        ImporterImport.ACS_Importer_listWorkFolders(nativeImporter, folderReference.NativeReference, recursive, wrapOnReceived(onReceieved),
-            PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        var call = new PendingCall();
+        ImporterImport.ACS_Importer_listWorkFolders(nativeImporter, folderReference.NativeReference, recursive, call.Keep(wrapOnReceived(call.Answer(onReceieved))),
+            call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
     }
 
@@ -66,16 +68,23 @@ internal class ImporterACS
         // error callback resolves it.
         var folderUtf8 = CStringMarshaler.ToUtf8CString(localFolder);
         var future = FutureImport.ACS_Future_alloc();
-        // The future goes in as the context argument, so the callbacks below can resolve it and
-        // release the wait.
-        ImporterImport.ACS_Importer_importFile(nativeImporter, fileRef.NativeReference, folderUtf8, overwrite, wrapOnCompletionFuture(onCompletion),
-            wrapOnErrorFuture(onError), wrapOnProgressFuture(onProgress), future);
-        ErrorException.CheckExceptionStatus();
-        // If the import failed, the status check after the wait throws, and the future is then not
-        // freed.
-        FutureImport.ACS_Future_get(future);
-        ErrorException.CheckExceptionStatus();
-        FutureImport.ACS_Future_free(future);
+        var call = new PendingCall();
+        try
+        {
+            // The future goes in as the context argument, so the callbacks below can resolve it and
+            // release the wait.
+            ImporterImport.ACS_Importer_importFile(nativeImporter, fileRef.NativeReference, folderUtf8, overwrite, call.Keep(wrapOnCompletionFuture(call.Answer(onCompletion))),
+                call.Keep(wrapOnErrorFuture(call.Answer(onError))), call.Keep(wrapOnProgressFuture(onProgress)), future);
+            ErrorException.CheckExceptionStatus();
+            // If the import failed, the status check after the wait throws; the future is freed
+            // either way.
+            FutureImport.ACS_Future_get(future);
+            ErrorException.CheckExceptionStatus();
+        }
+        finally
+        {
+            FutureImport.ACS_Future_free(future);
+        }
     }
 
     /// <summary>
@@ -93,8 +102,9 @@ internal class ImporterACS
         // The destination name is marshalled as UTF-8; this call does not wait, so completion is
         // reported only through the callbacks.
         var folderUtf8 = CStringMarshaler.ToUtf8CString(destinationFileName);
-        ImporterImport.ACS_Importer_importFileAs(nativeImporter, file.NativeReference, folderUtf8, overwrite, PropertyACS.wrapOnCompletion(onCompletion),
-            PropertyACS.wrapOnError(onError), wrapOnProgressFuture(onProgress), PropertyACS.NoContext);
+        var call = new PendingCall();
+        ImporterImport.ACS_Importer_importFileAs(nativeImporter, file.NativeReference, folderUtf8, overwrite, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))),
+            call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), call.Keep(wrapOnProgressFuture(onProgress)), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
     }
 

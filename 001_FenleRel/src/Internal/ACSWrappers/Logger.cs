@@ -24,7 +24,7 @@ namespace FenleRel.Internal.ACSWrappers
         /// </summary>
         static LoggerACS()
         {
-            CommonImport.ACS_Logger_setSink(GetLogCallback(), PropertyACS.NoContext);
+            CommonImport.ACS_Logger_setSink(LogCallback, PropertyACS.NoContext);
             ErrorException.CheckExceptionStatus();
         }
 
@@ -45,6 +45,9 @@ namespace FenleRel.Internal.ACSWrappers
         }
 
         internal static event EventHandler<LogEventArgs> LogMessage;
+
+        // Native code keeps the sink and calls it for every later message, so it stays referenced here.
+        private static readonly CommonImport.ACS_LogCallback LogCallback = GetLogCallback();
 
         private static CommonImport.ACS_LogCallback GetLogCallback()
         {

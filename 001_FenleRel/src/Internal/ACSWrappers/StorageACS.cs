@@ -36,11 +36,11 @@ internal class StorageACS
     /// </summary>
     internal void Snapshot(Action<IStoredImage> onReceived, Action<Exception> onError)
     {
-        // The delegate from wrapOnReceived is passed straight to native code and no reference is
-        // kept here, so the garbage collector could collect it before the callback runs.
+        // The delegates stay referenced by the pending call until native code answers.
+        var call = new PendingCall();
         StorageImport.ACS_Remote_Storage_snapshot_execute(nativeRemoteControl,
-            wrapOnReceived(onReceived),
-            PropertyACS.wrapOnError(onError),
+            call.Keep(wrapOnReceived(call.Answer(onReceived))),
+            call.Keep(PropertyACS.wrapOnError(call.Answer(onError))),
             PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
     }
@@ -58,9 +58,10 @@ internal class StorageACS
     internal void SnapshotToLocal(string destinationFolder, Action<IStoredLocalImage> onReceived, Action<Exception> onError)
     {
         var destinationFolderBytes = CStringMarshaler.ToUtf8CString(destinationFolder);
+        var call = new PendingCall();
         StorageImport.ACS_Remote_Storage_snapshotToLocal_execute(nativeRemoteControl,
-            wrapOnReceived(onReceived),
-            PropertyACS.wrapOnError(onError),
+            call.Keep(wrapOnReceived(call.Answer(onReceived))),
+            call.Keep(PropertyACS.wrapOnError(call.Answer(onError))),
             PropertyACS.NoContext, destinationFolderBytes);
 
         ErrorException.CheckExceptionStatus();
@@ -85,9 +86,10 @@ internal class StorageACS
     {
         var destinationFileBytes = CStringMarshaler.ToUtf8CString(destinationFile);
         var destinationVisualFileBytes = CStringMarshaler.ToUtf8CString(destinationVisualFile);
+        var call = new PendingCall();
         StorageImport.ACS_Remote_Storage_snapshotToLocalFile_execute(nativeRemoteControl,
-            wrapOnReceived(onReceived),
-            PropertyACS.wrapOnError(onError),
+            call.Keep(wrapOnReceived(call.Answer(onReceived))),
+            call.Keep(PropertyACS.wrapOnError(call.Answer(onError))),
             PropertyACS.NoContext, destinationFileBytes, destinationVisualFileBytes);
 
         ErrorException.CheckExceptionStatus();
@@ -103,9 +105,10 @@ internal class StorageACS
 
     internal void SnapshotToMemory(Action<IStoredMemoryImage> onReceived, Action<Exception> onError)
     {
+        var call = new PendingCall();
         StorageImport.ACS_Remote_Storage_snapshotToMemory_execute(nativeRemoteControl,
-            wrapOnReceived(onReceived),
-            PropertyACS.wrapOnError(onError),
+            call.Keep(wrapOnReceived(call.Answer(onReceived))),
+            call.Keep(PropertyACS.wrapOnError(call.Answer(onError))),
             PropertyACS.NoContext);
 
         ErrorException.CheckExceptionStatus();

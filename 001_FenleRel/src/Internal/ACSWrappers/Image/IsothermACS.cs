@@ -50,13 +50,28 @@ internal class IsothermACS
 
     internal void SetFillMode(Ycbcr[] palette)
     {
-        // Only the fill-mode type is set here, and the value union is left at its default.
+        // The palette's colours go into a native list in the union's palette member; the list is
+        // freed once the fill mode is set.
+        var colors = IsothermImport.ACS_ListYcbcr_alloc();
+        ErrorException.CheckExceptionStatus();
+        foreach (var color in palette)
+        {
+            IsothermImport.ACS_ListYcbcr_addItem(colors, color);
+        }
         var fillMode = new IsothermImport.ACS_Isotherm_FillMode()
         {
-            type = (int)ACS_FillModes.ACS_FillModes_palette
+            type = (int)ACS_FillModes.ACS_FillModes_palette,
+            value = new IsothermImport.ACS_FillModeType { palette = new IsothermImport.ACS_FillMode_Palette { colors = colors } }
         };
-        IsothermImport.ACS_Isotherm_setFillMode(nativeReference, ref fillMode);
-        ErrorException.CheckExceptionStatus();
+        try
+        {
+            IsothermImport.ACS_Isotherm_setFillMode(nativeReference, ref fillMode);
+            ErrorException.CheckExceptionStatus();
+        }
+        finally
+        {
+            IsothermImport.ACS_ListYcbcr_free(colors);
+        }
     }
 
     internal void SetFillMode(BlendedColor blendedColor)

@@ -31,10 +31,6 @@ internal class CameraACS : DisposableObject
 
     internal ErrorACS Connect(IdentityACS identity)
     {
-        // A fresh delegate is created for each connect, and only the native side holds it. Nothing
-        // on the managed side keeps it alive for as long as the connection lasts.
-        var OnDisconnectedAction = GetOnDisconnected();
-
         // The zero pointers are passed as empty optional arguments, including the context that the
         // disconnect callback ignores.
         var result = new ErrorACS(CameraImport.ACS_Camera_connect(
@@ -134,6 +130,10 @@ internal class CameraACS : DisposableObject
     /// A callback that is received whenever the camera is disconnected.
     /// </summary>
     public static event EventHandler<DisconnectedEventArgs>? Disconnected;
+
+    // Native code keeps the disconnect callback for as long as the connection lasts, so it is built
+    // once and stays referenced here.
+    private static readonly CameraImport.ACS_OnDisconnected? OnDisconnectedAction = GetOnDisconnected();
 
     /// <summary>
     /// The event is static, so every CameraACS instance raises the same event, and the sender is

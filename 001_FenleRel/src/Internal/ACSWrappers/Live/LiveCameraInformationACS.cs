@@ -35,25 +35,35 @@ internal class LiveCameraInformationACS
     {
         // Only a failure to start the request is thrown here; errors that occur later reach the
         // caller through onError.
+        var call = new PendingCall();
         PropertyImport.ACS_Property_CameraInformation_get(
             CameraInformationProperty(),
-            wrapOnReceived(onReceived),
-            PropertyACS.wrapOnError(onError),
+            call.Keep(wrapOnReceived(call.Answer(onReceived), call.Answer(onError))),
+            call.Keep(PropertyACS.wrapOnError(call.Answer(onError))),
             PropertyACS.NoContext);
 
         ErrorException.CheckExceptionStatus();
     }
 
     internal static PropertyACS.ACS_Property_CameraInformation_OnReceived wrapOnReceived(
-        Action<CameraInformation> onReceived)
+        Action<CameraInformation> onReceived, Action<Exception> onError)
     {
         // The native callback passes a context argument, which is ignored because the request
         // always sends NoContext.
         return (cameraInfo, _) =>
         {
             // Conversion runs inside the native callback, so the camera information handle is read
-            // before the callback returns.
-            var cameraInformation = ToCameraInformation(cameraInfo);
+            // before the callback returns. A getter's error goes to onError, not into native code.
+            CameraInformation cameraInformation;
+            try
+            {
+                cameraInformation = ToCameraInformation(cameraInfo);
+            }
+            catch (ErrorException e)
+            {
+                onError(e);
+                return;
+            }
             onReceived(cameraInformation);
         };
     }

@@ -216,7 +216,7 @@ internal class RemoteMeasurementACS(nint remote)
 	/// The property handle is fetched on every call rather than cached, so each access makes a
 	/// fresh native lookup and status check.
 	/// </summary>
-	internal void GetHideOverlay() => PropertyACS.GetBoolSync(HideOverlayProperty());
+	internal bool GetHideOverlay() => PropertyACS.GetBoolSync(HideOverlayProperty());
 	internal void GetHideOverlay(Action<bool> onReceived, Action<Exception> onError) => PropertyACS.GetBoolAsync(HideOverlayProperty(), onReceived, onError);
 	internal void SetHideOverlay(bool newValue) => PropertyACS.SetBoolSync(HideOverlayProperty(), newValue);
 	internal void SetHideOverlay(bool newValue, Action onCompletion, Action<Exception> onError) => PropertyACS.SetBoolAsync(HideOverlayProperty(), newValue, onCompletion, onError);

@@ -106,7 +106,7 @@ internal class IsothermImport
         /// Native pointer to a colour list; the ACS_ListYcbcr functions below operate on pointers
         /// of this kind.
         /// </summary>
-        private IntPtr colors;
+        internal IntPtr colors;
     }
 
     internal struct ACS_FillMode_BlendedColor

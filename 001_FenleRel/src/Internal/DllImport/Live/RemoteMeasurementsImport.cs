@@ -150,10 +150,10 @@ namespace FenleRel.Internal.DllImport.Live
         internal static extern IntPtr ACS_Remote_Measurements_markersActive(IntPtr remote, ACS_RemoteMeasurementMarker shapeHandle);
 
         /// <summary>
-        /// The bool return uses default marshalling as a 4-byte value; the native side must return
-        /// a matching width.
+        /// The native bool is one byte wide.
         /// </summary>
         [DllImport("atlas_c_sdk.dll", CallingConvention = CallingConvention.Cdecl)]
+        [return: MarshalAs(UnmanagedType.I1)]
         internal static extern bool ACS_MeasurementCalcMaskFlags_isSet(IntPtr mask, int flag);
         [DllImport("atlas_c_sdk.dll", CallingConvention = CallingConvention.Cdecl)]
         internal static extern void ACS_MeasurementCalcMaskFlags_set(IntPtr mask, int flag);
