@@ -60,9 +60,10 @@ namespace FenleRel.Internal.ACSWrappers
             // The status check after this call covers only what the native side recorded before
             // returning. Failures reported later arrive through onError as an ErrorException
             // instead.
+            var call = new PendingCall();
             PropertyImport.ACS_Property_String_get(prop,
-                wrapOnReceived_ACS_String(onReceived, IdentityAdapter),
-                wrapOnError(onError),
+                call.Keep(wrapOnReceived_ACS_String(call.Answer(onReceived), IdentityAdapter)),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -96,10 +97,11 @@ namespace FenleRel.Internal.ACSWrappers
         {
             // The completion and error callbacks are wrapped so that the native context argument
             // is dropped before user code runs.
+            var call = new PendingCall();
             PropertyImport.ACS_Property_String_setChars(prop,
                 CStringMarshaler.ToUtf8CString(newValue),
-                wrapOnCompletion(onCompletion),
-                wrapOnError(onError),
+                call.Keep(wrapOnCompletion(call.Answer(onCompletion))),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -144,19 +146,21 @@ namespace FenleRel.Internal.ACSWrappers
 
         internal static void GetBoolAsync(IntPtr prop, Action<bool> onReceived, Action<Exception> onError)
         {
+            var call = new PendingCall();
             PropertyImport.ACS_Property_Bool_get(prop,
-                wrapOnReceived(onReceived),
-                wrapOnError(onError),
+                call.Keep(wrapOnReceived(call.Answer(onReceived))),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
 
         internal static void SetBoolAsync(IntPtr prop, bool newValue, Action onCompletion, Action<Exception> onError)
         {
+            var call = new PendingCall();
             PropertyImport.ACS_Property_Bool_set(prop,
                 newValue,
-                wrapOnCompletion(onCompletion),
-                wrapOnError(onError),
+                call.Keep(wrapOnCompletion(call.Answer(onCompletion))),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -200,19 +204,21 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void GetIntAsync<T>(IntPtr prop, Action<T> onReceived, Action<Exception> onError,
             Func<int, T> adapter)
         {
+            var call = new PendingCall();
             PropertyImport.ACS_Property_Int_get(prop,
-                wrapOnReceived(onReceived, adapter),
-                wrapOnError(onError),
+                call.Keep(wrapOnReceived(call.Answer(onReceived), adapter)),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
 
         internal static void SetIntAsync(IntPtr prop, int newValue, Action onCompletion, Action<Exception> onError)
         {
+            var call = new PendingCall();
             PropertyImport.ACS_Property_Int_set(prop,
                 newValue,
-                wrapOnCompletion(onCompletion),
-                wrapOnError(onError),
+                call.Keep(wrapOnCompletion(call.Answer(onCompletion))),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -252,19 +258,21 @@ namespace FenleRel.Internal.ACSWrappers
 
         internal static void GetDoubleAsync(IntPtr prop, Action<double> onReceived, Action<Exception> onError)
         {
+            var call = new PendingCall();
             PropertyImport.ACS_Property_Double_get(prop,
-                wrapOnReceived(onReceived),
-                wrapOnError(onError),
+                call.Keep(wrapOnReceived(call.Answer(onReceived))),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
 
         internal static void SetDoubleAsync(IntPtr prop, double newValue, Action onCompletion, Action<Exception> onError)
         {
+            var call = new PendingCall();
             PropertyImport.ACS_Property_Double_set(prop,
                 newValue,
-                wrapOnCompletion(onCompletion),
-                wrapOnError(onError),
+                call.Keep(wrapOnCompletion(call.Answer(onCompletion))),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -303,9 +311,10 @@ namespace FenleRel.Internal.ACSWrappers
 
         internal static void GetThermalValueAsync(IntPtr prop, Action<ThermalValue> onReceived, Action<Exception> onError)
         {
+            var call = new PendingCall();
             PropertyImport.ACS_Property_ThermalValue_get(prop,
-                wrapOnReceived(onReceived),
-                wrapOnError(onError),
+                call.Keep(wrapOnReceived(call.Answer(onReceived))),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -313,10 +322,11 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void SetThermalValueAsync(IntPtr prop, ThermalValue newValue, Action onCompletion,
             Action<Exception> onError)
         {
+            var call = new PendingCall();
             PropertyImport.ACS_Property_ThermalValue_set(prop,
                 newValue,
-                wrapOnCompletion(onCompletion),
-                wrapOnError(onError),
+                call.Keep(wrapOnCompletion(call.Answer(onCompletion))),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -356,9 +366,10 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void GetTemperatureRangeAsync(IntPtr prop, Action<TemperatureRange> onReceived,
             Action<Exception> onError)
         {
+            var call = new PendingCall();
             PropertyImport.ACS_Property_TemperatureRange_get(prop,
-                wrapOnReceived(onReceived),
-                wrapOnError(onError),
+                call.Keep(wrapOnReceived(call.Answer(onReceived))),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -366,10 +377,11 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void SetTemperatureRangeAsync(IntPtr prop, TemperatureRange newValue, Action onCompletion,
             Action<Exception> onError)
         {
+            var call = new PendingCall();
             PropertyImport.ACS_Property_TemperatureRange_set(prop,
                 newValue,
-                wrapOnCompletion(onCompletion),
-                wrapOnError(onError),
+                call.Keep(wrapOnCompletion(call.Answer(onCompletion))),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -408,19 +420,21 @@ namespace FenleRel.Internal.ACSWrappers
 
         internal static void GetPointAsync(IntPtr prop, Action<Point> onReceived, Action<Exception> onError)
         {
+            var call = new PendingCall();
             PropertyImport.ACS_Property_Point_get(prop,
-                wrapOnReceived(onReceived),
-                wrapOnError(onError),
+                call.Keep(wrapOnReceived(call.Answer(onReceived))),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
 
         internal static void SetPointAsync(IntPtr prop, Point newValue, Action onCompletion, Action<Exception> onError)
         {
+            var call = new PendingCall();
             PropertyImport.ACS_Property_Point_set(prop,
                 newValue,
-                wrapOnCompletion(onCompletion),
-                wrapOnError(onError),
+                call.Keep(wrapOnCompletion(call.Answer(onCompletion))),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -459,19 +473,21 @@ namespace FenleRel.Internal.ACSWrappers
 
         internal static void GetLineAsync(IntPtr prop, Action<Line> onReceived, Action<Exception> onError)
         {
+            var call = new PendingCall();
             PropertyImport.ACS_Property_Line_get(prop,
-                wrapOnReceived(onReceived),
-                wrapOnError(onError),
+                call.Keep(wrapOnReceived(call.Answer(onReceived))),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
 
         internal static void SetLineAsync(IntPtr prop, Line newValue, Action onCompletion, Action<Exception> onError)
         {
+            var call = new PendingCall();
             PropertyImport.ACS_Property_Line_set(prop,
                 newValue,
-                wrapOnCompletion(onCompletion),
-                wrapOnError(onError),
+                call.Keep(wrapOnCompletion(call.Answer(onCompletion))),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -510,9 +526,10 @@ namespace FenleRel.Internal.ACSWrappers
 
         internal static void GetRectangleAsync(IntPtr prop, Action<Rectangle> onReceived, Action<Exception> onError)
         {
+            var call = new PendingCall();
             PropertyImport.ACS_Property_Rectangle_get(prop,
-                wrapOnReceived(onReceived),
-                wrapOnError(onError),
+                call.Keep(wrapOnReceived(call.Answer(onReceived))),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -520,10 +537,11 @@ namespace FenleRel.Internal.ACSWrappers
         internal static void SetRectangleAsync(IntPtr prop, Rectangle newValue, Action onCompletion,
             Action<Exception> onError)
         {
+            var call = new PendingCall();
             PropertyImport.ACS_Property_Rectangle_set(prop,
                 newValue,
-                wrapOnCompletion(onCompletion),
-                wrapOnError(onError),
+                call.Keep(wrapOnCompletion(call.Answer(onCompletion))),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -562,19 +580,21 @@ namespace FenleRel.Internal.ACSWrappers
 
         internal static void GetCircleAsync(IntPtr prop, Action<Circle> onReceived, Action<Exception> onError)
         {
+            var call = new PendingCall();
             PropertyImport.ACS_Property_Circle_get(prop,
-                wrapOnReceived(onReceived),
-                wrapOnError(onError),
+                call.Keep(wrapOnReceived(call.Answer(onReceived))),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
 
         internal static void SetCircleAsync(IntPtr prop, Circle newValue, Action onCompletion, Action<Exception> onError)
         {
+            var call = new PendingCall();
             PropertyImport.ACS_Property_Circle_set(prop,
                 newValue,
-                wrapOnCompletion(onCompletion),
-                wrapOnError(onError),
+                call.Keep(wrapOnCompletion(call.Answer(onCompletion))),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -609,9 +629,10 @@ namespace FenleRel.Internal.ACSWrappers
 
         internal static void GetFireCameraTemperatureRangeAsync(IntPtr prop, Action<FireCameraTemperatureRange> onReceived, Action<Exception> onError)
         {
+            var call = new PendingCall();
             PropertyImport.ACS_Property_Legacy_FireCameraTemperatureRange_get(prop,
-                wrapOnReceived(onReceived),
-                wrapOnError(onError),
+                call.Keep(wrapOnReceived(call.Answer(onReceived))),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }
@@ -624,10 +645,11 @@ namespace FenleRel.Internal.ACSWrappers
 
         internal static void SetFireCameraTemperatureRangeAsync(IntPtr prop, FireCameraTemperatureRange newValue, Action onCompletion, Action<Exception> onError)
         {
+            var call = new PendingCall();
             PropertyImport.ACS_Property_Legacy_FireCameraTemperatureRange_set(prop,
                 newValue,
-                wrapOnCompletion(onCompletion),
-                wrapOnError(onError),
+                call.Keep(wrapOnCompletion(call.Answer(onCompletion))),
+                call.Keep(wrapOnError(call.Answer(onError))),
                 NoContext);
             ErrorException.CheckExceptionStatus();
         }

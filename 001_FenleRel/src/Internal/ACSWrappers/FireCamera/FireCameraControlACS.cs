@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using FenleRel.Exceptions;
+using FenleRel.Internal.Utils;
 using FenleRel.Internal.DllImport.FireCamera;
 using FenleRel.Internal.DllImport.Tools;
 using FenleRel.Live.FireCamera.FireCamera;
@@ -377,9 +378,10 @@ internal class FireCameraControlACS
     {
         // The async list read hands wrapped callbacks to native code with no extra context. The
         // List is built inside wrapOnReceived, not here.
+        var call = new PendingCall();
         PropertyImport.ACS_Property_Legacy_ListFireCameraTriggerBehaviour_get(
-            AvailableTriggerBehavioursProperty(), PropertyACS.wrapOnReceived(onReceived),
-            PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+            AvailableTriggerBehavioursProperty(), call.Keep(PropertyACS.wrapOnReceived(call.Answer(onReceived))),
+            call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
     }
 
@@ -403,8 +405,9 @@ internal class FireCameraControlACS
 
     internal void GetVisibleModes(Action<List<Mode>> onReceived, Action<Exception> onError)
     {
+        var call = new PendingCall();
         PropertyImport.ACS_Property_Legacy_ListFireCameraMode_get(
-            VisibleModesProperty(), PropertyACS.wrapOnReceived(onReceived), PropertyACS.wrapOnError(onError),
+            VisibleModesProperty(), call.Keep(PropertyACS.wrapOnReceived(call.Answer(onReceived))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))),
             PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using FenleRel.Exceptions;
+using FenleRel.Internal.Utils;
 using FenleRel.Internal.DllImport.FireCamera;
 using FenleRel.Internal.DllImport.Tools;
 
@@ -100,8 +101,9 @@ internal class FireCameraModeControlACS
 
     public void AvailableRanges(Action<List<FireCameraTemperatureRange>> onReceived, Action<Exception> onError)
     {
+        var call = new PendingCall();
         PropertyImport.ACS_Property_Legacy_ListFireCameraTemperatureRange_get(
-            AvailableRangesProperty(), PropertyACS.wrapOnReceived(onReceived), PropertyACS.wrapOnError(onError),
+            AvailableRangesProperty(), call.Keep(PropertyACS.wrapOnReceived(call.Answer(onReceived))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))),
             PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
     }

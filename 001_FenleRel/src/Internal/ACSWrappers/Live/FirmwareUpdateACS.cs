@@ -1,4 +1,5 @@
 using FenleRel.Exceptions;
+using FenleRel.Internal.Utils;
 using FenleRel.Internal.DllImport.Live;
 
 namespace FenleRel.Internal.ACSWrappers.Live;
@@ -35,7 +36,8 @@ internal class FirmwareUpdateACS
     {
         // The path list is copied into an array, and its count is passed separately. An empty list
         // sends a count of 0.
-        FirmwareUpdateImport.ACS_Remote_FirmwareUpdate_updateFirmware_execute(nativeRemote, paths.ToArray(), (UIntPtr)paths.Count, PropertyACS.wrapOnCompletion(onCompletion), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        var call = new PendingCall();
+        FirmwareUpdateImport.ACS_Remote_FirmwareUpdate_updateFirmware_execute(nativeRemote, paths.ToArray(), (UIntPtr)paths.Count, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
 
         return;
@@ -55,7 +57,8 @@ internal class FirmwareUpdateACS
         Action onCompletion,
         Action<Exception> onError)
     {
-        FirmwareUpdateImport.ACS_Remote_FirmwareUpdate_cancelUpdate_execute(nativeRemote, PropertyACS.wrapOnCompletion(onCompletion), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        var call = new PendingCall();
+        FirmwareUpdateImport.ACS_Remote_FirmwareUpdate_cancelUpdate_execute(nativeRemote, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
 
         return;
@@ -79,7 +82,8 @@ internal class FirmwareUpdateACS
     {
         // The mode is passed as its underlying int, so the enum values must match the native
         // numbering.
-        FirmwareUpdateImport.ACS_Remote_FirmwareUpdate_rebootDeviceIntoMode_execute(nativeRemote, (int)mode, PropertyACS.wrapOnCompletion(onCompletion), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        var call = new PendingCall();
+        FirmwareUpdateImport.ACS_Remote_FirmwareUpdate_rebootDeviceIntoMode_execute(nativeRemote, (int)mode, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
 
         return;

@@ -1,4 +1,5 @@
 using FenleRel.Exceptions;
+using FenleRel.Internal.Utils;
 using FenleRel.Internal.DllImport.Live;
 using FenleRel.Internal.DllImport.Tools;
 
@@ -26,7 +27,8 @@ internal class FocusACS
 
     internal void DoAutoFocus(Action onCompletion, Action<Exception> onError)
     {
-        FocusImport.ACS_Remote_Focus_autofocus_execute(nativeRemoteControl, PropertyACS.wrapOnCompletion(onCompletion), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        var call = new PendingCall();
+        FocusImport.ACS_Remote_Focus_autofocus_execute(nativeRemoteControl, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
     }
 
@@ -43,8 +45,9 @@ internal class FocusACS
     {
         // The async variant takes the speed after the callbacks and context, not before them as
         // the sync variant does.
+        var call = new PendingCall();
         FocusImport.ACS_Remote_Focus_distanceStartIncrease_execute(
-                nativeRemoteControl, PropertyACS.wrapOnCompletion(onCompletion), PropertyACS.wrapOnError(onError), PropertyACS.NoContext, speed
+                nativeRemoteControl, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext, speed
             );
         ErrorException.CheckExceptionStatus();
     }
@@ -57,8 +60,9 @@ internal class FocusACS
 
     internal void DistanceStartDecrease(FocusSpeed speed, Action onCompletion, Action<Exception> onError)
     {
+        var call = new PendingCall();
         FocusImport.ACS_Remote_Focus_distanceStartDecrease_execute(
-                nativeRemoteControl, PropertyACS.wrapOnCompletion(onCompletion), PropertyACS.wrapOnError(onError), PropertyACS.NoContext, speed
+                nativeRemoteControl, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext, speed
             );
         ErrorException.CheckExceptionStatus();
     }
@@ -71,7 +75,8 @@ internal class FocusACS
 
     internal void DistanceStop(Action onCompletion, Action<Exception> onError)
     {
-        FocusImport.ACS_Remote_Focus_distanceStop_execute(nativeRemoteControl, PropertyACS.wrapOnCompletion(onCompletion), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        var call = new PendingCall();
+        FocusImport.ACS_Remote_Focus_distanceStop_execute(nativeRemoteControl, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
     }
 
@@ -91,7 +96,8 @@ internal class FocusACS
     {
         var doubleProperty = DistanceProperty();
 
-        PropertyImport.ACS_Property_Double_get(doubleProperty, PropertyACS.wrapOnReceived(onReceived), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        var call = new PendingCall();
+        PropertyImport.ACS_Property_Double_get(doubleProperty, call.Keep(PropertyACS.wrapOnReceived(call.Answer(onReceived))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
     }
 
@@ -107,7 +113,8 @@ internal class FocusACS
     {
         var doubleProperty = DistanceProperty();
 
-        PropertyImport.ACS_Property_Double_set(doubleProperty, newValue, PropertyACS.wrapOnCompletion(onCompletion), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        var call = new PendingCall();
+        PropertyImport.ACS_Property_Double_set(doubleProperty, newValue, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
     }
 
@@ -140,7 +147,8 @@ internal class FocusACS
 
         // The adapter converts the native int into the enum inside the callback, with no range
         // check.
-        PropertyImport.ACS_Property_Int_get(intProperty, PropertyACS.wrapOnReceived(onReceived, (value) => (FocusCalculationMethod)value), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        var call = new PendingCall();
+        PropertyImport.ACS_Property_Int_get(intProperty, call.Keep(PropertyACS.wrapOnReceived(call.Answer(onReceived), (value) => (FocusCalculationMethod)value)), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
     }
 
@@ -158,7 +166,8 @@ internal class FocusACS
     {
         var intProperty = CalculationMethodProperty();
 
-        PropertyImport.ACS_Property_Int_set(intProperty, (int)newValue, PropertyACS.wrapOnCompletion(onCompletion), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        var call = new PendingCall();
+        PropertyImport.ACS_Property_Int_set(intProperty, (int)newValue, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
     }
 
@@ -176,7 +185,8 @@ internal class FocusACS
     {
         var intProperty = PositionProperty();
 
-        PropertyImport.ACS_Property_Int_get(intProperty, PropertyACS.wrapOnReceived(onReceived, PropertyACS.IdentityAdapter<int>), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        var call = new PendingCall();
+        PropertyImport.ACS_Property_Int_get(intProperty, call.Keep(PropertyACS.wrapOnReceived(call.Answer(onReceived), PropertyACS.IdentityAdapter<int>)), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
     }
 
@@ -192,7 +202,8 @@ internal class FocusACS
     {
         var intProperty = PositionProperty();
 
-        PropertyImport.ACS_Property_Int_set(intProperty, newValue, PropertyACS.wrapOnCompletion(onCompletion), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        var call = new PendingCall();
+        PropertyImport.ACS_Property_Int_set(intProperty, newValue, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
     }
 

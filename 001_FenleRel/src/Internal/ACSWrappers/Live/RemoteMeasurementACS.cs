@@ -1,4 +1,5 @@
 using FenleRel.Exceptions;
+using FenleRel.Internal.Utils;
 using FenleRel.Internal.DllImport.Live;
 using static FenleRel.Internal.DllImport.Live.RemoteMeasurementsImport;
 
@@ -39,7 +40,8 @@ internal class RemoteMeasurementACS(nint remote)
 		// native side calls back after this method returns, whether they stay alive depends on how
 		// PropertyACS and the import layer keep them. Check that before changing how they are
 		// built.
-		ACS_Remote_Measurements_addSpot_execute(nativeRemote, point, wrapOnReceived(onReceived), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+		var call = new PendingCall();
+		ACS_Remote_Measurements_addSpot_execute(nativeRemote, point, call.Keep(wrapOnReceived(call.Answer(onReceived))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
 		// Native errors are recorded as a status rather than thrown, so this check must come right
 		// after the call. Moving it later could report the error against the wrong operation, or
 		// not at all. Errors that arrive later through the callback go to onError instead.
@@ -57,7 +59,8 @@ internal class RemoteMeasurementACS(nint remote)
 
 	internal void AddRectangle(Rectangle rectangle, Action<RemoteMeasurementRectangle> onReceived, Action<Exception> onError)
 	{
-		ACS_Remote_Measurements_addRectangle_execute(nativeRemote, rectangle, wrapOnReceived(onReceived), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+		var call = new PendingCall();
+		ACS_Remote_Measurements_addRectangle_execute(nativeRemote, rectangle, call.Keep(wrapOnReceived(call.Answer(onReceived))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
 		ErrorException.CheckExceptionStatus();
 	}
 
@@ -70,7 +73,8 @@ internal class RemoteMeasurementACS(nint remote)
 
 	internal void AddCircle(Circle circle, Action<RemoteMeasurementCircle> onReceived, Action<Exception> onError)
 	{
-		ACS_Remote_Measurements_addCircle_execute(nativeRemote, circle, wrapOnReceived(onReceived), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+		var call = new PendingCall();
+		ACS_Remote_Measurements_addCircle_execute(nativeRemote, circle, call.Keep(wrapOnReceived(call.Answer(onReceived))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
 		ErrorException.CheckExceptionStatus();
 	}
 
@@ -83,7 +87,8 @@ internal class RemoteMeasurementACS(nint remote)
 
 	internal void AddLine(Line line, Action<RemoteMeasurementLine> onReceived, Action<Exception> onError)
 	{
-		ACS_Remote_Measurements_addLine_execute(nativeRemote, line, wrapOnReceived(onReceived), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+		var call = new PendingCall();
+		ACS_Remote_Measurements_addLine_execute(nativeRemote, line, call.Keep(wrapOnReceived(call.Answer(onReceived))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
 		ErrorException.CheckExceptionStatus();
 	}
 
@@ -98,7 +103,8 @@ internal class RemoteMeasurementACS(nint remote)
 	{
 		// Passed by ref because the native signature takes the spot by reference. The caller's
 		// argument is a copy, so any change native code makes to it is not seen outside.
-		ACS_Remote_Measurements_removeSpot_execute(nativeRemote, ref spot, PropertyACS.wrapOnCompletion(onCompletion), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+		var call = new PendingCall();
+		ACS_Remote_Measurements_removeSpot_execute(nativeRemote, ref spot, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
 		ErrorException.CheckExceptionStatus();
 	}
 
@@ -117,7 +123,8 @@ internal class RemoteMeasurementACS(nint remote)
 	/// </summary>
 	internal void RemoveMarker(ACS_RemoteMeasurementMarker marker, Action onCompletion, Action<Exception> onError)
 	{
-		ACS_Remote_Measurements_removeMarker_execute(nativeRemote, marker, PropertyACS.wrapOnCompletion(onCompletion), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+		var call = new PendingCall();
+		ACS_Remote_Measurements_removeMarker_execute(nativeRemote, marker, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
 		ErrorException.CheckExceptionStatus();
 	}
 
@@ -130,7 +137,8 @@ internal class RemoteMeasurementACS(nint remote)
 
 	internal void RemoveAll(Action onCompletion, Action<Exception> onError)
 	{
-		ACS_Remote_Measurements_removeAll_execute(nativeRemote, PropertyACS.wrapOnCompletion(onCompletion), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+		var call = new PendingCall();
+		ACS_Remote_Measurements_removeAll_execute(nativeRemote, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
 		ErrorException.CheckExceptionStatus();
 	}
 

@@ -23,9 +23,7 @@ internal class StreamACS
 
     public void Start()
     {
-        // A fresh delegate is passed on each start and no reference to it is kept here, so it may
-        // be collected while native code still holds the pointer.
-        StreamImport.ACS_Stream_start(nativeStream, GetOnReceived(), GetOnError(), PropertyACS.EmptyContext);
+        StreamImport.ACS_Stream_start(nativeStream, OnReceived, OnError, PropertyACS.EmptyContext);
         ErrorException.CheckExceptionStatus();
     }
 
@@ -90,6 +88,11 @@ internal class StreamACS
     /// sender and cannot tell the streams apart.
     /// </summary>
     public static event EventHandler<ImageReceivedEventArgs> ImageReceived;
+
+    // Native code calls these for every frame after Start has returned, so they are built once and
+    // stay referenced here.
+    private static readonly PropertyACS.ACS_OnImageReceived OnReceived = GetOnReceived();
+    private static readonly PropertyACS.ACS_OnError OnError = GetOnError();
 
     private static PropertyACS.ACS_OnImageReceived GetOnReceived()
     {

@@ -3,6 +3,7 @@ namespace FenleRel.Internal.ACSWrappers.Live;
 using System;
 using Exceptions;
 using FenleRel.Internal.DllImport.Live;
+using FenleRel.Internal.Utils;
 using FenleRel.Internal.DllImport.Tools;
 
 /// <summary>
@@ -32,8 +33,9 @@ internal class SystemACS
     {
         // The error check after queuing catches only failures to start the request. Later failures
         // are reported through onError.
-        PropertyImport.ACS_Property_Tm_get(TimeProperty(), PropertyACS.wrapOnReceived(onReceived),
-            PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        var call = new PendingCall();
+        PropertyImport.ACS_Property_Tm_get(TimeProperty(), call.Keep(PropertyACS.wrapOnReceived(call.Answer(onReceived))),
+            call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
 
         ErrorException.CheckExceptionStatus();
     }
@@ -48,8 +50,9 @@ internal class SystemACS
 
     internal void SetTime(DateTime newTime, Action onCompletion, Action<Exception> onError)
     {
-        PropertyImport.ACS_Property_Tm_set(TimeProperty(), Utils.ToTm(newTime), PropertyACS.wrapOnCompletion(onCompletion),
-            PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        var call = new PendingCall();
+        PropertyImport.ACS_Property_Tm_set(TimeProperty(), Utils.ToTm(newTime), call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))),
+            call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
     }
 
@@ -66,7 +69,8 @@ internal class SystemACS
     internal void GetTimeZoneName(Action<String> onReceived, Action<Exception> onError)
     {
         // The string result passes through IdentityAdapter, so the callback receives it unchanged.
-        PropertyImport.ACS_Property_String_get(TimeZoneNameProperty(), PropertyACS.wrapOnReceived_ACS_String(onReceived, PropertyACS.IdentityAdapter), PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        var call = new PendingCall();
+        PropertyImport.ACS_Property_String_get(TimeZoneNameProperty(), call.Keep(PropertyACS.wrapOnReceived_ACS_String(call.Answer(onReceived), PropertyACS.IdentityAdapter)), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
 
         ErrorException.CheckExceptionStatus();
     }
@@ -93,8 +97,9 @@ internal class SystemACS
 
     internal void GetIsSystemUp(Action<bool> onReceived, Action<Exception> onError)
     {
-        PropertyImport.ACS_Property_Bool_get(SystemUpProperty(), PropertyACS.wrapOnReceived(onReceived),
-            PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        var call = new PendingCall();
+        PropertyImport.ACS_Property_Bool_get(SystemUpProperty(), call.Keep(PropertyACS.wrapOnReceived(call.Answer(onReceived))),
+            call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
     }
 
@@ -112,8 +117,9 @@ internal class SystemACS
 
     internal void FactoryResetAsync(Action onCompletion, Action<Exception> onError)
     {
-        SystemImport.ACS_Remote_System_factoryReset_execute(nativeRemote, PropertyACS.wrapOnCompletion(onCompletion),
-            PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        var call = new PendingCall();
+        SystemImport.ACS_Remote_System_factoryReset_execute(nativeRemote, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))),
+            call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
 
         ErrorException.CheckExceptionStatus();
     }
@@ -131,8 +137,9 @@ internal class SystemACS
 
     internal void RebootAsync(Action onCompletion, Action<Exception> onError)
     {
-        SystemImport.ACS_Remote_System_reboot_execute(nativeRemote, PropertyACS.wrapOnCompletion(onCompletion),
-            PropertyACS.wrapOnError(onError), PropertyACS.NoContext);
+        var call = new PendingCall();
+        SystemImport.ACS_Remote_System_reboot_execute(nativeRemote, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))),
+            call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
 
         ErrorException.CheckExceptionStatus();
     }
