@@ -67,14 +67,13 @@ public sealed partial class ShellApplication : PrismApplication, IDisposable
         // Set before any shell window is resolved, so later code using Utilities.Container sees
         // the Prism container.
         Utilities.Container = containerRegistry.GetContainer();
-        // Debug output gets Debug and above. The file gets Information and above because of the
-        // second MinimumLevel. Files roll daily, or at 1 GiB (1073741824 bytes), and 31 are kept.
+        // Debug output gets Debug and above. The file gets Information and above through its own
+        // restriction. Files roll daily, or at 1 GiB (1073741824 bytes), and 31 are kept.
         Log.Logger = new LoggerConfiguration()
             .MinimumLevel.Debug()
             .WriteTo.Debug(LogEventLevel.Verbose, "{Message}{NewLine}", null, null)
-            .MinimumLevel.Information()
             .WriteTo.File("logs/app-.log",
-                restrictedToMinimumLevel: LogEventLevel.Verbose,
+                restrictedToMinimumLevel: LogEventLevel.Information,
                 outputTemplate: "{Message}{NewLine}",
                 fileSizeLimitBytes: 1073741824L,
                 rollingInterval: RollingInterval.Day,

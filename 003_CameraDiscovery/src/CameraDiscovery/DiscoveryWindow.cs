@@ -191,6 +191,14 @@ namespace CameraDiscovery
             // await only waits for the lambda to start, not for its inner awaits to finish.
             await Application.Current.Dispatcher.InvokeAsync(async () =>
             {
+                // Two cameras found close together can both pass the check above; the UI thread
+                // takes them one at a time, so only the first sets the field.
+                if (_showingSpinnerForDevice is not null)
+                {
+                    _serilog.Information("Already connecting to a camera, ignoring this camera");
+                    return;
+                }
+
                 BusySpinner.Visibility = Visibility.Visible;
                 _showingSpinnerForDevice = new SelraTra.Common.Camera.Device(e.Camera);
                 _spinnerCancellationTokenSource = new CancellationTokenSource();
@@ -198,8 +206,8 @@ namespace CameraDiscovery
                 // If the camera was found and then disconnected quickly, then
                 // we cancel the spinner.
                 var connected = await Task.Run(() => CameraConfigurationView.ShowSpinner(ShowSpinnerDelaySeconds, SpinnerTimeoutMilliseconds, _spinnerCancellationTokenSource.Token));
-                // Cleared after disposal so that Discovery_CameraLost, which uses ?.Cancel, never
-                // cancels a source that has already been disposed.
+                // Cleared after disposal, on the UI thread where Discovery_CameraLost cancels it, so
+                // a source that has already been disposed is never cancelled.
                 _spinnerCancellationTokenSource.Dispose();
                 _spinnerCancellationTokenSource = null;
 
@@ -275,8 +283,9 @@ namespace CameraDiscovery
 
             // Since we cancel the spinner, and the spinner is what awaits an event
             // which would fire if the camera were connected but by luck didn't,
-            // there's no further handling of this.
-            _spinnerCancellationTokenSource?.Cancel();
+            // there's no further handling of this. The UI thread cancels it, the thread that
+            // also disposes it.
+            Application.Current.Dispatcher.Invoke(() => _spinnerCancellationTokenSource?.Cancel());
 
             // Switches to the UI thread because discovery events may arrive on another thread.
             // When only the spinner was showing, CameraDisconnected returns early.
@@ -333,7 +342,7 @@ namespace CameraDiscovery
 
         private void Discovery_DiscoveryError(object? sender, DiscoveryErrorEventArgs e)
         {
-            _serilog.Warning("Saw a discovery error");
+            _serilog.Warning($"Saw a discovery error on {e.CommunicationInterface}: {e.Error.GetErrorMessage()}");
         }
 
     }
