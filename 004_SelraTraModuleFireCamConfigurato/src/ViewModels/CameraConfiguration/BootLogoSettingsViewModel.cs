@@ -40,7 +40,7 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
         /// <summary>
         /// File dialog filter: display text and pattern list alternate, each separated by "|".
         /// </summary>
-        public static string ImageExtensions => "All Files (*.*)|*.png;*.jpg;*.jpeg;*.bat;*.pdf|PNG Files (*.png)|*.png| JPG Files (*.jpg, .jpeg)|*jpg*;*.jpeg| BAT Files (*.bat)|*.bat| PDF Files (*.pdf)|*.pdf";
+        public static string ImageExtensions => "Image Files (*.png, *.jpg, *.jpeg)|*.png;*.jpg;*.jpeg|PNG Files (*.png)|*.png|JPG Files (*.jpg, *.jpeg)|*.jpg;*.jpeg";
 
         private OperationStatus operation;
         private int progressPercent;
@@ -145,12 +145,11 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
 
         private void OnImportProgress(object sender, ImportExportProgressEventArgs e)
         {
-            Logger.Debug($"[{nameof(BootLogoSettingsViewModel)}]: Progress: {ProgressPercent}%");
-
             this.Operation = OperationStatus.ImportRunning;
             // Multiplying before dividing keeps integer precision: Current 30 of Total 120 gives
             // 3000/120 = 25, whereas 30/120 first would give 0.
             ProgressPercent = (int)((e.Current * 100) / e.Total);
+            Logger.Debug($"[{nameof(BootLogoSettingsViewModel)}]: Progress: {ProgressPercent}%");
         }
 
         private void OnImportCompletion(object sender, EventArgs e)
@@ -169,10 +168,9 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
 
         private void OnExportProgress(object sender, ImportExportProgressEventArgs e)
         {
-            Logger.Debug($"[{nameof(BootLogoSettingsViewModel)}]: Progress: {ProgressPercent}%");
-
             this.Operation = OperationStatus.ExportRunning;
             ProgressPercent = (int)((e.Current * 100) / e.Total);
+            Logger.Debug($"[{nameof(BootLogoSettingsViewModel)}]: Progress: {ProgressPercent}%");
         }
 
         private void OnExportCompletion(object sender, EventArgs e)

@@ -109,6 +109,7 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
                 RaisePropertyChanged(nameof(CameraModeDescription));
                 RaisePropertyChanged(nameof(IsNFPA2021Available));
                 RaisePropertyChanged(nameof(IsTemperatureUnitAvailable));
+                RaisePropertyChanged(nameof(IsThermalIndicationAvailable));
             }
         }
 
@@ -560,8 +561,10 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
             }
             try
             {
-                SplashBitmapSource = BitmapExtensions.FromFile(OpenFileService.FileName);
-                SplashBitmapSource.SaveToFile(BootLogoSettingsViewModel.ExportImagePath);
+                // The preview shows the new logo only once it is saved for export.
+                var bootImage = BitmapExtensions.FromFile(OpenFileService.FileName);
+                bootImage.SaveToFile(BootLogoSettingsViewModel.ExportImagePath);
+                SplashBitmapSource = bootImage;
             }
             catch (Exception ex)
             {
@@ -767,6 +770,8 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
             {
                 return;
             }
+            // A failure of an earlier export does not hold back this apply's reboot.
+            _exportFailed = false;
             foreach (var settingAction in _pendingSettings.Values)
             {
                 settingAction();
