@@ -36,10 +36,8 @@ internal class RemoteMeasurementACS(nint remote)
 
 	internal void AddSpot(Point point, Action<RemoteMeasurementSpot> onReceived, Action<Exception> onError)
 	{
-		// The wrapped delegates are created inline and handed straight to native code. If the
-		// native side calls back after this method returns, whether they stay alive depends on how
-		// PropertyACS and the import layer keep them. Check that before changing how they are
-		// built.
+		// The wrapped delegates are created inline and handed straight to native code; the pending
+		// call keeps them alive until native code calls back, after this method has returned.
 		var call = new PendingCall();
 		ACS_Remote_Measurements_addSpot_execute(nativeRemote, point, call.Keep(wrapOnReceived(call.Answer(onReceived))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
 		// Native errors are recorded as a status rather than thrown, so this check must come right
