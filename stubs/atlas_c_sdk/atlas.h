@@ -41,7 +41,7 @@ void acs_log(int level, const char *fmt, ...);
 /* Ends a command: onCompletion when it succeeded, else its error through onError. */
 void acs_finish(bool ok, ACS_OnCompletion onCompletion, ACS_OnError onError, void *context);
 
-/* Live handles: a freed or unknown handle is refused with an error. */
+/* Live handles: a freed or unknown handle is refused with an error; freeing leaves the last error as it was. */
 void *handle_new(const char *kind, size_t size);
 bool handle_ok(const void *handle, const char *kind);
 bool handle_free(void *handle, const char *kind);

@@ -126,7 +126,6 @@ bool handle_free(void *object, const char *kind)
     pthread_mutex_unlock(&lock);
     free(h->object);
     free(h);
-    acs_ok();
     return true;
 }
 

@@ -94,14 +94,16 @@ public class FireCameraTests
         Error? exportError = null, importError = null;
         exporter.ExportFailure += (_, e) => exportError = e;
 
-        Assert.Throws<ErrorException>(() => exporter.ExportBootlogo(logo, picture));
+        var exportFailure = Assert.Throws<ErrorException>(() => exporter.ExportBootlogo(logo, picture));
+        Assert.Equal($"cannot read {picture}: No such file or directory", exportFailure.GetMessage());
         Assert.Equal($"cannot read {picture}: No such file or directory", exportError!.GetErrorMessage());
 
         File.WriteAllText(picture, "logo");
         exporter.ExportBootlogo(logo, picture);
         var importer = fire.GetFireCameraImporter();
         importer.ImportFailure += (_, e) => importError = e;
-        Assert.Throws<ErrorException>(() => importer.ImportBootlogo(logo, Path.Combine(picture, "in"), true));
+        var importFailure = Assert.Throws<ErrorException>(() => importer.ImportBootlogo(logo, Path.Combine(picture, "in"), true));
+        Assert.Contains("Not a directory", importFailure.GetMessage());
         Assert.Contains("Not a directory", importError!.GetErrorMessage());
         exporter.DeleteBootlogo(logo);
     }
