@@ -163,29 +163,19 @@ namespace Valvobex.Cronos.DeviceProtocols.Common
                 try
                 {
                     XElement element = new XElement(XmlNames.DeviceCommandXName);
-                    XAttribute attribute = new XAttribute(XmlNames.DeviceCommandIdXName, Identifier.ToString());
-                    element.Add(attribute);
-                    XAttribute attribute2 = new XAttribute(XmlNames.DeviceCommandNameXName, CommandName);
-                    element.Add(attribute2);
-                    XAttribute attribute3 = new XAttribute(XmlNames.DeviceCommandDescriptionXName, Description);
-                    element.Add(attribute3);
-                    XAttribute attribute4 =
-                        new XAttribute(
-                            XmlNames.DeviceCommandPriorityXName, Enum.GetName(typeof (DeviceCommandPriority), Priority));
-                    element.Add(attribute4);
-                    XAttribute attribute5 = new XAttribute(XmlNames.DeviceCommandAsynchronousXName,
-                        Asynchronous.ToString());
-                    element.Add(attribute5);
-                    XAttribute attribute6 = new XAttribute(XmlNames.DeviceCommandCategoryXName, Category);
-                    element.Add(attribute6);
-                    XAttribute xAttribute = new XAttribute(XmlNames.ErrorXName, Error);
-                    element.Add(xAttribute);
+                    element.Add(new XAttribute(XmlNames.DeviceCommandIdXName, Identifier.ToString()));
+                    element.Add(new XAttribute(XmlNames.DeviceCommandNameXName, CommandName));
+                    element.Add(new XAttribute(XmlNames.DeviceCommandDescriptionXName, Description));
+                    element.Add(new XAttribute(XmlNames.DeviceCommandPriorityXName,
+                        Enum.GetName(typeof (DeviceCommandPriority), Priority)));
+                    element.Add(new XAttribute(XmlNames.DeviceCommandAsynchronousXName, Asynchronous.ToString()));
+                    element.Add(new XAttribute(XmlNames.DeviceCommandCategoryXName, Category));
+                    element.Add(new XAttribute(XmlNames.ErrorXName, Error));
                     // The message attribute is written only when a message is set, so a null
                     // message does not produce an empty attribute.
                     if (ErrorMsg != null)
                     {
-                        XAttribute innerAttribute = new XAttribute(XmlNames.ErrorMsgXName, ErrorMsg);
-                        element.Add(innerAttribute);
+                        element.Add(new XAttribute(XmlNames.ErrorMsgXName, ErrorMsg));
                     }
                     XElement inputElement = new XElement(XmlNames.DeviceCommandInputBlockXName);
                     if (Inputs != null)
@@ -572,13 +562,13 @@ namespace Valvobex.Cronos.DeviceProtocols.Common
                                              "'");
         }
 
-        public bool GetReturnParameterValue(string strParameterName, ref double nValue)
+        public bool GetReturnParameterValue(string strParameterName, ref double dValue)
         {
             foreach (DeviceCommandParameter cParameter in Outputs)
             {
                 if (cParameter.ParameterName == strParameterName)
                 {
-                    return cParameter.GetValue(ref nValue);
+                    return cParameter.GetValue(ref dValue);
                 }
             }
 
