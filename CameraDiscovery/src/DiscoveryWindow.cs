@@ -37,7 +37,7 @@ namespace CameraDiscovery
         /// </summary>
         private static readonly int SpinnerTimeoutMilliseconds = 5_000;
 
-        private IUnityContainer _diCtr;
+        private IUnityContainer _container;
         private IRegionManager _regionManager;
         private GenericDialogService _genericDialogService;
         private ProductInformationView _initialView;
@@ -47,8 +47,8 @@ namespace CameraDiscovery
         [Dependency]
         public IUnityContainer Container
         {
-            get => _diCtr;
-            set => _diCtr = value;
+            get => _container;
+            set => _container = value;
         }
 
         [Dependency]
