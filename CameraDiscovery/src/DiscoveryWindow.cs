@@ -315,10 +315,10 @@ namespace CameraDiscovery
             }
             // Removing and then re-adding the tab item puts it back in ProductTabRegion under the
             // ProductInformationView name.
-            var productInformationView = Container.Resolve<UserInterfaceTabItem>();
+            var userInterfaceTabItem = Container.Resolve<UserInterfaceTabItem>();
             RegionManager.Regions[FireModule.ProductTabRegion]
-                .Remove(productInformationView);
-            RegionManager.Regions[FireModule.ProductTabRegion].Add(productInformationView, nameof(ProductInformationView));
+                .Remove(userInterfaceTabItem);
+            RegionManager.Regions[FireModule.ProductTabRegion].Add(userInterfaceTabItem, nameof(ProductInformationView));
 
             // This prevents the spinner from interrupting the product information page
             // after the user connects the camera, goes to the camera configuration page, then
