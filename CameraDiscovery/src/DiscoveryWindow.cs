@@ -97,10 +97,11 @@ namespace CameraDiscovery
         private readonly Serilog.ILogger _serilog;
 
         /// <summary>
-        /// The device for which we're showing the spinner. Allows us to double check that
-        /// the camera we search for is still there when we try to connect.
+        /// The device being connected behind the spinner, then configured; null on the product
+        /// information page. Allows us to double check that the camera we search for is still
+        /// there when we try to connect, and to notice when the configured camera is lost.
         /// </summary>
-        private SelraTra.Common.Camera.Device? _showingSpinnerForDevice;
+        private SelraTra.Common.Camera.Device? _currentDevice;
 
         /// <summary>
         /// Runs once the window is loaded, so the region and the spinner exist before any discovery
@@ -181,7 +182,7 @@ namespace CameraDiscovery
 
             // Only one connection attempt runs at a time. The field is cleared on every exit path
             // below and in CameraDisconnected.
-            if (_showingSpinnerForDevice is not null)
+            if (_currentDevice is not null)
             {
                 _serilog.Information("Already connecting to a camera, ignoring this camera");
                 return;
@@ -193,14 +194,14 @@ namespace CameraDiscovery
             {
                 // Two cameras found close together can both pass the check above; the UI thread
                 // takes them one at a time, so only the first sets the field.
-                if (_showingSpinnerForDevice is not null)
+                if (_currentDevice is not null)
                 {
                     _serilog.Information("Already connecting to a camera, ignoring this camera");
                     return;
                 }
 
                 BusySpinner.Visibility = Visibility.Visible;
-                _showingSpinnerForDevice = new SelraTra.Common.Camera.Device(e.Camera);
+                _currentDevice = new SelraTra.Common.Camera.Device(e.Camera);
                 _spinnerCancellationTokenSource = new CancellationTokenSource();
 
                 // If the camera was found and then disconnected quickly, then
@@ -222,17 +223,17 @@ namespace CameraDiscovery
                         .ShowDialog();
 
                     BusySpinner.Visibility = Visibility.Hidden;
-                    _showingSpinnerForDevice = null;
+                    _currentDevice = null;
                     return;
                 }
 
                 // Models outside KSeriesModels return null. The attempt is then dropped silently
                 // and the product information page stays.
-                var viewModel = ResolveViewModel(_showingSpinnerForDevice);
+                var viewModel = ResolveViewModel(_currentDevice);
                 if (viewModel is null)
                 {
                     BusySpinner.Visibility = Visibility.Hidden;
-                    _showingSpinnerForDevice = null;
+                    _currentDevice = null;
                     return;
                 }
 
@@ -269,15 +270,15 @@ namespace CameraDiscovery
             _serilog.Information($"We lost camera {e.Identity.DeviceId()}");
 
             // With no attempt in progress and no connected camera, a lost camera needs no action.
-            if (_showingSpinnerForDevice is null)
+            if (_currentDevice is null)
             {
                 return;
             }
 
             // A loss of any other camera leaves the current attempt or session alone.
-            if (e.Identity.DeviceId() != _showingSpinnerForDevice.Id)
+            if (e.Identity.DeviceId() != _currentDevice.Id)
             {
-                _serilog.Information($"The lost ID doesn't match the current non-null device ({_showingSpinnerForDevice.Id})");
+                _serilog.Information($"The lost ID doesn't match the current non-null device ({_currentDevice.Id})");
                 return;
             }
 
@@ -323,7 +324,7 @@ namespace CameraDiscovery
             // This prevents the spinner from interrupting the product information page
             // after the user connects the camera, goes to the camera configuration page, then
             // disconnects.
-            _showingSpinnerForDevice = null;
+            _currentDevice = null;
 
             // This removes the binding between the old camera and the view that uses it.
             // This view happens to be a singleton, so without this, we'd have multiple event
