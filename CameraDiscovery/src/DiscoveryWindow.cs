@@ -163,11 +163,11 @@ namespace CameraDiscovery
         /// must be awaited. If we don't await until it finishes, then we're in a race going back to the
         /// product information page.
         ///
-        /// The likely race is between the the spinner timing out, which takes us backto the product information page, and reconnecting to
+        /// The likely race is between the spinner timing out, which takes us back to the product information page, and reconnecting to
         /// the camera and disconnecting suddenly.
         /// </summary>
         /// <param name="sender">The sender.</param>
-        /// <param name="e">The e.</param>
+        /// <param name="e">The camera found.</param>
         private async void Discovery_CameraFound(object? sender, CameraFoundEventArgs e)
         {
             _serilog.Information($"Discovery_CameraFound with display name {e.Camera.DisplayName} and identity {e.Camera.Identity.DeviceId()}");
