@@ -71,7 +71,7 @@ public sealed partial class ShellApplication : PrismApplication, IDisposable
         // restriction. Files roll daily, or at 1 GiB (1073741824 bytes), and 31 are kept.
         Log.Logger = new LoggerConfiguration()
             .MinimumLevel.Debug()
-            .WriteTo.Debug(LogEventLevel.Verbose, "{Message}{NewLine}", null, null)
+            .WriteTo.Debug(outputTemplate: "{Message}{NewLine}")
             .WriteTo.File("logs/app-.log",
                 restrictedToMinimumLevel: LogEventLevel.Information,
                 outputTemplate: "{Message}{NewLine}",
