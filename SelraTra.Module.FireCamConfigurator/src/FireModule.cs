@@ -26,12 +26,12 @@ namespace SelraTra.Module.FireCamConfigurator
             // Runs when Prism constructs the module, before RegisterTypes and OnInitialized, so
             // these dictionaries are merged before any view is resolved. Requires
             // Application.Current to be set.
-            System.Reflection.Assembly? localizationAssemly = System.Reflection.Assembly.GetExecutingAssembly();
+            System.Reflection.Assembly? localizationAssembly = System.Reflection.Assembly.GetExecutingAssembly();
             // Index 1 puts this module's strings after the first registered assembly in lookup
             // order, and Insert needs at least one entry already present.
             Valvobex.Cronos.Windows.Shell.Infrastructure.Localization.LocalizeDictionary.ResourceAssemblies.Insert(1, System.Reflection.Assembly.GetAssembly(typeof(Localization.Live_GUIStrings))!);
-            Application.Current.Resources.MergedDictionaries.Add(SharedResources.GetImageResourceDictionary(localizationAssemly, "/FireCamConfigurator;component/Resources/ModuleImageResources.xaml"));
-            Application.Current.Resources.MergedDictionaries.Add(SharedResources.GetResourceDictionary(localizationAssemly.FullName!, "/FireCamConfigurator;component/Resources/SharedResources.xaml"));
+            Application.Current.Resources.MergedDictionaries.Add(SharedResources.GetImageResourceDictionary(localizationAssembly, "/FireCamConfigurator;component/Resources/ModuleImageResources.xaml"));
+            Application.Current.Resources.MergedDictionaries.Add(SharedResources.GetResourceDictionary(localizationAssembly.FullName!, "/FireCamConfigurator;component/Resources/SharedResources.xaml"));
         }   
 
         // IModule impl

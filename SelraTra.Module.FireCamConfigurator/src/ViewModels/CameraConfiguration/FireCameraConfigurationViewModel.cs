@@ -69,7 +69,7 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
         /// </summary>
         public bool IsNFPA2021Available => Device.Model.Equals(KSeriesModels.K45.ToString())
                 && PreviewCameraModeViewModel.Mode == FireCamera.Mode.Nfpa
-                && double.TryParse(Device.ConfKitVersion, NumberStyles.Float, CultureInfo.InvariantCulture, out var conkitVersion) && conkitVersion >= 3.4;
+                && double.TryParse(Device.ConfKitVersion, NumberStyles.Float, CultureInfo.InvariantCulture, out var confKitVersion) && confKitVersion >= 3.4;
 
         private readonly DelegateCommand _disconnectCommand;
         public DelegateCommand DisconnectCommand
@@ -176,11 +176,11 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
         /// Celsius and Fahrenheit are separate flags, so both are false if the camera reports
         /// another unit. CameraModeImage treats anything but Celsius as Fahrenheit.
         /// </summary>
-        private bool _isCelsiousUnit;
+        private bool _isCelsiusUnit;
         public bool IsCelsiusUnit
         {
-            get { return _isCelsiousUnit; }
-            set { SetProperty(ref _isCelsiousUnit, value); }
+            get { return _isCelsiusUnit; }
+            set { SetProperty(ref _isCelsiusUnit, value); }
         }
 
         private bool _isFahrenheitUnit;
@@ -349,8 +349,8 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
             _eventAggregator = eventAggregator;
             _logger = logger;
             _disconnectCommand = new DelegateCommand(DisconnectCamera);
-            _triggerBehaviorsSelectedItemChangedCommand = new DelegateCommand<object>(TriggerBehaviorSelectedItemChangedChange);
-            _cameraModesSelectedItemChangedCommand = new DelegateCommand<object>(CameraModeSelectedItemChangedChange);
+            _triggerBehaviorsSelectedItemChangedCommand = new DelegateCommand<object>(TriggerBehaviorSelectedItemChanged);
+            _cameraModesSelectedItemChangedCommand = new DelegateCommand<object>(CameraModeSelectedItemChanged);
             _applySettingsCommand = new DelegateCommand<object>(ExecuteSettings);
             // Browsing is allowed only while the boot logo view model reports IsBrowseEnabled.
             _selectBootImageCommand = new DelegateCommand<object>(SelectBootImage).ObservesCanExecute(() => BootLogoSettingsViewModel.IsBrowseEnabled);
@@ -431,7 +431,7 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
             // If the active mode offers at most one gain mode value, the range state comes from
             // NfpaBw (the K45's AreaExtended), and Single throws when that mode is not supported.
             var activeCameraMode = ActiveCameraMode.AvailableGainModeValues.Count > 1 ? ActiveCameraMode : SupportedCameraModes.Single(x => x.Mode == FireCamera.Mode.NfpaBw);
-            InitializeAvailbleRange(activeCameraMode.ActiveRange.isAutoRange);
+            InitializeAvailableRange(activeCameraMode.ActiveRange.isAutoRange);
             IsAutoRangeEnabled = activeCameraMode.ActiveRange.isAutoRange;
             RaisePropertyChanged(nameof(CameraModeImage));
         }
@@ -581,7 +581,7 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
             Device.Camera.Disconnect();
             _eventAggregator.GetEvent<CameraDisconnectedEvent>().Publish();
         }
-        private void TriggerBehaviorSelectedItemChangedChange(object data)
+        private void TriggerBehaviorSelectedItemChanged(object data)
         {
             if (data is not TriggerBehaviorViewModel triggerBehavior)
             {
@@ -591,7 +591,7 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
             ExecuteSettings(new object[] { triggerBehavior.SettingType, triggerBehavior.TriggerBehavior });
         }
 
-        private void CameraModeSelectedItemChangedChange(object data)
+        private void CameraModeSelectedItemChanged(object data)
         {
             if (data is not FireCameraModeViewModel cameraMode)
             {
@@ -680,7 +680,7 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
                     {
                     _pendingSettings[type] = () =>
                     {
-                        InitializeAvailbleRange((bool)settings[1]);
+                        InitializeAvailableRange((bool)settings[1]);
                         _logger.Information(ActionLog.AvailableRangeChanged + ((bool)settings[1] ? ActionLog.AutoRange : ActionLog.ManualRange));
                     };
                     break;
@@ -749,7 +749,7 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
         /// argument is written. A mode with no such limit is left unchanged, and
         /// SingleOrDefault throws on more than one.
         /// </summary>
-        private void InitializeAvailbleRange(bool isAutoRange)
+        private void InitializeAvailableRange(bool isAutoRange)
         {
             OnCameraSettingsChanged(SettingType.AvailableRange, isAutoRange ? GainMode.Auto : GainMode.Manual);
             foreach (var mode in SupportedCameraModes)
