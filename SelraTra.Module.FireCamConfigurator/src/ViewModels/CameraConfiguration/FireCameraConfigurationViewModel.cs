@@ -537,7 +537,7 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
                 _configurationProgressDialog?.Close();
                 if (!exportFailed)
                 {
-                    _logger.Information(ResultTests.BootLogoExportedSuccesfull);
+                    _logger.Information(ResultLog.BootLogoExportedSuccessfully);
                     // The reboot is started on the thread pool and its task is not awaited, so the
                     // dialog closes without waiting for the camera.
                     Task.Run(() =>

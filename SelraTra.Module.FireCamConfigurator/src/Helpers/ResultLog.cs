@@ -3,8 +3,8 @@ namespace SelraTra.Module.FireCamConfigurator.Helpers
     /// <summary>
     /// Log lines that mark a finished operation's result.
     /// </summary>
-    public static class ResultTests
+    public static class ResultLog
     {
-        public const string BootLogoExportedSuccesfull = "Boot logo exported successfully";
+        public const string BootLogoExportedSuccessfully = "Boot logo exported successfully";
     }
 }
