@@ -29,10 +29,10 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
         public ConfigurationProgressViewModel(IEventAggregator eventAggregator)
         {
             // By default, Prism runs the handler on the thread that publishes the event.
-            eventAggregator.GetEvent<ProgressBarEvent>().Subscribe(ArgumentsReceived);
+            eventAggregator.GetEvent<ProgressBarEvent>().Subscribe(ProgressReceived);
         }
 
-        private void ArgumentsReceived(ProgressBarEventParameters args)
+        private void ProgressReceived(ProgressBarEventParameters args)
         {
             Progress = args.ProgressValue;
             RaisePropertyChanged("Progress");

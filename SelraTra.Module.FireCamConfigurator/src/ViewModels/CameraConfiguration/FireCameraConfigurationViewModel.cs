@@ -270,18 +270,18 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
             get { return _cameraModesSelectedItemChangedCommand; }
         }
 
-        private string _progressMessage;
+        private string _splashProgressMessage;
         public string SplashProgressMessage
         {
-            get { return _progressMessage; }
-            private set { SetProperty(ref _progressMessage, value); }
+            get { return _splashProgressMessage; }
+            private set { SetProperty(ref _splashProgressMessage, value); }
         }
 
-        private string _progressIcon;
+        private string _splashProgressIcon;
         public string SplashProgressIcon
         {
-            get { return _progressIcon; }
-            private set { SetProperty(ref _progressIcon, value); }
+            get { return _splashProgressIcon; }
+            private set { SetProperty(ref _splashProgressIcon, value); }
         }
 
         public string InfoIcon
@@ -289,11 +289,11 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
             get { return "InfoCircleIcon"; }
         }
 
-        private OperationStatus _operation;
+        private OperationStatus _splashOperation;
         public OperationStatus SplashOperation
         {
-            get { return _operation; }
-            private set { SetProperty(ref _operation, value); }
+            get { return _splashOperation; }
+            private set { SetProperty(ref _splashOperation, value); }
         }
 
         private BitmapSource _splashBitmapSource;
@@ -430,9 +430,9 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
             PreviewMode(ActiveCameraMode);
             // If the active mode offers at most one gain mode value, the range state comes from
             // NfpaBw (the K45's AreaExtended), and Single throws when that mode is not supported.
-            var activeCameraMode = ActiveCameraMode.AvailableGainModeValues.Count > 1 ? ActiveCameraMode : SupportedCameraModes.Single(x => x.Mode == FireCamera.Mode.NfpaBw);
-            InitializeAvailableRange(activeCameraMode.ActiveRange.isAutoRange);
-            IsAutoRangeEnabled = activeCameraMode.ActiveRange.isAutoRange;
+            var rangeSourceMode = ActiveCameraMode.AvailableGainModeValues.Count > 1 ? ActiveCameraMode : SupportedCameraModes.Single(x => x.Mode == FireCamera.Mode.NfpaBw);
+            InitializeAvailableRange(rangeSourceMode.ActiveRange.isAutoRange);
+            IsAutoRangeEnabled = rangeSourceMode.ActiveRange.isAutoRange;
             RaisePropertyChanged(nameof(CameraModeImage));
         }
 
@@ -443,18 +443,18 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
 
         /// <summary>
         /// The caller does not wait for the import. Its progress arrives through
-        /// SelectBootImageProgressChanged, which is attached first so the earliest updates are not
+        /// BootLogoSettingsChanged, which is attached first so the earliest updates are not
         /// missed.
         /// </summary>
         private async void InitializeBootImageSettings()
         {
             BootLogoSettingsViewModel = new BootLogoSettingsViewModel(Device);
-            BootLogoSettingsViewModel.PropertyChanged += SelectBootImageProgressChanged;
+            BootLogoSettingsViewModel.PropertyChanged += BootLogoSettingsChanged;
 
             await BootLogoSettingsViewModel.ImportBootLogo();
         }
 
-        private void SelectBootImageProgressChanged(object sender, PropertyChangedEventArgs e)
+        private void BootLogoSettingsChanged(object sender, PropertyChangedEventArgs e)
         {
             if
             (
@@ -482,14 +482,14 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
                 case OperationStatus.ImportSuccess:
                     // A missing or zero-length file counts as having no logo. The default image is
                     // shown with no icon and without a failure status.
-                    bool emptyClipArt = !File.Exists(ImportImagePath) || (File.Exists(ImportImagePath) && new FileInfo(ImportImagePath).Length == 0);
+                    bool noLogoFile = !File.Exists(ImportImagePath) || new FileInfo(ImportImagePath).Length == 0;
                     SplashProgressMessage = string.Empty;
                     SplashBitmapSource = BitmapExtensions.FromFile(ImportImagePath);
                     SplashProgressIcon = "SuccessIcon";
                     if (SplashBitmapSource is null)
                     {
                         SplashBitmapSource = BitmapExtensions.FromBinaryEmbeddedResource(DefaultBootImageResource);
-                        SplashProgressIcon = emptyClipArt ? string.Empty : "FailedIcon";
+                        SplashProgressIcon = noLogoFile ? string.Empty : "FailedIcon";
                     }
                     // A file that exists but cannot be decoded is shown as a failed import. Only
                     // this view model's status changes.

@@ -155,16 +155,16 @@ public class FireCameraModeViewModel : SettingsViewModel
         // Range ID 5 is offered as GainMode.Auto and ID 2 as GainMode.Low. SingleOrDefault throws
         // InvalidOperationException if two ranges share an ID. A missing ID yields the type's
         // default, which the checks below skip.
-        FireCameraTemperatureRange autoGainState = RangeLimits.SingleOrDefault(r => r.rangeID == 5);
-        FireCameraTemperatureRange lowGainState = RangeLimits.SingleOrDefault(r => r.rangeID == 2);
+        FireCameraTemperatureRange autoGainRange = RangeLimits.SingleOrDefault(r => r.rangeID == 5);
+        FireCameraTemperatureRange lowGainRange = RangeLimits.SingleOrDefault(r => r.rangeID == 2);
 
-        if (!autoGainState.Equals(default(FireCameraTemperatureRange)))
+        if (!autoGainRange.Equals(default(FireCameraTemperatureRange)))
         {
-            AvailableGainModeValues.Add(GainMode.Auto, autoGainState);
+            AvailableGainModeValues.Add(GainMode.Auto, autoGainRange);
         }
-        if (!lowGainState.Equals(default(FireCameraTemperatureRange)))
+        if (!lowGainRange.Equals(default(FireCameraTemperatureRange)))
         {
-            AvailableGainModeValues.Add(GainMode.Low, lowGainState);
+            AvailableGainModeValues.Add(GainMode.Low, lowGainRange);
         }
         // True only when this mode matches the camera's current UI mode at construction time.
         IsActive = Mode == Device.RemoteControl.FireCameraControl.GetCurrentUIMode();
