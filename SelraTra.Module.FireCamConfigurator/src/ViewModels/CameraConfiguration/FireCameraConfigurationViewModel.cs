@@ -139,7 +139,7 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
                 {
                     folderPath = Family.Ex.GetDescription();
                 }
-                object modeName = FireCameraModeViewModel.ModeName[PreviewCameraModeViewModel.Mode];
+                string modeName = FireCameraModeViewModel.ModeName[PreviewCameraModeViewModel.Mode];
                 var temperatureUnit = IsCelsiusUnit ? TemperatureUnit.Celsius : TemperatureUnit.Fahrenheit;
                 // With neither DigitalReadout nor ReferenceBar selected, TemperatureBar is
                 // assumed.

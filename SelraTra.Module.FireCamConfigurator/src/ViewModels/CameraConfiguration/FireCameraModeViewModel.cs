@@ -36,7 +36,7 @@ public class FireCameraModeViewModel : SettingsViewModel
     /// e.g. Fire gives "ModeDescription_ModeName_Fire" and "ModeName_Fire_small.png". A mode
     /// without an entry makes those getters throw KeyNotFoundException.
     /// </summary>
-    internal static readonly Dictionary<FireCamera.Mode, object> ModeName = new()
+    internal static readonly Dictionary<FireCamera.Mode, string> ModeName = new()
     {
         { FireCamera.Mode.Nfpa, "ModeName_NFPA" },
         { FireCamera.Mode.NfpaBw, "ModeName_NFPA_BW_IRONBOW" },
@@ -92,7 +92,7 @@ public class FireCameraModeViewModel : SettingsViewModel
                 }
             }
             
-            return LocText.GetString($"{ModeName[Mode]}");
+            return LocText.GetString(ModeName[Mode]);
         }
     }
 
