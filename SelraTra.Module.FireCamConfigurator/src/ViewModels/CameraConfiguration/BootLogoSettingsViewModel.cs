@@ -20,7 +20,6 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
     {
         private readonly IFireCameraImporter fireCameraImporter;
         private readonly IFireCameraExporter fireCameraExporter;
-        private readonly Device device;
         private readonly FileReference bootLogoReference;
 
         /// <summary>
@@ -54,7 +53,7 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
         }
 
         /// <summary>
-        /// Calcualted progress percent
+        /// Calculated progress percent
         /// </summary>
 
         public int ProgressPercent
@@ -76,7 +75,6 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
         public BootLogoSettingsViewModel(Device device)
         {
             Logger.Information("BootLogoSettingsViewModel is initialized");
-            this.device = device;
 
             //Import Event and Delegate
             fireCameraImporter = device.RemoteControl.FireCameraControl.GetFireCameraImporter();
@@ -108,7 +106,8 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
         }
 
         /// <summary>
-        /// Button Click triggers the import logic
+        /// Reads the camera's boot logo into ImportImagePath; runs when the camera's settings are
+        /// read
         /// </summary>
         public async Task ImportBootLogo()
         {
@@ -131,7 +130,8 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
         }
 
         /// <summary>
-        /// Button Click triggers the export logic
+        /// Writes the picture at ExportImagePath to the camera as its boot logo; runs when the
+        /// settings are applied
         /// </summary>
         public async Task ExportBootLogo()
         {
