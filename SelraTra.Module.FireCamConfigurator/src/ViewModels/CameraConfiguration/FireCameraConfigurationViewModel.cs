@@ -340,7 +340,6 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
         private GenericDialog _configurationProgressDialog;
         private bool _exportFailed;
 
-        #region Other Good Stuff
         protected readonly ILogger _logger;
         protected readonly IEventAggregator _eventAggregator;
 
@@ -836,5 +835,4 @@ namespace SelraTra.Module.FireCamConfigurator.ViewModels.CameraConfiguration
             return mode.Mode == Device.RemoteControl.FireCameraControl.GetCurrentUIMode();
         }
     }
-    #endregion
 }
