@@ -36,104 +36,104 @@ internal class ImageCameraInformationACS : DisposableObject
     {
         // The native string is copied into a managed string before the error check, so the result
         // exists even if the check then throws.
-        var qrt = CStringMarshaler.ToString(ImageCameraInformationImport
+        var modelName = CStringMarshaler.ToString(ImageCameraInformationImport
             .ACS_Image_CameraInformation_getModelName(cameraInformation));
         // Each native call is followed at once by a status check, so an error is raised against
         // the call that caused it rather than a later one.
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return modelName;
     }
 
     internal string Filter()
     {
-        var qrt =
+        var filter =
             CStringMarshaler.ToString(ImageCameraInformationImport.ACS_Image_CameraInformation_getFilter(
                 cameraInformation));
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return filter;
     }
 
     internal string Lens()
     {
-        var qrt = CStringMarshaler.ToString(ImageCameraInformationImport.ACS_Image_CameraInformation_getLens(
+        var lens = CStringMarshaler.ToString(ImageCameraInformationImport.ACS_Image_CameraInformation_getLens(
             cameraInformation));
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return lens;
     }
 
     internal string SerialNumber()
     {
-        var qrt =
+        var serialNumber =
             CStringMarshaler.ToString(ImageCameraInformationImport.ACS_Image_CameraInformation_getSerialNumber(
                 cameraInformation));
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return serialNumber;
     }
 
     internal string ProgramVersion()
     {
-        var qrt = CStringMarshaler.ToString(ImageCameraInformationImport
+        var programVersion = CStringMarshaler.ToString(ImageCameraInformationImport
             .ACS_Image_CameraInformation_getProgramVersion(cameraInformation));
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return programVersion;
     }
 
     internal string ArticleNumber()
     {
-        var qrt =
+        var articleNumber =
             CStringMarshaler.ToString(ImageCameraInformationImport.ACS_Image_CameraInformation_getArticleNumber(
                 cameraInformation));
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return articleNumber;
     }
 
     internal string CalibrationTitle()
     {
-        var qrt = CStringMarshaler.ToString(ImageCameraInformationImport
+        var calibrationTitle = CStringMarshaler.ToString(ImageCameraInformationImport
             .ACS_Image_CameraInformation_getCalibrationTitle(cameraInformation));
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return calibrationTitle;
     }
 
     internal string LensSerialNumber()
     {
-        var qrt = CStringMarshaler.ToString(ImageCameraInformationImport
+        var lensSerialNumber = CStringMarshaler.ToString(ImageCameraInformationImport
             .ACS_Image_CameraInformation_getLensSerialNumber(cameraInformation));
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return lensSerialNumber;
     }
 
     internal string ArcFileVersion()
     {
-        var qrt = CStringMarshaler.ToString(ImageCameraInformationImport
+        var arcFileVersion = CStringMarshaler.ToString(ImageCameraInformationImport
             .ACS_Image_CameraInformation_getArcFileVersion(cameraInformation));
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return arcFileVersion;
     }
 
     internal string ArcDateTime()
     {
-        var qrt =
+        var arcDateTime =
             CStringMarshaler.ToString(
                 ImageCameraInformationImport.ACS_Image_CameraInformation_getArcDateTime(cameraInformation));
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return arcDateTime;
     }
 
     internal string ArcSignature()
     {
-        var qrt = CStringMarshaler.ToString(ImageCameraInformationImport
+        var arcSignature = CStringMarshaler.ToString(ImageCameraInformationImport
             .ACS_Image_CameraInformation_getArcSignature(cameraInformation));
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return arcSignature;
     }
 
     internal string CountryCode()
     {
-        var qrt = CStringMarshaler.ToString(ImageCameraInformationImport.ACS_Image_CameraInformation_getCountryCode(
+        var countryCode = CStringMarshaler.ToString(ImageCameraInformationImport.ACS_Image_CameraInformation_getCountryCode(
             cameraInformation));
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return countryCode;
     }
 
     /// <summary>
@@ -141,10 +141,10 @@ internal class ImageCameraInformationACS : DisposableObject
     /// </summary>
     internal ThermalValue RangeMin()
     {
-        var qrt =
+        var rangeMin =
             ImageCameraInformationImport.ACS_Image_CameraInformation_getRangeMin(cameraInformation);
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return rangeMin;
     }
 
     /// <summary>
@@ -153,10 +153,10 @@ internal class ImageCameraInformationACS : DisposableObject
     /// </summary>
     internal ThermalValue RangeMax()
     {
-        var qrt =
+        var rangeMax =
             ImageCameraInformationImport.ACS_Image_CameraInformation_getRangeMax(cameraInformation);
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return rangeMax;
     }
 
     /// <summary>
@@ -164,10 +164,10 @@ internal class ImageCameraInformationACS : DisposableObject
     /// </summary>
     internal ushort HorizontalFoV()
     {
-        var qrt =
+        var horizontalFoV =
             ImageCameraInformationImport.ACS_Image_CameraInformation_getHorizontalFoV(cameraInformation);
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return horizontalFoV;
     }
 
     /// <summary>
@@ -175,9 +175,9 @@ internal class ImageCameraInformationACS : DisposableObject
     /// </summary>
     internal float FocalLength()
     {
-        var qrt =
+        var focalLength =
             ImageCameraInformationImport.ACS_Image_CameraInformation_getFocalLength(cameraInformation);
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return focalLength;
     }
 }

@@ -16,10 +16,10 @@ internal class ListYcbcr
     /// </summary>
     internal int Size()
     {
-        var qrt =
+        var size =
             (int)IsothermImport.ACS_ListYcbcr_size(nativeReference);
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return size;
     }
 }
 
@@ -31,9 +31,9 @@ internal class IsothermACS
 {
     internal readonly nint nativeReference;
 
-    internal IsothermACS(nint isotherms)
+    internal IsothermACS(nint isotherm)
     {
-        nativeReference = isotherms;
+        nativeReference = isotherm;
     }
 
     /// <summary>
@@ -42,10 +42,10 @@ internal class IsothermACS
     /// </summary>
     internal int GetId()
     {
-        var qrt =
+        var id =
             (int)IsothermImport.ACS_Isotherm_getId(nativeReference);
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return id;
     }
 
     internal void SetFillMode(Ycbcr[] palette)

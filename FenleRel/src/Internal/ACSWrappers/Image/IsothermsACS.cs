@@ -32,9 +32,9 @@ internal class IsothermsACS
     /// </summary>
     internal nint Find(int id)
     {
-        var qrt = IsothermImport.ACS_Isotherms_find(nativeReference, (nuint)id);
+        var isotherm = IsothermImport.ACS_Isotherms_find(nativeReference, (nuint)id);
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return isotherm;
     }
 
     /// <summary>
@@ -49,9 +49,9 @@ internal class IsothermsACS
 
     internal bool Empty()
     {
-        var qrt = IsothermImport.ACS_Isotherms_empty(nativeReference);
+        var empty = IsothermImport.ACS_Isotherms_empty(nativeReference);
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return empty;
     }
 
     /// <summary>
@@ -59,9 +59,9 @@ internal class IsothermsACS
     /// </summary>
     internal int Size()
     {
-        var qrt = (int)IsothermImport.ACS_Isotherms_size(nativeReference);
+        var size = (int)IsothermImport.ACS_Isotherms_size(nativeReference);
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return size;
     }
 
     /// <summary>
@@ -69,16 +69,16 @@ internal class IsothermsACS
     /// </summary>
     internal Ycbcr GetPaletteColor()
     {
-        var qrt = IsothermImport.ACS_Isotherms_getPaletteColor1(nativeReference);
+        var color = IsothermImport.ACS_Isotherms_getPaletteColor1(nativeReference);
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return color;
     }
 
     internal Ycbcr GetPaletteColor2()
     {
-        var qrt = IsothermImport.ACS_Isotherms_getPaletteColor2(nativeReference);
+        var color = IsothermImport.ACS_Isotherms_getPaletteColor2(nativeReference);
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return color;
     }
 
     /// <summary>
@@ -86,9 +86,9 @@ internal class IsothermsACS
     /// </summary>
     internal ListIsothermACS GetAll()
     {
-        var qrt = new ListIsothermACS(IsothermImport.ACS_Isotherms_getAll(nativeReference));
+        var isotherms = new ListIsothermACS(IsothermImport.ACS_Isotherms_getAll(nativeReference));
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return isotherms;
     }
 }
 
@@ -116,9 +116,9 @@ internal class ListIsothermACS : DisposableObject
     /// </summary>
     internal int Count()
     {
-        var qrt = (int)IsothermImport.ACS_ListIsotherm_size(nativeReference);
+        var count = (int)IsothermImport.ACS_ListIsotherm_size(nativeReference);
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return count;
     }
 
     /// <summary>
@@ -127,8 +127,8 @@ internal class ListIsothermACS : DisposableObject
     /// </summary>
     internal IsothermACS Item(int index)
     {
-        var qrt = new IsothermACS(IsothermImport.ACS_ListIsotherm_item(nativeReference, (nuint)index));
+        var isotherm = new IsothermACS(IsothermImport.ACS_ListIsotherm_item(nativeReference, (nuint)index));
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return isotherm;
     }
 }

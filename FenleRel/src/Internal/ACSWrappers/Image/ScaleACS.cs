@@ -26,15 +26,15 @@ internal class ScaleACS
 
     internal ThermalValue GetMin()
     {
-        var qrt = ThermalImageImport.ACS_Scale_getScaleMin(nativeScale);
+        var min = ThermalImageImport.ACS_Scale_getScaleMin(nativeScale);
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return min;
     }
 
     internal ThermalValue GetMax()
     {
-        var res = ThermalImageImport.ACS_Scale_getScaleMax(nativeScale);
+        var max = ThermalImageImport.ACS_Scale_getScaleMax(nativeScale);
         ErrorException.CheckExceptionStatus();
-        return res;
+        return max;
     }
 }

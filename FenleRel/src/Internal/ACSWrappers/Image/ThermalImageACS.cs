@@ -46,9 +46,9 @@ internal class ThermalImageACS : DisposableObject
 
     internal bool IsFromFile(string path)
     {
-        var img = ThermalImageImport.ACS_ThermalImage_isThermalImageFromFile(CStringMarshaler.ToUtf8CString(path));
+        var isThermalImage = ThermalImageImport.ACS_ThermalImage_isThermalImageFromFile(CStringMarshaler.ToUtf8CString(path));
         ErrorException.CheckExceptionStatus();
-        return img;
+        return isThermalImage;
     }
 
     /// <summary>
@@ -57,10 +57,10 @@ internal class ThermalImageACS : DisposableObject
     /// </summary>
     internal bool IsFromMemory(string path, int size)
     {
-        var qrt = ThermalImageImport.ACS_ThermalImage_isThermalImageFromMemory(CStringMarshaler.ToUtf8CString(path),
+        var isThermalImage = ThermalImageImport.ACS_ThermalImage_isThermalImageFromMemory(CStringMarshaler.ToUtf8CString(path),
             (nuint)size);
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return isThermalImage;
     }
 
     /// <summary>

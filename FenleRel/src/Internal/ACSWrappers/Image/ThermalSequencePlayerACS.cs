@@ -38,9 +38,9 @@ internal class ThermalSequencePlayerACS : DisposableObject
     /// </summary>
     internal ulong FrameCount()
     {
-        var qrt = ThermalSequencePlayerImport.ACS_ThermalSequencePlayer_frameCount(nativeSequencePlayer);
+        var frameCount = ThermalSequencePlayerImport.ACS_ThermalSequencePlayer_frameCount(nativeSequencePlayer);
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return frameCount;
     }
 
     /// <summary>
@@ -49,11 +49,11 @@ internal class ThermalSequencePlayerACS : DisposableObject
     /// </summary>
     internal ThermalImageACS GetCurrentFrame()
     {
-        var qrt =
+        var frame =
             new ThermalImageACS(
                 ThermalSequencePlayerImport.ACS_ThermalSequencePlayer_getCurrentFrame(nativeSequencePlayer));
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return frame;
     }
 
     internal void FirstFrame()
@@ -74,9 +74,9 @@ internal class ThermalSequencePlayerACS : DisposableObject
     /// </summary>
     internal bool PreviousFrame()
     {
-        var qrt = ThermalSequencePlayerImport.ACS_ThermalSequencePlayer_previous(nativeSequencePlayer);
+        var moved = ThermalSequencePlayerImport.ACS_ThermalSequencePlayer_previous(nativeSequencePlayer);
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return moved;
     }
 
     /// <summary>
@@ -85,16 +85,16 @@ internal class ThermalSequencePlayerACS : DisposableObject
     /// </summary>
     internal bool NextFrame()
     {
-        var qrt = ThermalSequencePlayerImport.ACS_ThermalSequencePlayer_next(nativeSequencePlayer);
+        var moved = ThermalSequencePlayerImport.ACS_ThermalSequencePlayer_next(nativeSequencePlayer);
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return moved;
     }
 
     internal double GetFrameRate()
     {
-        var qrt = ThermalSequencePlayerImport.ACS_ThermalSequencePlayer_getFrameRate(nativeSequencePlayer);
+        var frameRate = ThermalSequencePlayerImport.ACS_ThermalSequencePlayer_getFrameRate(nativeSequencePlayer);
         ErrorException.CheckExceptionStatus();
-        return qrt;
+        return frameRate;
     }
 
     /// <summary>
