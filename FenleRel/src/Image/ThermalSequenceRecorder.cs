@@ -9,31 +9,31 @@ namespace FenleRel.Image;
 /// </summary>
 public class ThermalSequenceRecorder
 {
-    private readonly ThermalSequenceRecorderACS sequenceRecorderCts;
+    private readonly ThermalSequenceRecorderACS thermalSequenceRecorderACS;
 
     internal ThermalSequenceRecorder()
     {
-        sequenceRecorderCts = new ThermalSequenceRecorderACS();
+        thermalSequenceRecorderACS = new ThermalSequenceRecorderACS();
     }
 
     internal void Start(string fullPath)
     {
-        sequenceRecorderCts.Start(fullPath);
+        thermalSequenceRecorderACS.Start(fullPath);
     }
 
     internal void Stop()
     {
-        sequenceRecorderCts.Stop();
+        thermalSequenceRecorderACS.Stop();
     }
 
     internal void Pause()
     {
-        sequenceRecorderCts.Pause();
+        thermalSequenceRecorderACS.Pause();
     }
 
     internal void Resume()
     {
-        sequenceRecorderCts.Resume();
+        thermalSequenceRecorderACS.Resume();
     }
 
     /// <summary>
@@ -42,12 +42,12 @@ public class ThermalSequenceRecorder
     /// </summary>
     internal void AddImage(ThermalImage image)
     {
-        sequenceRecorderCts.AddImage(image.ThermalImageACS);
+        thermalSequenceRecorderACS.AddImage(image.ThermalImageACS);
     }
 
     internal ulong GetFrameCounter()
     {
-        return sequenceRecorderCts.GetFrameCounter();
+        return thermalSequenceRecorderACS.GetFrameCounter();
     }
 
     /// <summary>
@@ -55,12 +55,12 @@ public class ThermalSequenceRecorder
     /// </summary>
     internal ulong GetLostFramesCounter()
     {
-        return sequenceRecorderCts.GetLostFramesCounter();
+        return thermalSequenceRecorderACS.GetLostFramesCounter();
     }
 
     internal ulong ElapsedMilliSeconds()
     {
-        return sequenceRecorderCts.ElapsedMilliSeconds();
+        return thermalSequenceRecorderACS.ElapsedMilliSeconds();
     }
 
     /// <summary>
@@ -68,22 +68,22 @@ public class ThermalSequenceRecorder
     /// </summary>
     internal ulong GetState()
     {
-        return sequenceRecorderCts.GetState();
+        return thermalSequenceRecorderACS.GetState();
     }
 
     internal bool GetTimespanEnabled()
     {
-        return sequenceRecorderCts.GetTimespanEnabled();
+        return thermalSequenceRecorderACS.GetTimespanEnabled();
     }
 
     internal void SetTimespanEnabled(bool value)
     {
-        sequenceRecorderCts.SetTimespanEnabled(value);
+        thermalSequenceRecorderACS.SetTimespanEnabled(value);
     }
 
     internal ulong GetTimespanInMilliSeconds()
     {
-        return sequenceRecorderCts.GetTimespanInMilliSeconds();
+        return thermalSequenceRecorderACS.GetTimespanInMilliSeconds();
     }
 
     /// <summary>
@@ -91,22 +91,22 @@ public class ThermalSequenceRecorder
     /// </summary>
     internal void SetTimespanInMilliSeconds(ulong milliSeconds)
     {
-        sequenceRecorderCts.SetTimespanInMilliSeconds(milliSeconds);
+        thermalSequenceRecorderACS.SetTimespanInMilliSeconds(milliSeconds);
     }
 
     internal bool GetPrerecordingEnabled()
     {
-        return sequenceRecorderCts.GetPrerecordingEnabled();
+        return thermalSequenceRecorderACS.GetPrerecordingEnabled();
     }
 
     internal void SetPrerecordingEnabled(bool value)
     {
-        sequenceRecorderCts.SetPrerecordingEnabled(value);
+        thermalSequenceRecorderACS.SetPrerecordingEnabled(value);
     }
 
     internal ulong GetPrerecordingMaxFrames()
     {
-        return sequenceRecorderCts.GetPrerecordingMaxFrames();
+        return thermalSequenceRecorderACS.GetPrerecordingMaxFrames();
     }
 
     /// <summary>
@@ -115,12 +115,12 @@ public class ThermalSequenceRecorder
     /// </summary>
     internal void SetPrerecordingMaxFrames(ulong maxFrames)
     {
-        sequenceRecorderCts.SetPrerecordingMaxFrames(maxFrames);
+        thermalSequenceRecorderACS.SetPrerecordingMaxFrames(maxFrames);
     }
 
     internal ulong GetSizeCircularBuffer()
     {
-        return sequenceRecorderCts.GetSizeCircularBuffer();
+        return thermalSequenceRecorderACS.GetSizeCircularBuffer();
     }
 
     /// <summary>
@@ -128,12 +128,12 @@ public class ThermalSequenceRecorder
     /// </summary>
     internal void SetSizeCircularBuffer(ulong maxFrames)
     {
-        sequenceRecorderCts.SetSizeCircularBuffer(maxFrames);
+        thermalSequenceRecorderACS.SetSizeCircularBuffer(maxFrames);
     }
 
     internal ulong GetEncoding()
     {
-        return sequenceRecorderCts.GetEncoding();
+        return thermalSequenceRecorderACS.GetEncoding();
     }
 
     /// <summary>
@@ -141,16 +141,16 @@ public class ThermalSequenceRecorder
     /// </summary>
     internal void SetEncoding(ulong encoding)
     {
-        sequenceRecorderCts.SetEncoding(encoding);
+        thermalSequenceRecorderACS.SetEncoding(encoding);
     }
 
     internal ulong GetQuality()
     {
-        return sequenceRecorderCts.GetQuality();
+        return thermalSequenceRecorderACS.GetQuality();
     }
 
     internal void SetQuality(ulong quality)
     {
-        sequenceRecorderCts.SetQuality(quality);
+        thermalSequenceRecorderACS.SetQuality(quality);
     }
 }

@@ -8,54 +8,54 @@ namespace FenleRel.Tools
     /// </summary>
     public class FramePacer
     {
-        private readonly FramePacerACS framePacerCts;
+        private readonly FramePacerACS framePacerACS;
 
         /// <summary>
         /// The rate is an int here, but SetFrameRate and GetFrameRate use double.
         /// </summary>
         public FramePacer(int fps)
         {
-            framePacerCts = new FramePacerACS(fps);
+            framePacerACS = new FramePacerACS(fps);
         }
 
         public double GetFrameRate()
         {
-            return framePacerCts.GetFrameRate();
+            return framePacerACS.GetFrameRate();
         }
 
         internal void SetFrameRate(double fps)
         {
-            framePacerCts.SetFrameRate(fps);
+            framePacerACS.SetFrameRate(fps);
         }
 
         internal bool GetLogging()
         {
-            return framePacerCts.GetLogging();
+            return framePacerACS.GetLogging();
         }
 
         internal void SetLogging(bool enable)
         {
-            framePacerCts.SetLogging(enable);
+            framePacerACS.SetLogging(enable);
         }
 
         internal int GetLogInterval()
         {
-            return framePacerCts.GetLogInterval();
+            return framePacerACS.GetLogInterval();
         }
 
         internal void SetLogInterval(int logIntervalInFrames)
         {
-            framePacerCts.SetLogInterval(logIntervalInFrames);
+            framePacerACS.SetLogInterval(logIntervalInFrames);
         }
 
         internal void Reset()
         {
-            framePacerCts.Reset();
+            framePacerACS.Reset();
         }
 
         internal void FrameSync(FrameSynchronizationStrategy frameSynchronizationStrategy)
         {
-            framePacerCts.FrameSync(frameSynchronizationStrategy);
+            framePacerACS.FrameSync(frameSynchronizationStrategy);
         }
 
 
@@ -64,13 +64,13 @@ namespace FenleRel.Tools
         /// </summary>
         internal int UsedFrameTimeUs()
         {
-            return framePacerCts.UsedFrameTimeUs();
+            return framePacerACS.UsedFrameTimeUs();
         }
 
 
         internal int RemainingFrameTimeUs()
         {
-            return framePacerCts.RemainingFrameTimeUs();
+            return framePacerACS.RemainingFrameTimeUs();
         }
     }
 }
