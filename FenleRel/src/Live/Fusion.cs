@@ -163,22 +163,22 @@ public class Fusion
         return TaskWrapper.CreateTask<TemperatureRange>(fusionACS.SetTemperatureRange, newValue);
     }
 
-    internal int GetTemperatureRangeSelectdIndex()
+    internal int GetTemperatureRangeSelectedIndex()
     {
         return fusionACS.GetTemperatureRangeSelectedIndex();
     }
 
-    internal Task<int> GetTemperatureRangeSelectdIndexAsync()
+    internal Task<int> GetTemperatureRangeSelectedIndexAsync()
     {
         return TaskWrapper.CreateTask<int>(fusionACS.GetTemperatureRangeSelectedIndex);
     }
 
-    internal void SetTemperatureRangeSelectdIndex(int newValue)
+    internal void SetTemperatureRangeSelectedIndex(int newValue)
     {
         fusionACS.SetTemperatureRangeSelectedIndex(newValue);
     }
 
-    internal Task SetTemperatureRangeSelectdIndexAsync(int newValue)
+    internal Task SetTemperatureRangeSelectedIndexAsync(int newValue)
     {
         return TaskWrapper.CreateTask<int>(fusionACS.SetTemperatureRangeSelectedIndex, newValue);
     }
@@ -208,7 +208,7 @@ public class Fusion
     }
 
     /// <summary>
-    /// Returns the ranges as the wrapper builds them. An index from GetTemperatureRangeSelectdIndex
+    /// Returns the ranges as the wrapper builds them. An index from GetTemperatureRangeSelectedIndex
     /// refers to a position in this list.
     /// </summary>
     public List<TemperatureRange> GetTemperatureRanges()

@@ -55,12 +55,12 @@ namespace FenleRel.Internal.ACSWrappers
 
         public override bool Equals( object obj )
         {
-            if ( obj is not FileReferenceACS fileReftoCompare )
+            if ( obj is not FileReferenceACS other )
             {
                 return false;
             }
             // Equality is decided by the native comparison, not by pointer identity.
-            var res= ImporterImport.ACS_FileReference_equal( NativeReference, fileReftoCompare.NativeReference );
+            var res= ImporterImport.ACS_FileReference_equal( NativeReference, other.NativeReference );
             ErrorException.CheckExceptionStatus();
             return res;
 

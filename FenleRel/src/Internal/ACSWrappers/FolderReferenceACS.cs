@@ -54,12 +54,12 @@ namespace FenleRel.Internal.ACSWrappers
 
         public override bool Equals( object obj )
         {
-            if ( obj is not FolderReferenceACS fileReftoCompare )
+            if ( obj is not FolderReferenceACS other )
             {
                 return false;
             }
             // Equality is decided by the native comparison.
-            var res= ImporterImport.ACS_FolderReference_equal( NativeReference, fileReftoCompare.NativeReference );
+            var res= ImporterImport.ACS_FolderReference_equal( NativeReference, other.NativeReference );
             ErrorException.CheckExceptionStatus();
             return res;
 

@@ -24,16 +24,16 @@ internal class ImporterACS
     /// List all files in the specified folder.
     /// </summary>
     /// <param name="folderReference">The folder.</param>
-    /// <param name="onReceieved">The callback passed when the list is asynchronously received.</param>
+    /// <param name="onReceived">The callback passed when the list is asynchronously received.</param>
     /// <param name="onError">The callback passed when an error happened.</param>
-    public void ListImages(FolderReferenceACS folderReference, bool recursive, System.Action<ListFileInfoACS> onReceieved,
+    public void ListImages(FolderReferenceACS folderReference, bool recursive, System.Action<ListFileInfoACS> onReceived,
         System.Action<Exception> onError)
     {
         // List results arrive through callbacks with no context; the status check only catches
         // errors raised while starting the request.
         var call = new PendingCall();
         ImporterImport.ACS_Importer_listImages(nativeImporter, folderReference.NativeReference, recursive,
-            call.Keep(wrapOnReceived(call.Answer(onReceieved))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
+            call.Keep(wrapOnReceived(call.Answer(onReceived))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
     }
 
@@ -42,12 +42,12 @@ internal class ImporterACS
     /// </summary>
     /// <param name="folderReference">The folder.</param>
     /// <param name="recursive">When true, the list will contain the nested contents on each folder.</param>
-    /// <param name="onReceieved">The callback passed when the list is received.</param>
-    public void ListWorkFolders(FolderReferenceACS folderReference, bool recursive, System.Action<ListFolderInfoACS> onReceieved,
+    /// <param name="onReceived">The callback passed when the list is received.</param>
+    public void ListWorkFolders(FolderReferenceACS folderReference, bool recursive, System.Action<ListFolderInfoACS> onReceived,
         System.Action<Exception> onError)
     {
         var call = new PendingCall();
-        ImporterImport.ACS_Importer_listWorkFolders(nativeImporter, folderReference.NativeReference, recursive, call.Keep(wrapOnReceived(call.Answer(onReceieved))),
+        ImporterImport.ACS_Importer_listWorkFolders(nativeImporter, folderReference.NativeReference, recursive, call.Keep(wrapOnReceived(call.Answer(onReceived))),
             call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
     }

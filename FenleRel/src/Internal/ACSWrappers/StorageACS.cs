@@ -156,32 +156,32 @@ internal class StorageACS
     {
         // Each callback wraps the native image in a new owning wrapper, so the receiver is
         // responsible for disposing what it gets.
-        void nativelOnReceived(nint image, nint context)
+        void onImageReceived(nint image, nint context)
         {
             onReceived.Invoke(new StoredImage(new StoredImageACS(image)));
         }
 
-        return nativelOnReceived;
+        return onImageReceived;
     }
 
     private static StorageImport.ACS_StoredLocalImage_OnReceived wrapOnReceived(Action<IStoredLocalImage> onReceived)
     {
-        void nativelOnReceived(nint image, nint context)
+        void onImageReceived(nint image, nint context)
         {
             onReceived.Invoke(new StoredLocalImage(new StoredLocalImageACS(image)));
         }
 
-        return nativelOnReceived;
+        return onImageReceived;
     }
 
     private static StorageImport.ACS_StoredMemoryImage_OnReceived wrapOnReceived(Action<IStoredMemoryImage> onReceived)
     {
-        void nativelOnReceived(nint image, nint context)
+        void onImageReceived(nint image, nint context)
         {
             onReceived.Invoke(new StoredMemoryImage( new StoredMemoryImageACS(image)));
         }
 
-        return nativelOnReceived;
+        return onImageReceived;
     }
 
     private nint FileFormatProperty()

@@ -27,22 +27,22 @@ internal class FireCameraControlACS
 
     internal TemperatureUnit GetUITemperatureUnit()
     {
-        return (TemperatureUnit)PropertyACS.GetIntSync(UITempertureUnitProperty());
+        return (TemperatureUnit)PropertyACS.GetIntSync(UITemperatureUnitProperty());
     }
 
     internal void GetUITemperatureUnit(Action<TemperatureUnit> onReceived, Action<Exception> onError)
     {
-        PropertyACS.GetIntAsync(UITempertureUnitProperty(), onReceived, onError, value => (TemperatureUnit)value);
+        PropertyACS.GetIntAsync(UITemperatureUnitProperty(), onReceived, onError, value => (TemperatureUnit)value);
     }
 
     internal void SetUITemperatureUnit(TemperatureUnit unit)
     {
-        PropertyACS.SetIntSync(UITempertureUnitProperty(), (int)unit);
+        PropertyACS.SetIntSync(UITemperatureUnitProperty(), (int)unit);
     }
 
     internal void SetUITemperatureUnit(TemperatureUnit newValue, Action onCompletion, Action<Exception> onError)
     {
-        PropertyACS.SetIntAsync(UITempertureUnitProperty(), (int)newValue, onCompletion, onError);
+        PropertyACS.SetIntAsync(UITemperatureUnitProperty(), (int)newValue, onCompletion, onError);
     }
 
     internal TimeDisplayFormat GetUITimeFormat()
@@ -416,7 +416,7 @@ internal class FireCameraControlACS
     /// Each property accessor below resolves the handle fresh on every call, so there is no cached
     /// handle to go stale. The cost is one native call per use.
     /// </summary>
-    private nint UITempertureUnitProperty()
+    private nint UITemperatureUnitProperty()
     {
         var property = FireCameraControlImport.ACS_Legacy_Remote_FireCameraControl_temperatureUnit(nativeRemoteControl);
         ErrorException.CheckExceptionStatus();
