@@ -56,7 +56,7 @@ public class Importer : IImporter
         TaskCompletionSource<IFileInfoList> tcs = new TaskCompletionSource<IFileInfoList>();
         // SetResult and SetException both throw if called twice, so the native side must invoke
         // exactly one callback once.
-        importerACS.ListImages(folderReference.ReferenceACS,recursive, lfi => { tcs.SetResult(new FileInfoList(lfi)); },
+        importerACS.ListImages(folderReference.ReferenceACS,recursive, files => { tcs.SetResult(new FileInfoList(files)); },
             tcs.SetException);
 
         return tcs.Task;
@@ -66,7 +66,7 @@ public class Importer : IImporter
     {
         TaskCompletionSource<IFolderInfoList> tcs = new TaskCompletionSource<IFolderInfoList>();
         importerACS.ListWorkFolders(folderReference.ReferenceACS, recursive,
-            lfi => { tcs.SetResult(new FolderInfoList(lfi)); }, tcs.SetException);
+            folders => { tcs.SetResult(new FolderInfoList(folders)); }, tcs.SetException);
 
         return tcs.Task;
     }

@@ -50,12 +50,12 @@ namespace FenleRel.Live
 
         public IRemoteControl? GetRemoteControl()
         {
-            var rc = cameraACS.GetRemoteControl();
+            var nativeRemoteControl = cameraACS.GetRemoteControl();
             // A null handle means no remote control is available, and callers get null instead of
             // a wrapper.
-            if (rc == IntPtr.Zero) return null;
+            if (nativeRemoteControl == IntPtr.Zero) return null;
 
-            return new RemoteControl(this, rc);
+            return new RemoteControl(this, nativeRemoteControl);
         }
 
         public Import.Importer GetImporter()

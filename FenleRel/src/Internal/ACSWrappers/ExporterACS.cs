@@ -50,7 +50,7 @@ namespace FenleRel.Internal.ACSWrappers
         {
             // The path is converted to UTF-8 before the call, and the native side receives it as a
             // C string.
-            var localFileC = localFile.ToUtf8CString();
+            var localFileUtf8 = localFile.ToUtf8CString();
 
             ImporterImport.ACS_CallbackContext context = GetFutureContext();
             var call = new PendingCall();
@@ -59,7 +59,7 @@ namespace FenleRel.Internal.ACSWrappers
                 // The call starts the export and returns at once, and completion is reported
                 // through the callbacks and the future.
                 ImporterImport.ACS_Importer_exportFileAs(nativeExporter,
-                                                         localFileC, fileRef.NativeReference,
+                                                         localFileUtf8, fileRef.NativeReference,
                                                          call.Keep(wrapOnCompletionFuture(call.Answer(onCompletion))),
                                                          call.Keep(wrapOnErrorFuture(call.Answer(onError))),
                                                          call.Keep(wrapOnProgressFuture(onProgress)),
@@ -85,13 +85,13 @@ namespace FenleRel.Internal.ACSWrappers
         /// </summary>
         public void ExportFile( FolderReferenceACS folderRef, string localFile, Action onCompletion, Action<Error> onError, Action<ImportExportProgressEventArgs> onProgress)
         {
-            var localFileC = localFile.ToUtf8CString();
+            var localFileUtf8 = localFile.ToUtf8CString();
             
             ImporterImport.ACS_CallbackContext context = GetFutureContext();
             var call = new PendingCall();
             try
             {
-                ImporterImport.ACS_Importer_exportFile(nativeExporter, localFileC, folderRef.NativeReference,
+                ImporterImport.ACS_Importer_exportFile(nativeExporter, localFileUtf8, folderRef.NativeReference,
                                                        call.Keep(wrapOnCompletionFuture (call.Answer(onCompletion))),
                                                        call.Keep(wrapOnErrorFuture(call.Answer(onError))),
                                                        call.Keep(wrapOnProgressFuture(onProgress)),

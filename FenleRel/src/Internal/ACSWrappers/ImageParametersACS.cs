@@ -61,12 +61,11 @@ internal class ImageParametersACS
     /// Sets the reflected temperature asynchronously.
     /// </summary>
     /// <param name="newValue">The new value to set.</param>
-    /// <param name="onReceived">The action to be called when the value is set successfully.</param>
+    /// <param name="onCompletion">The action to be called when the value is set successfully.</param>
     /// <param name="onError">The action to be called when an error occurs.</param>
-    internal void SetReflectedTemperature(ThermalValue newValue, System.Action onReceived, System.Action<Exception> onError)
+    internal void SetReflectedTemperature(ThermalValue newValue, System.Action onCompletion, System.Action<Exception> onError)
     {
-        // onReceived takes no value here; it only signals that the set has completed.
-        PropertyACS.SetThermalValueAsync(ReflectedTemperatureProperty(), newValue, onReceived, onError);
+        PropertyACS.SetThermalValueAsync(ReflectedTemperatureProperty(), newValue, onCompletion, onError);
     }
 
     /// <summary>
@@ -124,11 +123,11 @@ internal class ImageParametersACS
     /// Sets the atmospheric temperature asynchronously.
     /// </summary>
     /// <param name="newValue">The new value to set.</param>
-    /// <param name="onReceived">The action to be called when the value is set successfully.</param>
+    /// <param name="onCompletion">The action to be called when the value is set successfully.</param>
     /// <param name="onError">The action to be called when an error occurs.</param>
-    internal void SetAtmosphericTemperature(ThermalValue newValue, System.Action onReceived, System.Action<Exception> onError)
+    internal void SetAtmosphericTemperature(ThermalValue newValue, System.Action onCompletion, System.Action<Exception> onError)
     {
-        PropertyACS.SetThermalValueAsync(AtmosphericTemperatureProperty(), newValue, onReceived, onError);
+        PropertyACS.SetThermalValueAsync(AtmosphericTemperatureProperty(), newValue, onCompletion, onError);
     }
 
     /// <summary>
@@ -182,11 +181,11 @@ internal class ImageParametersACS
     /// Sets the external optics temperature asynchronously.
     /// </summary>
     /// <param name="newValue">The new value to set.</param>
-    /// <param name="onReceived">The action to be called when the value is set successfully.</param>
+    /// <param name="onCompletion">The action to be called when the value is set successfully.</param>
     /// <param name="onError">The action to be called when an error occurs.</param>
-    internal void SetExternalOpticsTemperature(ThermalValue newValue, System.Action onReceived, System.Action<Exception> onError)
+    internal void SetExternalOpticsTemperature(ThermalValue newValue, System.Action onCompletion, System.Action<Exception> onError)
     {
-        PropertyACS.SetThermalValueAsync(ExternalOpticsTemperatureProperty(), newValue, onReceived, onError);
+        PropertyACS.SetThermalValueAsync(ExternalOpticsTemperatureProperty(), newValue, onCompletion, onError);
     }
 
     /// <summary>
@@ -246,7 +245,6 @@ internal class ImageParametersACS
     /// <param name="onError">The action to be called when an error occurs.</param>
     internal void SetEmissivity(double newValue, System.Action onCompletion, System.Action<Exception> onError)
     {
-        // onCompletion takes no value; it only signals that the set has completed.
         PropertyACS.SetDoubleAsync(EmissivityProperty(), newValue, onCompletion, onError);
     }
 

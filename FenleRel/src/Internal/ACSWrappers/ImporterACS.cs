@@ -101,9 +101,9 @@ internal class ImporterACS
     {
         // The destination name is marshalled as UTF-8; this call does not wait, so completion is
         // reported only through the callbacks.
-        var folderUtf8 = CStringMarshaler.ToUtf8CString(destinationFileName);
+        var destinationFileUtf8 = CStringMarshaler.ToUtf8CString(destinationFileName);
         var call = new PendingCall();
-        ImporterImport.ACS_Importer_importFileAs(nativeImporter, file.NativeReference, folderUtf8, overwrite, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))),
+        ImporterImport.ACS_Importer_importFileAs(nativeImporter, file.NativeReference, destinationFileUtf8, overwrite, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))),
             call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), call.Keep(wrapOnProgressFuture(onProgress)), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
     }

@@ -30,12 +30,12 @@ namespace FenleRel.Internal.ACSWrappers
 
         internal static LogLevel GetLevel()
         {
-            int l = CommonImport.ACS_Logger_getLevel();
+            int level = CommonImport.ACS_Logger_getLevel();
 
             ErrorException.CheckExceptionStatus();
             // The native integer is cast straight to LogLevel, so the two must keep matching
             // numeric values.
-            return (LogLevel)l;
+            return (LogLevel)level;
         }
 
         internal static void SetLevel(LogLevel newLevel)
@@ -55,8 +55,8 @@ namespace FenleRel.Internal.ACSWrappers
             {
                 // Decodes the whole buffer as UTF-8; with no handler attached, the message is
                 // simply dropped.
-                string s = System.Text.Encoding.UTF8.GetString(message);
-                LogMessage?.Invoke(null, new LogEventArgs(s));
+                string text = System.Text.Encoding.UTF8.GetString(message);
+                LogMessage?.Invoke(null, new LogEventArgs(text));
             };
         }
     }

@@ -19,16 +19,16 @@ internal class StoredLocalImageACS : DisposableObject
     /// </summary>
     internal string GetThermalImage()
     {
-        var image = CStringMarshaler.ToString(StoredImageImport.ACS_StoredLocalImage_getThermalImage(nativeImage));
+        var path = CStringMarshaler.ToString(StoredImageImport.ACS_StoredLocalImage_getThermalImage(nativeImage));
         ErrorException.CheckExceptionStatus();
-        return image;
+        return path;
     }
 
     internal string GetVisualImage()
     {
-        var image = CStringMarshaler.ToString(StoredImageImport.ACS_StoredLocalImage_getVisualImage(nativeImage));
+        var path = CStringMarshaler.ToString(StoredImageImport.ACS_StoredLocalImage_getVisualImage(nativeImage));
         ErrorException.CheckExceptionStatus();
-        return image;
+        return path;
     }
 
     protected override void DisposeUnmanagedResources()

@@ -47,16 +47,16 @@ namespace FenleRel.Internal.ACSWrappers
 
         internal StreamerACS AsStreamer()
         {
-            var streamerAcs = new StreamerACS(StreamerImport.ACS_ThermalStreamer_asStreamer(nativeReference));
+            var streamer = new StreamerACS(StreamerImport.ACS_ThermalStreamer_asStreamer(nativeReference));
             ErrorException.CheckExceptionStatus();
-            return streamerAcs;
+            return streamer;
         }
 
         internal ColorizerACS AsColorizer()
         {
-            var streamerAcs = new ColorizerACS(StreamerImport.ACS_ThermalStreamer_asColorizer(nativeReference));
+            var colorizer = new ColorizerACS(StreamerImport.ACS_ThermalStreamer_asColorizer(nativeReference));
             ErrorException.CheckExceptionStatus();
-            return streamerAcs;
+            return colorizer;
         }
 
         internal void WithThermalImage(Action<IThermalImage> func)

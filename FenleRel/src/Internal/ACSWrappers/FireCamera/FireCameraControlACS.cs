@@ -107,14 +107,14 @@ internal class FireCameraControlACS
     /// Writes to the change-mode property, not the current-mode property that GetCurrentUIMode
     /// reads. Reading back right after a set may not show the new mode yet.
     /// </summary>
-    internal void ChangeUIMode(Mode modeName)
+    internal void ChangeUIMode(Mode mode)
     {
-        PropertyACS.SetIntSync(ChangeModeProperty(), (int)modeName);
+        PropertyACS.SetIntSync(ChangeModeProperty(), (int)mode);
     }
 
-    internal void ChangeUIMode(Mode modeName, Action onCompletion, Action<Exception> onError)
+    internal void ChangeUIMode(Mode mode, Action onCompletion, Action<Exception> onError)
     {
-        PropertyACS.SetIntAsync(ChangeModeProperty(), (int)modeName, onCompletion, onError);
+        PropertyACS.SetIntAsync(ChangeModeProperty(), (int)mode, onCompletion, onError);
     }
 
     internal HotSpotShape GetHotSpotShape()
@@ -342,9 +342,9 @@ internal class FireCameraControlACS
     /// </summary>
     internal FileReferenceACS GetBootLogoReference()
     {
-        var user
+        var bootLogoProperty
             = FireCameraControlImport.ACS_Legacy_Remote_FireCameraControl_userBootLogo(nativeRemoteControl);
-        var reference = PropertyImport.ACS_Property_FileReference_getSync(user);
+        var reference = PropertyImport.ACS_Property_FileReference_getSync(bootLogoProperty);
         ErrorException.CheckExceptionStatus();
 
         // The true flag is handed to FileReferenceACS together with the native reference. What it

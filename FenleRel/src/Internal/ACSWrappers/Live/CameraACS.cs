@@ -65,10 +65,10 @@ internal class CameraACS : DisposableObject
 
     internal IntPtr GetRemoteControl()
     {
-        nint rcPointer = CameraImport.ACS_Camera_getRemoteControl(nativeCamera);
+        nint nativeRemoteControl = CameraImport.ACS_Camera_getRemoteControl(nativeCamera);
         ErrorException.CheckExceptionStatus();
 
-        return rcPointer;
+        return nativeRemoteControl;
     }
 
     internal ImporterACS GetImporter()

@@ -109,10 +109,10 @@ internal class SystemACS
     /// </summary>
     internal ErrorACS FactoryReset()
     {
-        ErrorACS reset = new ErrorACS(SystemImport.ACS_Remote_System_factoryReset_executeSync(nativeRemote));
+        var error = new ErrorACS(SystemImport.ACS_Remote_System_factoryReset_executeSync(nativeRemote));
         ErrorException.CheckExceptionStatus();
 
-        return reset;
+        return error;
     }
 
     internal void FactoryResetAsync(Action onCompletion, Action<Exception> onError)
@@ -125,14 +125,14 @@ internal class SystemACS
     }
 
     /// <summary>
-    /// Same pattern as FactoryReset. The local variable name does not match what the call does.
+    /// Same pattern as FactoryReset.
     /// </summary>
     internal ErrorACS Reboot()
     {
-        ErrorACS reset = new ErrorACS(SystemImport.ACS_Remote_System_reboot_executeSync(nativeRemote));
+        var error = new ErrorACS(SystemImport.ACS_Remote_System_reboot_executeSync(nativeRemote));
         ErrorException.CheckExceptionStatus();
 
-        return reset;
+        return error;
     }
 
     internal void RebootAsync(Action onCompletion, Action<Exception> onError)
