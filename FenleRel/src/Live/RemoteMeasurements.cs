@@ -190,9 +190,9 @@ public class RemoteMeasurements
     /// The marker value comes first and the int marker type second, the same order as the wrapper
     /// call.
     /// </summary>
-    internal Point GetPosition(ACS_RemoteMeasurementMarker shapeHandle, int markerType)
+    internal Point GetPosition(ACS_RemoteMeasurementMarker marker, int markerType)
     {
-        return remoteMeasurementACS.GetPosition(shapeHandle, markerType);
+        return remoteMeasurementACS.GetPosition(marker, markerType);
     }
 
     /// <summary>
@@ -200,37 +200,37 @@ public class RemoteMeasurements
     /// wrapper's parameter order.
     /// </summary>
     internal Task<Point> GetPosition(
-        ACS_RemoteMeasurementMarker shapeHandle,
+        ACS_RemoteMeasurementMarker marker,
         int markerType,
         Action<Point> onReceived,
         Action<Exception> onError)
     {
-        return TaskWrapper.CreateTask<Point, ACS_RemoteMeasurementMarker, int>(remoteMeasurementACS.GetPosition, shapeHandle, markerType);
+        return TaskWrapper.CreateTask<Point, ACS_RemoteMeasurementMarker, int>(remoteMeasurementACS.GetPosition, marker, markerType);
     }
 
-    internal Point GetHotSpotPosition(ACS_RemoteMeasurementMarker shapeHandle)
+    internal Point GetHotSpotPosition(ACS_RemoteMeasurementMarker marker)
     {
-        return remoteMeasurementACS.GetHotSpotPosition(shapeHandle);
+        return remoteMeasurementACS.GetHotSpotPosition(marker);
     }
 
     internal Task<Point> GetHotSpotPosition(
-        ACS_RemoteMeasurementMarker shapeHandle,
+        ACS_RemoteMeasurementMarker marker,
         Action<Point> onReceived,
         Action<Exception> onError)
     {
-        return TaskWrapper.CreateTask<Point, ACS_RemoteMeasurementMarker>(remoteMeasurementACS.GetHotSpotPosition, shapeHandle);
+        return TaskWrapper.CreateTask<Point, ACS_RemoteMeasurementMarker>(remoteMeasurementACS.GetHotSpotPosition, marker);
     }
 
-    internal Point GetColdSpotPosition(ACS_RemoteMeasurementMarker shapeHandle)
+    internal Point GetColdSpotPosition(ACS_RemoteMeasurementMarker marker)
     {
-        return remoteMeasurementACS.GetColdSpotPosition(shapeHandle);
+        return remoteMeasurementACS.GetColdSpotPosition(marker);
     }
 
     internal Task<Point> GetColdSpotPosition(
-        ACS_RemoteMeasurementMarker shapeHandle,
+        ACS_RemoteMeasurementMarker marker,
         Action<Point> onReceived,
         Action<Exception> onError)
     {
-        return TaskWrapper.CreateTask<Point, ACS_RemoteMeasurementMarker>(remoteMeasurementACS.GetColdSpotPosition, shapeHandle);
+        return TaskWrapper.CreateTask<Point, ACS_RemoteMeasurementMarker>(remoteMeasurementACS.GetColdSpotPosition, marker);
     }
 }

@@ -184,39 +184,39 @@ internal class RemoteMeasurementACS(nint remote)
 	/// markerType is passed through as a raw int with no range check. Its meaning comes from the
 	/// native side.
 	/// </summary>
-	internal Point GetPosition(ACS_RemoteMeasurementMarker shapeHandle, int markerType) => PropertyACS.GetPointSync(PositionProperty(shapeHandle, markerType));
-	internal void GetPosition(ACS_RemoteMeasurementMarker shapeHandle, int markerType, Action<Point> onReceived, Action<Exception> onError) => PropertyACS.GetPointAsync(PositionProperty(shapeHandle, markerType), onReceived, onError);
+	internal Point GetPosition(ACS_RemoteMeasurementMarker marker, int markerType) => PropertyACS.GetPointSync(PositionProperty(marker, markerType));
+	internal void GetPosition(ACS_RemoteMeasurementMarker marker, int markerType, Action<Point> onReceived, Action<Exception> onError) => PropertyACS.GetPointAsync(PositionProperty(marker, markerType), onReceived, onError);
 
-	internal Point GetHotSpotPosition(ACS_RemoteMeasurementMarker shapeHandle) => PropertyACS.GetPointSync(HotSpotPositionProperty(shapeHandle));
-	internal void GetHotSpotPosition(ACS_RemoteMeasurementMarker shapeHandle, Action<Point> onReceived, Action<Exception> onError) => PropertyACS.GetPointAsync(HotSpotPositionProperty(shapeHandle), onReceived, onError);
+	internal Point GetHotSpotPosition(ACS_RemoteMeasurementMarker marker) => PropertyACS.GetPointSync(HotSpotPositionProperty(marker));
+	internal void GetHotSpotPosition(ACS_RemoteMeasurementMarker marker, Action<Point> onReceived, Action<Exception> onError) => PropertyACS.GetPointAsync(HotSpotPositionProperty(marker), onReceived, onError);
 
-	internal Point GetColdSpotPosition(ACS_RemoteMeasurementMarker shapeHandle) => PropertyACS.GetPointSync(ColdSpotPositionProperty(shapeHandle));
-	internal void GetColdSpotPosition(ACS_RemoteMeasurementMarker shapeHandle, Action<Point> onReceived, Action<Exception> onError) => PropertyACS.GetPointAsync(ColdSpotPositionProperty(shapeHandle), onReceived, onError);
+	internal Point GetColdSpotPosition(ACS_RemoteMeasurementMarker marker) => PropertyACS.GetPointSync(ColdSpotPositionProperty(marker));
+	internal void GetColdSpotPosition(ACS_RemoteMeasurementMarker marker, Action<Point> onReceived, Action<Exception> onError) => PropertyACS.GetPointAsync(ColdSpotPositionProperty(marker), onReceived, onError);
 
 	/// <summary>
 	/// The enum is cast to int for the native call, so its numeric values must match what
 	/// ACS_Remote_Measurements_value expects.
 	/// </summary>
-	internal ThermalValue Value(ACS_RemoteMeasurementMarker shapeHandle, RemoteMeasurementValueType valueType) => PropertyACS.GetThermalValueSync(ValueProperty(shapeHandle, (int)valueType));
-	internal void Value(ACS_RemoteMeasurementMarker shapeHandle, RemoteMeasurementValueType valueType, Action<ThermalValue> onReceived, Action<Exception> onError) => PropertyACS.GetThermalValueAsync(ValueProperty(shapeHandle, (int)valueType), onReceived, onError);
+	internal ThermalValue Value(ACS_RemoteMeasurementMarker marker, RemoteMeasurementValueType valueType) => PropertyACS.GetThermalValueSync(ValueProperty(marker, (int)valueType));
+	internal void Value(ACS_RemoteMeasurementMarker marker, RemoteMeasurementValueType valueType, Action<ThermalValue> onReceived, Action<Exception> onError) => PropertyACS.GetThermalValueAsync(ValueProperty(marker, (int)valueType), onReceived, onError);
 
-	internal ThermalValue GetHotSpotValue(ACS_RemoteMeasurementMarker shapeHandle) => PropertyACS.GetThermalValueSync(HotSpotValueProperty(shapeHandle));
-	internal void GetHotSpotValueAsync(ACS_RemoteMeasurementMarker shapeHandle, Action<ThermalValue> onReceived, Action<Exception> onError) => PropertyACS.GetThermalValueAsync(HotSpotValueProperty(shapeHandle), onReceived, onError);
+	internal ThermalValue GetHotSpotValue(ACS_RemoteMeasurementMarker marker) => PropertyACS.GetThermalValueSync(HotSpotValueProperty(marker));
+	internal void GetHotSpotValueAsync(ACS_RemoteMeasurementMarker marker, Action<ThermalValue> onReceived, Action<Exception> onError) => PropertyACS.GetThermalValueAsync(HotSpotValueProperty(marker), onReceived, onError);
 
-	internal ThermalValue GetColdSpotValue(ACS_RemoteMeasurementMarker shapeHandle) => PropertyACS.GetThermalValueSync(ColdSpotValueProperty(shapeHandle));
-	internal void GetColdSpotValueAsync(ACS_RemoteMeasurementMarker shapeHandle, Action<ThermalValue> onReceived, Action<Exception> onError) => PropertyACS.GetThermalValueAsync(ColdSpotValueProperty(shapeHandle), onReceived, onError);
+	internal ThermalValue GetColdSpotValue(ACS_RemoteMeasurementMarker marker) => PropertyACS.GetThermalValueSync(ColdSpotValueProperty(marker));
+	internal void GetColdSpotValueAsync(ACS_RemoteMeasurementMarker marker, Action<ThermalValue> onReceived, Action<Exception> onError) => PropertyACS.GetThermalValueAsync(ColdSpotValueProperty(marker), onReceived, onError);
 
-	internal ThermalValue GetAverageValue(ACS_RemoteMeasurementMarker shapeHandle) => PropertyACS.GetThermalValueSync(AverageValueProperty(shapeHandle));
-	internal void GetAverageValueAsync(ACS_RemoteMeasurementMarker shapeHandle, Action<ThermalValue> onReceived, Action<Exception> onError) => PropertyACS.GetThermalValueAsync(AverageValueProperty(shapeHandle), onReceived, onError);
+	internal ThermalValue GetAverageValue(ACS_RemoteMeasurementMarker marker) => PropertyACS.GetThermalValueSync(AverageValueProperty(marker));
+	internal void GetAverageValueAsync(ACS_RemoteMeasurementMarker marker, Action<ThermalValue> onReceived, Action<Exception> onError) => PropertyACS.GetThermalValueAsync(AverageValueProperty(marker), onReceived, onError);
 
-	internal bool GetMarkersActive(ACS_RemoteMeasurementMarker shapeHandle) => PropertyACS.GetBoolSync(MarkersActiveProperty(shapeHandle));
-	internal void GetMarkersActive(ACS_RemoteMeasurementMarker shapeHandle, Action<bool> onReceived, Action<Exception> onError) => PropertyACS.GetBoolAsync(MarkersActiveProperty(shapeHandle), onReceived, onError);
+	internal bool GetMarkersActive(ACS_RemoteMeasurementMarker marker) => PropertyACS.GetBoolSync(MarkersActiveProperty(marker));
+	internal void GetMarkersActive(ACS_RemoteMeasurementMarker marker, Action<bool> onReceived, Action<Exception> onError) => PropertyACS.GetBoolAsync(MarkersActiveProperty(marker), onReceived, onError);
 	/// <summary>
 	/// newValue comes before the handle here, the reverse of most other methods. Keep callers in
 	/// step if reordering.
 	/// </summary>
-	internal void SetMarkersActive(bool newValue, ACS_RemoteMeasurementMarker shapeHandle) => PropertyACS.SetBoolSync(MarkersActiveProperty(shapeHandle), newValue);
-	internal void SetMarkersActive(bool newValue, ACS_RemoteMeasurementMarker shapeHandle, Action onCompletion, Action<Exception> onError) => PropertyACS.SetBoolAsync(MarkersActiveProperty(shapeHandle), newValue, onCompletion, onError);
+	internal void SetMarkersActive(bool newValue, ACS_RemoteMeasurementMarker marker) => PropertyACS.SetBoolSync(MarkersActiveProperty(marker), newValue);
+	internal void SetMarkersActive(bool newValue, ACS_RemoteMeasurementMarker marker, Action onCompletion, Action<Exception> onError) => PropertyACS.SetBoolAsync(MarkersActiveProperty(marker), newValue, onCompletion, onError);
 
 	/// <summary>
 	/// The property handle is fetched on every call rather than cached, so each access makes a
@@ -232,96 +232,96 @@ internal class RemoteMeasurementACS(nint remote)
 	/// or writes through it. The status check runs before the handle is used, so a failed lookup
 	/// throws here instead of passing an invalid handle on.
 	/// </summary>
-	private nint ValueProperty(ACS_RemoteMeasurementMarker shapeHandle, int valueType)
+	private nint ValueProperty(ACS_RemoteMeasurementMarker marker, int valueType)
 	{
-		var result = ACS_Remote_Measurements_value(nativeRemote, shapeHandle, valueType);
+		var result = ACS_Remote_Measurements_value(nativeRemote, marker, valueType);
 		ErrorException.CheckExceptionStatus();
 		return result;
 	}
 
-	private nint HotSpotValueProperty(ACS_RemoteMeasurementMarker shapeHandle)
+	private nint HotSpotValueProperty(ACS_RemoteMeasurementMarker marker)
 	{
-		var result = ACS_Remote_Measurements_hotSpotValue(nativeRemote, shapeHandle);
+		var result = ACS_Remote_Measurements_hotSpotValue(nativeRemote, marker);
 		ErrorException.CheckExceptionStatus();
 		return result;
 	}
 
-	private nint ColdSpotValueProperty(ACS_RemoteMeasurementMarker shapeHandle)
+	private nint ColdSpotValueProperty(ACS_RemoteMeasurementMarker marker)
 	{
-		var result = ACS_Remote_Measurements_coldSpotValue(nativeRemote, shapeHandle);
+		var result = ACS_Remote_Measurements_coldSpotValue(nativeRemote, marker);
 		ErrorException.CheckExceptionStatus();
 		return result;
 	}
 
-	private nint AverageValueProperty(ACS_RemoteMeasurementMarker shapeHandle)
+	private nint AverageValueProperty(ACS_RemoteMeasurementMarker marker)
 	{
-		var result = ACS_Remote_Measurements_averageValue(nativeRemote, shapeHandle);
+		var result = ACS_Remote_Measurements_averageValue(nativeRemote, marker);
 		ErrorException.CheckExceptionStatus();
 		return result;
 	}
 
-	private nint SpotPositionProperty(RemoteMeasurementSpot spotHandle)
+	private nint SpotPositionProperty(RemoteMeasurementSpot spot)
 	{
 		// Argument order is handle first, then remote, unlike value, hotSpotValue and the others.
 		// It must match the import declaration, so do not align it with the neighbouring helpers.
-		var result = ACS_Remote_Measurements_spotPosition(spotHandle, nativeRemote);
+		var result = ACS_Remote_Measurements_spotPosition(spot, nativeRemote);
 		ErrorException.CheckExceptionStatus();
 		return result;
 	}
 
-	private nint SpotValueProperty(RemoteMeasurementSpot shapeHandle)
+	private nint SpotValueProperty(RemoteMeasurementSpot spot)
 	{
-		var result = ACS_Remote_Measurements_spotValue(nativeRemote, shapeHandle);
+		var result = ACS_Remote_Measurements_spotValue(nativeRemote, spot);
 		ErrorException.CheckExceptionStatus();
 		return result;
 	}
 
-	private nint RectangleShapeProperty(RemoteMeasurementRectangle shapeHandle)
+	private nint RectangleShapeProperty(RemoteMeasurementRectangle rectangle)
 	{
 		// Same handle-first order as spotPosition, as are the circle and line helpers below.
-		var result = ACS_Remote_Measurements_rectangleShape(shapeHandle, nativeRemote);
+		var result = ACS_Remote_Measurements_rectangleShape(rectangle, nativeRemote);
 		ErrorException.CheckExceptionStatus();
 		return result;
 	}
 
-	private nint CircleShapeProperty(RemoteMeasurementCircle shapeHandle)
+	private nint CircleShapeProperty(RemoteMeasurementCircle circle)
 	{
-		var result = ACS_Remote_Measurements_circleShape(shapeHandle, nativeRemote);
+		var result = ACS_Remote_Measurements_circleShape(circle, nativeRemote);
 		ErrorException.CheckExceptionStatus();
 		return result;
 	}
 
-	private nint LineShapeProperty(RemoteMeasurementLine shapeHandle)
+	private nint LineShapeProperty(RemoteMeasurementLine line)
 	{
-		var result = ACS_Remote_Measurements_lineShape(shapeHandle, nativeRemote);
+		var result = ACS_Remote_Measurements_lineShape(line, nativeRemote);
 		ErrorException.CheckExceptionStatus();
 		return result;
 	}
 
-	private nint PositionProperty(ACS_RemoteMeasurementMarker shapeHandle, int markerType)
+	private nint PositionProperty(ACS_RemoteMeasurementMarker marker, int markerType)
 	{
-		var result = ACS_Remote_Measurements_position(nativeRemote, shapeHandle, markerType);
+		var result = ACS_Remote_Measurements_position(nativeRemote, marker, markerType);
 		ErrorException.CheckExceptionStatus();
 		return result;
 	}
 
-	private nint HotSpotPositionProperty(ACS_RemoteMeasurementMarker shapeHandle)
+	private nint HotSpotPositionProperty(ACS_RemoteMeasurementMarker marker)
 	{
-		var result = ACS_Remote_Measurements_hotSpotPosition(nativeRemote, shapeHandle);
+		var result = ACS_Remote_Measurements_hotSpotPosition(nativeRemote, marker);
 		ErrorException.CheckExceptionStatus();
 		return result;
 	}
 
-	private nint ColdSpotPositionProperty(ACS_RemoteMeasurementMarker shapeHandle)
+	private nint ColdSpotPositionProperty(ACS_RemoteMeasurementMarker marker)
 	{
-		var result = ACS_Remote_Measurements_coldSpotPosition(nativeRemote, shapeHandle);
+		var result = ACS_Remote_Measurements_coldSpotPosition(nativeRemote, marker);
 		ErrorException.CheckExceptionStatus();
 		return result;
 	}
 
-	private nint MarkersActiveProperty(ACS_RemoteMeasurementMarker shapeHandle)
+	private nint MarkersActiveProperty(ACS_RemoteMeasurementMarker marker)
 	{
-		var result = ACS_Remote_Measurements_markersActive(nativeRemote, shapeHandle);
+		var result = ACS_Remote_Measurements_markersActive(nativeRemote, marker);
 		ErrorException.CheckExceptionStatus();
 		return result;
 	}
