@@ -10,7 +10,7 @@ public class ImporterTests
     private static FolderReference Folder(string path)
     {
         var acsType = typeof(FolderReference).Assembly.GetType("FenleRel.Internal.ACSWrappers.FolderReferenceACS")!;
-        var acs = Activator.CreateInstance(acsType, (int)Location.ImageBase, path);
+        var acs = Activator.CreateInstance(acsType, Location.ImageBase, path);
         return (FolderReference)Activator.CreateInstance(typeof(FolderReference),
             BindingFlags.Instance | BindingFlags.NonPublic, null, [acs], null)!;
     }

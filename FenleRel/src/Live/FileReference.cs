@@ -23,7 +23,7 @@ namespace FenleRel.Live
         /// </summary>
         public static IFileReference FromPath(string path)
         {
-            return new FileReference(new FileReferenceACS((int)Location.Active, path));
+            return new FileReference(new FileReferenceACS(Location.Active, path));
         }
 
         /// <summary>

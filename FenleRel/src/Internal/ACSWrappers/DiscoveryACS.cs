@@ -51,7 +51,7 @@ namespace FenleRel.Internal.ACSWrappers
         {
             // The four delegates must be passed in this order: found, error, lost, finished.
             global::FenleRel.Internal.DllImport.Live.DiscoveryImport.ACS_Discovery_scan( nativeDiscovery,
-                                                                                          (UInt32)interfaces,
+                                                                                          interfaces,
                                                                                           OnCameraFound,
                                                                                           OnDiscoveryError,
                                                                                           OnCameraLost,
@@ -118,18 +118,18 @@ namespace FenleRel.Internal.ACSWrappers
 
         private static DiscoveryImport.ACS_OnDiscoveryFinished GetOnDiscoveryFinished()
         {
-            return ( uint nativeCommunicationInterface, IntPtr context ) =>
+            return ( CommunicationInterface communicationInterface, IntPtr context ) =>
             {
-                DiscoveryFinished?.Invoke( null, (CommunicationInterface)nativeCommunicationInterface );
+                DiscoveryFinished?.Invoke( null, communicationInterface );
             };
         }
         private static DiscoveryImport.ACS_OnDiscoveryError GetOnDiscoveryError()
         {
-            return ( uint nativeCommunicationInterface, ACS_Error nativeError, IntPtr context ) =>
+            return ( CommunicationInterface communicationInterface, ACS_Error nativeError, IntPtr context ) =>
             {
                 // The native error value is wrapped first so that handlers get a managed Error
                 // object.
-                DiscoveryError?.Invoke( null, new DiscoveryErrorEventArgs( ( (CommunicationInterface)nativeCommunicationInterface ), new Error(new ErrorACS( nativeError )) ) );
+                DiscoveryError?.Invoke( null, new DiscoveryErrorEventArgs( communicationInterface, new Error(new ErrorACS( nativeError )) ) );
             };
         }
     }

@@ -18,7 +18,7 @@ namespace FenleRel.Internal.ACSWrappers
         /// </summary>
         private readonly bool borrowed;
 
-        internal FileReferenceACS(int location, string path)
+        internal FileReferenceACS(Location location, string path)
         {
             NativeReference = ImporterImport.ACS_FileReference_alloc( location, path.ToUtf8CString() );
             ErrorException.CheckExceptionStatus();
@@ -41,9 +41,9 @@ namespace FenleRel.Internal.ACSWrappers
 
         internal Location GetLocation()
         {
-            var res= ImporterImport.ACS_FileReference_getLocation( NativeReference );
+            var location = ImporterImport.ACS_FileReference_getLocation( NativeReference );
             ErrorException.CheckExceptionStatus();
-            return (Location)res;
+            return location;
         }
 
         internal String GetPath()

@@ -19,7 +19,7 @@ namespace FenleRel.Internal.ACSWrappers
         /// </summary>
         private readonly bool isBorrowed;
 
-        public FolderReferenceACS(int location, string path)
+        public FolderReferenceACS(Location location, string path)
         {
             NativeReference = ImporterImport.ACS_FolderReference_alloc( location, path.ToUtf8CString() );
             ErrorException.CheckExceptionStatus();
@@ -40,9 +40,9 @@ namespace FenleRel.Internal.ACSWrappers
 
         internal Location GetLocation()
         {
-            var res= ImporterImport.ACS_FolderReference_getLocation( NativeReference );
+            var location = ImporterImport.ACS_FolderReference_getLocation( NativeReference );
             ErrorException.CheckExceptionStatus();
-            return (Location)res;
+            return location;
         }
 
         internal String GetPath()

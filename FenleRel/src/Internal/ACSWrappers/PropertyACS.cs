@@ -845,16 +845,16 @@ namespace FenleRel.Internal.ACSWrappers
         {
             // The size is read once before the loop. Items are then fetched for indexes 0 to size
             // - 1; for example, a size of 3 fetches indexes 0, 1 and 2.
-            int size = (int) getSizeFunc(list);
-            List<TResultType> val = new List<TResultType>();
-            for (int i = 0; i != size; i++)
+            nuint size = getSizeFunc(list);
+            List<TResultType> items = new List<TResultType>();
+            for (nuint i = 0; i != size; i++)
             {
                 // The adapter runs on each item as it is fetched, so conversion cost and any
                 // conversion exception happen inside the loop.
-                val.Add(adapter.Invoke(getItemFunc(list, (nuint)i)));
+                items.Add(adapter.Invoke(getItemFunc(list, i)));
             }
 
-            return val;
+            return items;
         }
 
         //

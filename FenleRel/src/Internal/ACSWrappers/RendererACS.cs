@@ -37,7 +37,7 @@ internal class RendererACS
 
     internal void SetOutputColorSpace(ColorSpace colorSpace)
     {
-        RendererImport.ACS_Renderer_setOutputColorSpace(nativeRenderer, (int)colorSpace);
+        RendererImport.ACS_Renderer_setOutputColorSpace(nativeRenderer, colorSpace);
         ErrorException.CheckExceptionStatus();
     }
 }

@@ -78,8 +78,7 @@ internal class ImageBufferACS : DisposableObject
     {
         var type = ImageBufferImport.ACS_ImageBuffer_getPixelType(nativeReference);
         ErrorException.CheckExceptionStatus();
-        // The native value is cast straight to PixelType with no range check.
-        return (PixelType) type;
+        return type;
     }
 
     internal int GetBytesPerPixel()

@@ -103,7 +103,7 @@ internal class ThermalImageACS : DisposableObject
     {
         var unit = ThermalImageImport.ACS_ThermalImage_getDistanceUnit(NativeReference);
         ErrorException.CheckExceptionStatus();
-        return (DistanceUnit)unit;
+        return unit;
     }
 
     internal TemperatureUnit GetTemperatureUnit()
@@ -115,7 +115,7 @@ internal class ThermalImageACS : DisposableObject
 
     internal void SetTemperatureUnit(TemperatureUnit unit)
     {
-        ThermalImageImport.ACS_ThermalImage_setTemperatureUnit(NativeReference, (int)unit);
+        ThermalImageImport.ACS_ThermalImage_setTemperatureUnit(NativeReference, unit);
         ErrorException.CheckExceptionStatus();
     }
 
@@ -147,7 +147,7 @@ internal class ThermalImageACS : DisposableObject
     /// </summary>
     internal double[] GetValues(Rectangle area)
     {
-        // height * width is int arithmetic, and count * 8 is also int. Both overflow for very
+        // height * width is int arithmetic, and so is the byte count. Both overflow for very
         // large areas.
         var count = area.height * area.width;
         var managedArray = new double[count];
@@ -156,7 +156,7 @@ internal class ThermalImageACS : DisposableObject
         try
         {
             ThermalImageImport.ACS_ThermalImage_getValues(NativeReference, handle.AddrOfPinnedObject(),
-                (nuint)(count * 8), area);
+                (nuint)(count * sizeof(double)), area);
         }
         finally
         {
@@ -201,7 +201,7 @@ internal class ThermalImageACS : DisposableObject
     {
         var mode = ThermalImageImport.ACS_ThermalImage_getColorDistributionMode(NativeReference);
         ErrorException.CheckExceptionStatus();
-        return (ColorDistributionMode)mode;
+        return mode;
     }
 
     internal VoiceAnnotationACS GetVoiceAnnotation()

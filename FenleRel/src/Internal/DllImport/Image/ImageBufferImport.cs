@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using FenleRel.Image;
 
 namespace FenleRel.Internal.DllImport.Image;
 
@@ -43,11 +44,8 @@ internal static class ImageBufferImport
     [DllImport("atlas_c_sdk.dll", CharSet = CharSet.Auto, CallingConvention = CallingConvention.Cdecl)]
     internal static unsafe extern ColorSpace ACS_ImageBuffer_getColorSpace(nint buffer);
 
-    /// <summary>
-    /// The pixel type comes back as a raw int, unlike the color space.
-    /// </summary>
     [DllImport("atlas_c_sdk.dll", CharSet = CharSet.Auto, CallingConvention = CallingConvention.Cdecl)]
-    internal static unsafe extern int ACS_ImageBuffer_getPixelType(nint buffer);
+    internal static unsafe extern PixelType ACS_ImageBuffer_getPixelType(nint buffer);
 
     [DllImport("atlas_c_sdk.dll", CharSet = CharSet.Auto, CallingConvention = CallingConvention.Cdecl)]
     internal static unsafe extern int ACS_ImageBuffer_getBytesPerPixel(nint buffer);

@@ -19,7 +19,7 @@ namespace FenleRel.Internal.DllImport.Image {
         internal static extern nint ACS_Renderer_getImage(nint renderer);
 
         [DllImport("atlas_c_sdk.dll", CharSet = CharSet.Auto, CallingConvention = CallingConvention.Cdecl)]
-        internal static extern void ACS_Renderer_setOutputColorSpace(nint renderer, int acsColorSpace);
+        internal static extern void ACS_Renderer_setOutputColorSpace(nint renderer, ColorSpace colorSpace);
 
         /// <summary>
         /// Reinterprets a colorizer handle as a renderer handle so the ACS_Renderer_* calls can

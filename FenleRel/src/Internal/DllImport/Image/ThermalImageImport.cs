@@ -57,17 +57,16 @@ namespace FenleRel.Internal.DllImport.Image {
         internal static extern nint ACS_ThermalImage_getCameraInformation(nint image);
 
         [DllImport("atlas_c_sdk.dll", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern int ACS_ThermalImage_getDistanceUnit(nint image);
+        internal static extern DistanceUnit ACS_ThermalImage_getDistanceUnit(nint image);
 
         /// <summary>
-        /// Returns the enum directly, while setTemperatureUnit takes an int. The enum's underlying
-        /// type must therefore stay four bytes.
+        /// The unit crosses as the enum itself, so the enum's underlying type must stay four bytes.
         /// </summary>
         [DllImport("atlas_c_sdk.dll", CallingConvention = CallingConvention.Cdecl)]
         internal static extern TemperatureUnit ACS_ThermalImage_getTemperatureUnit(nint image);
 
         [DllImport("atlas_c_sdk.dll", CallingConvention = CallingConvention.Cdecl)]
-        internal static extern void ACS_ThermalImage_setTemperatureUnit(nint image, int temperatureUnit);
+        internal static extern void ACS_ThermalImage_setTemperatureUnit(nint image, TemperatureUnit temperatureUnit);
 
         /// <summary>
         /// Coordinates are passed unchecked. Callers should keep x in 0..width-1 and y in
@@ -114,7 +113,7 @@ namespace FenleRel.Internal.DllImport.Image {
         internal static extern ThermalValue ACS_Scale_getScaleMax(nint scale);
 
         [DllImport("atlas_c_sdk.dll", CharSet = CharSet.Auto, CallingConvention = CallingConvention.Cdecl)]
-        internal static extern int ACS_ThermalImage_getColorDistributionMode(nint image);
+        internal static extern ColorDistributionMode ACS_ThermalImage_getColorDistributionMode(nint image);
 
 
         [DllImport("atlas_c_sdk.dll", CharSet = CharSet.Auto, CallingConvention = CallingConvention.Cdecl)]

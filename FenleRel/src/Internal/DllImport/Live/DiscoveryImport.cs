@@ -28,7 +28,7 @@ internal static class DiscoveryImport
         CallingConvention = CallingConvention.Cdecl)]
     internal static extern void ACS_Discovery_scan(
                                     nint discovery,
-                                    uint interfaces,
+                                    CommunicationInterface interfaces,
                                     [MarshalAs(UnmanagedType.FunctionPtr)] ACS_OnCameraFound onCameraFound,
                                     [MarshalAs(UnmanagedType.FunctionPtr)] ACS_OnDiscoveryError onDiscoveryError,
                                     [MarshalAs(UnmanagedType.FunctionPtr)] ACS_OnCameraLost onCameraLost,
@@ -42,14 +42,14 @@ internal static class DiscoveryImport
     /// </summary>
     public delegate void ACS_OnCameraFound(nint discoveredCamera, nint context);
     public delegate void ACS_OnDiscoveryError(
-                                    uint communicationInterface,
+                                    CommunicationInterface communicationInterface,
                                     ACS_Error error,
                                     nint context
         );
     public delegate void ACS_OnCameraLost(nint identity, nint context);
 
     public delegate void ACS_OnDiscoveryFinished(
-        uint communicationInterface,
+        CommunicationInterface communicationInterface,
         nint context
     );
 

@@ -122,7 +122,7 @@ internal static class ImporterImport
 	/// </summary>
 	[DllImport("atlas_c_sdk.dll",
 		CharSet = CharSet.Auto, CallingConvention = CallingConvention.Cdecl)]
-	internal static extern nint ACS_FileReference_alloc(int location, byte[] path);
+	internal static extern nint ACS_FileReference_alloc(Location location, byte[] path);
 
 	[DllImport("atlas_c_sdk.dll",
 		CharSet = CharSet.Auto, CallingConvention = CallingConvention.Cdecl)]
@@ -134,7 +134,7 @@ internal static class ImporterImport
 
 	[DllImport("atlas_c_sdk.dll",
 		CharSet = CharSet.Auto, CallingConvention = CallingConvention.Cdecl)]
-	internal static extern int ACS_FileReference_getLocation(nint fileRef);
+	internal static extern Location ACS_FileReference_getLocation(nint fileRef);
 
 	[DllImport("atlas_c_sdk.dll",
 		CharSet = CharSet.Auto, CallingConvention = CallingConvention.Cdecl)]
@@ -151,7 +151,7 @@ internal static class ImporterImport
 
 	[DllImport("atlas_c_sdk.dll",
 		CharSet = CharSet.Auto, CallingConvention = CallingConvention.Cdecl)]
-	internal static extern nint ACS_FolderReference_alloc(int location, byte[] path);
+	internal static extern nint ACS_FolderReference_alloc(Location location, byte[] path);
 
 	[DllImport("atlas_c_sdk.dll",
 		CharSet = CharSet.Auto, CallingConvention = CallingConvention.Cdecl)]
@@ -163,7 +163,7 @@ internal static class ImporterImport
 
 	[DllImport("atlas_c_sdk.dll",
 		CharSet = CharSet.Auto, CallingConvention = CallingConvention.Cdecl)]
-	internal static extern int ACS_FolderReference_getLocation(nint folderRef);
+	internal static extern Location ACS_FolderReference_getLocation(nint folderRef);
 
 	[DllImport("atlas_c_sdk.dll",
 		CharSet = CharSet.Auto, CallingConvention = CallingConvention.Cdecl)]
