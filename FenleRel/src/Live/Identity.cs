@@ -37,14 +37,7 @@ public class Identity : DisposableObject, IIdentity
     /// </summary>
     public CommunicationInterface CommunicationInterface()
     {
-        if (communicationInterface is var value && value is not null)
-        {
-            return value.Value;
-        }
-
-        var _communicationInterface = IdentityACS.GetCommunicationInterface();
-        communicationInterface = _communicationInterface;
-        return _communicationInterface;
+        return communicationInterface ??= IdentityACS.GetCommunicationInterface();
     }
 
     public string DeviceId()
@@ -69,7 +62,7 @@ public class Identity : DisposableObject, IIdentity
     /// </summary>
     public static Identity FromIp(string ip)
     {
-        return new Identity(global::FenleRel.Internal.ACSWrappers.IdentityACS.FromIp(ip));
+        return new Identity(IdentityACS.FromIp(ip));
     }
 
     public string MacAddress()

@@ -20,7 +20,7 @@ namespace FenleRel.Internal.ACSWrappers
         internal DiscoveryACS()
         {
             // The native discovery object is owned by this wrapper and freed on dispose.
-            nativeDiscovery = global::FenleRel.Internal.DllImport.Live.DiscoveryImport.ACS_Discovery_alloc();
+            nativeDiscovery = DiscoveryImport.ACS_Discovery_alloc();
             ErrorException.CheckExceptionStatus();
         }
         protected override void DisposeUnmanagedResources()
@@ -28,7 +28,7 @@ namespace FenleRel.Internal.ACSWrappers
             // Any running scan is stopped first so that no callbacks fire after the native object
             // is freed.
             Stop();
-            global::FenleRel.Internal.DllImport.Live.DiscoveryImport.ACS_Discovery_free(nativeDiscovery);
+            DiscoveryImport.ACS_Discovery_free(nativeDiscovery);
             base.DisposeUnmanagedResources();
         }
 
@@ -37,7 +37,7 @@ namespace FenleRel.Internal.ACSWrappers
         /// </summary>
         internal bool IsScanning()
         {
-            var res= global::FenleRel.Internal.DllImport.Live.DiscoveryImport.ACS_Discovery_isScanning(nativeDiscovery);
+            var res= DiscoveryImport.ACS_Discovery_isScanning(nativeDiscovery);
             ErrorException.CheckExceptionStatus();
             return res;
         }
@@ -50,13 +50,8 @@ namespace FenleRel.Internal.ACSWrappers
         internal void Scan( CommunicationInterface interfaces)
         {
             // The four delegates must be passed in this order: found, error, lost, finished.
-            global::FenleRel.Internal.DllImport.Live.DiscoveryImport.ACS_Discovery_scan( nativeDiscovery,
-                                                                                          interfaces,
-                                                                                          OnCameraFound,
-                                                                                          OnDiscoveryError,
-                                                                                          OnCameraLost,
-                                                                                          OnDiscoveryFinished,
-                                                                                          PropertyACS.NoContext );
+            DiscoveryImport.ACS_Discovery_scan( nativeDiscovery, interfaces, OnCameraFound, OnDiscoveryError, OnCameraLost,
+                                                OnDiscoveryFinished, PropertyACS.NoContext );
             ErrorException.CheckExceptionStatus();
         }
 
@@ -68,7 +63,7 @@ namespace FenleRel.Internal.ACSWrappers
         {
             // Unlike the other calls, this one is not followed by an error check, so it can also
             // run during dispose.
-            global::FenleRel.Internal.DllImport.Live.DiscoveryImport.ACS_Discovery_stop( nativeDiscovery );
+            DiscoveryImport.ACS_Discovery_stop( nativeDiscovery );
         }
 
         /// <summary>
@@ -93,9 +88,9 @@ namespace FenleRel.Internal.ACSWrappers
             return ( IntPtr nativeDiscoveredCamera, IntPtr context ) =>
             {
 
-                // The display name is copied into a new managed string while the native camera
+                // The display name is copied into a managed string while the native camera
                 // pointer is still valid inside the callback.
-                var name = new String( CStringMarshaler.ToString( DiscoveryImport.ACS_DiscoveredCamera_getDisplayName( nativeDiscoveredCamera ) ).AsSpan() );
+                var name = CStringMarshaler.ToString( DiscoveryImport.ACS_DiscoveredCamera_getDisplayName( nativeDiscoveredCamera ) );
                 ErrorException.CheckExceptionStatus();
                 var id= DiscoveryImport.ACS_DiscoveredCamera_getIdentity( nativeDiscoveredCamera );
                 ErrorException.CheckExceptionStatus();

@@ -2,7 +2,6 @@ using FenleRel.Exceptions;
 using FenleRel.Internal.DllImport.Live;
 using FenleRel.Internal.Utils;
 using System;
-using System.Runtime.Intrinsics.Arm;
 
 namespace FenleRel.Internal.ACSWrappers
 {

@@ -19,7 +19,7 @@ internal class ThermalSequencePlayerACS : DisposableObject
     internal ThermalSequencePlayerACS(string filePath)
     {
         nativeSequencePlayer =
-            ThermalSequencePlayerImport.ACS_ThermalSequencePlayer_alloc(ConvertPath(filePath));
+            ThermalSequencePlayerImport.ACS_ThermalSequencePlayer_alloc(Tools.PathConverter.ToNativePath(filePath));
         ErrorException.CheckExceptionStatus();
     }
 
@@ -104,10 +104,5 @@ internal class ThermalSequencePlayerACS : DisposableObject
     {
         ThermalSequencePlayerImport.ACS_ThermalSequencePlayer_setFrameRate(nativeSequencePlayer, newFramerate);
         ErrorException.CheckExceptionStatus();
-    }
-
-    private nint ConvertPath(string str)
-    {
-        return Tools.PathConverter.ToNativePath(str);
     }
 }

@@ -11,11 +11,11 @@ namespace FenleRel.Internal.ACSWrappers.Live;
 /// </summary>
 internal class CalibrationACS
 {
-    readonly private nint nativeReference;
+    private readonly nint nativeRemoteControl;
 
     internal CalibrationACS(nint remoteControl)
     {
-        nativeReference = remoteControl;
+        nativeRemoteControl = remoteControl;
     }
 
     /// <summary>
@@ -24,7 +24,7 @@ internal class CalibrationACS
     /// </summary>
     internal void NucAsync()
     {
-        CalibrationImport.ACS_Remote_Calibration_nuc_execute(nativeReference);
+        CalibrationImport.ACS_Remote_Calibration_nuc_execute(nativeRemoteControl);
         ErrorException.CheckExceptionStatus();
     }
 
@@ -34,7 +34,7 @@ internal class CalibrationACS
     /// </summary>
     internal ErrorACS Nuc()
     {
-        var nativeError = CalibrationImport.ACS_Remote_Calibration_nuc_executeSync(nativeReference);
+        var nativeError = CalibrationImport.ACS_Remote_Calibration_nuc_executeSync(nativeRemoteControl);
         var error = new ErrorACS(nativeError);
         ErrorException.CheckExceptionStatus();
 
@@ -45,50 +45,32 @@ internal class CalibrationACS
     {
         // The property handle is fetched again on every call, so nothing is cached that could go
         // stale.
-        var intProperty = nucStateProperty();
-
-        return PropertyACS.GetIntSync(intProperty);
+        return PropertyACS.GetIntSync(NucStateProperty());
     }
 
     internal void GetNucState(Action<int> onReceived, Action<Exception> onError)
     {
-        var intProperty = nucStateProperty();
-
-        PropertyACS.GetIntAsync(intProperty, onReceived, onError, PropertyACS.IdentityAdapter<int>);
-
-        return;
+        PropertyACS.GetIntAsync(NucStateProperty(), onReceived, onError, PropertyACS.IdentityAdapter<int>);
     }
 
     internal int GetShutterState()
     {
-        var intProperty = shutterStateProperty();
-
-        return PropertyACS.GetIntSync(intProperty);
+        return PropertyACS.GetIntSync(ShutterStateProperty());
     }
 
     internal void GetShutterState(Action<int> onReceived, Action<Exception> onError)
     {
-        var intProperty = shutterStateProperty();
-
-        PropertyACS.GetIntAsync(intProperty, onReceived, onError, PropertyACS.IdentityAdapter<int>);
-
-        return;
+        PropertyACS.GetIntAsync(ShutterStateProperty(), onReceived, onError, PropertyACS.IdentityAdapter<int>);
     }
 
     internal int GetNucInterval()
     {
-        var intProperty = nucIntervalSecondsProperty();
-
-        return PropertyACS.GetIntSync(intProperty);
+        return PropertyACS.GetIntSync(NucIntervalSecondsProperty());
     }
 
     internal void GetNucInterval(Action<int> onReceived, Action<Exception> onError)
     {
-        var intProperty = nucIntervalSecondsProperty();
-
-        PropertyACS.GetIntAsync(intProperty, onReceived, onError, PropertyACS.IdentityAdapter<int>);
-
-        return;
+        PropertyACS.GetIntAsync(NucIntervalSecondsProperty(), onReceived, onError, PropertyACS.IdentityAdapter<int>);
     }
 
     /// <summary>
@@ -96,44 +78,37 @@ internal class CalibrationACS
     /// </summary>
     internal void SetNucInterval(int newInterval)
     {
-        var intProperty = nucIntervalSecondsProperty();
-
-        PropertyACS.SetIntSync(intProperty, newInterval);
-
-        return;
+        PropertyACS.SetIntSync(NucIntervalSecondsProperty(), newInterval);
     }
 
     internal void SetNucInterval(int newInterval, Action onCompletion, Action<Exception> onError)
     {
-        var intProperty = nucIntervalSecondsProperty();
-        PropertyACS.SetIntAsync(intProperty, newInterval, onCompletion, onError);
-
-        return;
+        PropertyACS.SetIntAsync(NucIntervalSecondsProperty(), newInterval, onCompletion, onError);
     }
 
     /// <summary>
     /// Each property accessor checks the native status right after the lookup, so a failed lookup
     /// throws before a bad handle reaches the property calls.
     /// </summary>
-    nint nucStateProperty()
+    nint NucStateProperty()
     {
-        nint nativeProperty = CalibrationImport.ACS_Remote_Calibration_nucState(nativeReference);
+        nint nativeProperty = CalibrationImport.ACS_Remote_Calibration_nucState(nativeRemoteControl);
         ErrorException.CheckExceptionStatus();
 
         return nativeProperty;
     }
 
-    nint shutterStateProperty()
+    nint ShutterStateProperty()
     {
-        nint nativeProperty = CalibrationImport.ACS_Remote_Calibration_shutterState(nativeReference);
+        nint nativeProperty = CalibrationImport.ACS_Remote_Calibration_shutterState(nativeRemoteControl);
         ErrorException.CheckExceptionStatus();
 
         return nativeProperty;
     }
 
-    nint nucIntervalSecondsProperty()
+    nint NucIntervalSecondsProperty()
     {
-        nint nativeProperty = CalibrationImport.ACS_Remote_Calibration_nucIntervalSeconds(nativeReference);
+        nint nativeProperty = CalibrationImport.ACS_Remote_Calibration_nucIntervalSeconds(nativeRemoteControl);
         ErrorException.CheckExceptionStatus();
 
         return nativeProperty;

@@ -51,8 +51,6 @@ internal class CameraACS : DisposableObject
     {
         CameraImport.ACS_Camera_disconnect(nativeCamera);
         ErrorException.CheckExceptionStatus();
-
-        return;
     }
 
     internal bool IsConnected()
@@ -133,13 +131,13 @@ internal class CameraACS : DisposableObject
 
     // Native code keeps the disconnect callback for as long as the connection lasts, so it is built
     // once and stays referenced here.
-    private static readonly CameraImport.ACS_OnDisconnected? OnDisconnectedAction = GetOnDisconnected();
+    private static readonly CameraImport.ACS_OnDisconnected OnDisconnectedAction = GetOnDisconnected();
 
     /// <summary>
     /// The event is static, so every CameraACS instance raises the same event, and the sender is
     /// always null.
     /// </summary>
-    private static CameraImport.ACS_OnDisconnected? GetOnDisconnected()
+    private static CameraImport.ACS_OnDisconnected GetOnDisconnected()
     {
         return (ACS_Error err, IntPtr _) =>
         {

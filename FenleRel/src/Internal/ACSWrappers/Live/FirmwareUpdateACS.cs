@@ -18,18 +18,12 @@ internal class FirmwareUpdateACS
 
     internal int GetUpdateStatus()
     {
-        var intProperty = UpdateStatusProperty();
-
-        return PropertyACS.GetIntSync(intProperty);
+        return PropertyACS.GetIntSync(UpdateStatusProperty());
     }
 
     internal void GetUpdateStatus(Action<int> onReceived, Action<Exception> onError)
     {
-        var intProperty = UpdateStatusProperty();
-
-        PropertyACS.GetIntAsync(intProperty, onReceived, onError, PropertyACS.IdentityAdapter<int>);
-
-        return;
+        PropertyACS.GetIntAsync(UpdateStatusProperty(), onReceived, onError, PropertyACS.IdentityAdapter<int>);
     }
 
     internal void UpdateFirmwareAsync(List<string> paths, Action onCompletion, Action<Exception> onError)
@@ -39,8 +33,6 @@ internal class FirmwareUpdateACS
         var call = new PendingCall();
         FirmwareUpdateImport.ACS_Remote_FirmwareUpdate_updateFirmware_execute(nativeRemote, paths.ToArray(), (UIntPtr)paths.Count, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
-
-        return;
     }
 
     internal ErrorACS UpdateFirmware(
@@ -60,8 +52,6 @@ internal class FirmwareUpdateACS
         var call = new PendingCall();
         FirmwareUpdateImport.ACS_Remote_FirmwareUpdate_cancelUpdate_execute(nativeRemote, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
-
-        return;
     }
 
     /// <summary>
@@ -85,8 +75,6 @@ internal class FirmwareUpdateACS
         var call = new PendingCall();
         FirmwareUpdateImport.ACS_Remote_FirmwareUpdate_rebootDeviceIntoMode_execute(nativeRemote, (int)mode, call.Keep(PropertyACS.wrapOnCompletion(call.Answer(onCompletion))), call.Keep(PropertyACS.wrapOnError(call.Answer(onError))), PropertyACS.NoContext);
         ErrorException.CheckExceptionStatus();
-
-        return;
     }
 
     internal ACS_Error RebootDeviceIntoMode(

@@ -92,7 +92,7 @@ internal class FocusACS
         return distance;
     }
 
-    internal unsafe void GetDistance(Action<double> onReceived, Action<Exception> onError)
+    internal void GetDistance(Action<double> onReceived, Action<Exception> onError)
     {
         var doubleProperty = DistanceProperty();
 
@@ -118,13 +118,11 @@ internal class FocusACS
         ErrorException.CheckExceptionStatus();
     }
 
-    internal unsafe void SubscribeDistance(Action<double> onReceived)
+    internal void SubscribeDistance(Action<double> onReceived)
     {
         var doubleProperty = DistanceProperty();
 
         PropertyACS.SubscribeDouble(doubleProperty, onReceived);
-
-        return;
     }
 
     internal void UnsubscribeDistance() => PropertyACS.UnsubscribeDouble(DistanceProperty());
@@ -141,7 +139,7 @@ internal class FocusACS
         return (FocusCalculationMethod)method;
     }
 
-    internal unsafe void GetCalculationMethod(Action<FocusCalculationMethod> onReceived, Action<Exception> onError)
+    internal void GetCalculationMethod(Action<FocusCalculationMethod> onReceived, Action<Exception> onError)
     {
         var intProperty = CalculationMethodProperty();
 
@@ -181,7 +179,7 @@ internal class FocusACS
         return position;
     }
 
-    internal unsafe void GetPosition(Action<int> onReceived, Action<Exception> onError)
+    internal void GetPosition(Action<int> onReceived, Action<Exception> onError)
     {
         var intProperty = PositionProperty();
 
@@ -207,13 +205,11 @@ internal class FocusACS
         ErrorException.CheckExceptionStatus();
     }
 
-    internal unsafe void SubscribePosition(Action<int> onReceived)
+    internal void SubscribePosition(Action<int> onReceived)
     {
         var intProperty = PositionProperty();
 
         PropertyACS.SubscribeInt(intProperty, onReceived);
-
-        return;
     }
 
     internal void UnsubscribePosition() => PropertyACS.UnsubscribeInt(PositionProperty());
