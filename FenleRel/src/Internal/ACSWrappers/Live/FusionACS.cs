@@ -73,12 +73,12 @@ internal class FusionACS
     // FusionAlwaysOn
     internal bool GetFusionAlwaysOn()
     {
-        return PropertyACS.GetBoolSync(fusionAlwaysOnProperty());
+        return PropertyACS.GetBoolSync(FusionAlwaysOnProperty());
     }
 
     internal void GetFusionAlwaysOn(Action<bool> onReceived, Action<Exception> onError)
     {
-        PropertyACS.GetBoolAsync(fusionAlwaysOnProperty(), onReceived, onError);
+        PropertyACS.GetBoolAsync(FusionAlwaysOnProperty(), onReceived, onError);
     }
 
     // ValidModes
@@ -244,7 +244,7 @@ internal class FusionACS
         return nativeProperty;
     }
 
-    nint fusionAlwaysOnProperty()
+    nint FusionAlwaysOnProperty()
     {
         nint nativeProperty = FusionImport.ACS_Remote_Fusion_fusionAlwaysOn(nativeRemote);
         ErrorException.CheckExceptionStatus();

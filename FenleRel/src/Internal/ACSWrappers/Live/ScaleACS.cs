@@ -27,7 +27,7 @@ internal class ScaleACS
 
     internal bool GetAutoAdjust()
     {
-        return PropertyACS.GetBoolSync(autoAdjustProperty());
+        return PropertyACS.GetBoolSync(AutoAdjustProperty());
     }
 
     /// <summary>
@@ -36,17 +36,17 @@ internal class ScaleACS
     /// </summary>
     internal void GetAutoAdjust(Action<bool> onReceived, Action<Exception> onError)
     {
-        PropertyACS.GetBoolAsync(autoAdjustProperty(), onReceived, onError);
+        PropertyACS.GetBoolAsync(AutoAdjustProperty(), onReceived, onError);
     }
 
     internal void SetAutoAdjust(bool newValue)
     {
-        PropertyACS.SetBoolSync(autoAdjustProperty(), newValue);
+        PropertyACS.SetBoolSync(AutoAdjustProperty(), newValue);
     }
 
     internal void SetAutoAdjust(bool newValue, Action onCompletion, Action<Exception> onError)
     {
-        PropertyACS.SetBoolAsync(autoAdjustProperty(), newValue, onCompletion, onError);
+        PropertyACS.SetBoolAsync(AutoAdjustProperty(), newValue, onCompletion, onError);
     }
 
     /// <summary>
@@ -55,42 +55,42 @@ internal class ScaleACS
     /// </summary>
     internal ThermalValue GetScaleMin()
     {
-        return PropertyACS.GetThermalValueSync(scaleMinProperty());
+        return PropertyACS.GetThermalValueSync(ScaleMinProperty());
     }
 
     internal void GetScaleMin(Action<ThermalValue> onReceived, Action<Exception> onError)
     {
-        PropertyACS.GetThermalValueAsync(scaleMinProperty(), onReceived, onError);
+        PropertyACS.GetThermalValueAsync(ScaleMinProperty(), onReceived, onError);
     }
 
     internal void SetScaleMin(ThermalValue newValue)
     {
-        PropertyACS.SetThermalValueSync(scaleMinProperty(), newValue);
+        PropertyACS.SetThermalValueSync(ScaleMinProperty(), newValue);
     }
 
     internal void SetScaleMin(ThermalValue newValue, Action onCompletion, Action<Exception> onError)
     {
-        PropertyACS.SetThermalValueAsync(scaleMinProperty(), newValue, onCompletion, onError);
+        PropertyACS.SetThermalValueAsync(ScaleMinProperty(), newValue, onCompletion, onError);
     }
 
     internal ThermalValue GetScaleMax()
     {
-        return PropertyACS.GetThermalValueSync(scaleMaxProperty());
+        return PropertyACS.GetThermalValueSync(ScaleMaxProperty());
     }
 
     internal void GetScaleMax(Action<ThermalValue> onReceived, Action<Exception> onError)
     {
-        PropertyACS.GetThermalValueAsync(scaleMaxProperty(), onReceived, onError);
+        PropertyACS.GetThermalValueAsync(ScaleMaxProperty(), onReceived, onError);
     }
 
     internal void SetScaleMax(ThermalValue newValue)
     {
-        PropertyACS.SetThermalValueSync(scaleMaxProperty(), newValue);
+        PropertyACS.SetThermalValueSync(ScaleMaxProperty(), newValue);
     }
 
     internal void SetScaleMax(ThermalValue newValue, Action onCompletion, Action<Exception> onError)
     {
-        PropertyACS.SetThermalValueAsync(scaleMaxProperty(), newValue, onCompletion, onError);
+        PropertyACS.SetThermalValueAsync(ScaleMaxProperty(), newValue, onCompletion, onError);
     }
 
     /// <summary>
@@ -98,49 +98,49 @@ internal class ScaleACS
     /// </summary>
     internal TemperatureRange GetTemperatureRange()
     {
-        return PropertyACS.GetTemperatureRangeSync(rangeProperty());
+        return PropertyACS.GetTemperatureRangeSync(RangeProperty());
     }
 
     internal void GetTemperatureRange(Action<TemperatureRange> onReceived, Action<Exception> onError)
     {
-        PropertyACS.GetTemperatureRangeAsync(rangeProperty(), onReceived, onError);
+        PropertyACS.GetTemperatureRangeAsync(RangeProperty(), onReceived, onError);
     }
 
     internal void SetTemperatureRange(TemperatureRange newValue)
     {
-        PropertyACS.SetTemperatureRangeSync(rangeProperty(), newValue);
+        PropertyACS.SetTemperatureRangeSync(RangeProperty(), newValue);
     }
 
     internal void SetTemperatureRange(TemperatureRange newValue, Action onCompletion, Action<Exception> onError)
     {
-        PropertyACS.SetTemperatureRangeAsync(rangeProperty(), newValue, onCompletion, onError);
+        PropertyACS.SetTemperatureRangeAsync(RangeProperty(), newValue, onCompletion, onError);
     }
 
     internal bool GetScaleActive()
     {
-        return PropertyACS.GetBoolSync(scaleActiveProperty());
+        return PropertyACS.GetBoolSync(ScaleActiveProperty());
     }
 
     internal void GetScaleActive(Action<bool> onReceived, Action<Exception> onError)
     {
-        PropertyACS.GetBoolAsync(scaleActiveProperty(), onReceived, onError);
+        PropertyACS.GetBoolAsync(ScaleActiveProperty(), onReceived, onError);
     }
 
     internal void SetScaleActive(bool newValue)
     {
-        PropertyACS.SetBoolSync(scaleActiveProperty(), newValue);
+        PropertyACS.SetBoolSync(ScaleActiveProperty(), newValue);
     }
 
     internal void SetScaleActive(bool newValue, Action onCompletion, Action<Exception> onError)
     {
-        PropertyACS.SetBoolAsync(scaleActiveProperty(), newValue, onCompletion, onError);
+        PropertyACS.SetBoolAsync(ScaleActiveProperty(), newValue, onCompletion, onError);
     }
 
     /// <summary>
     /// Each property accessor checks for a native error straight after the lookup, so a bad remote
     /// handle throws here before any get or set is attempted.
     /// </summary>
-    private IntPtr autoAdjustProperty()
+    private IntPtr AutoAdjustProperty()
     {
         IntPtr property = ScaleImport.ACS_Remote_Scale_autoAdjust(nativeRemote);
         ErrorException.CheckExceptionStatus();
@@ -148,7 +148,7 @@ internal class ScaleACS
         return property;
     }
 
-    private IntPtr scaleMinProperty()
+    private IntPtr ScaleMinProperty()
     {
         IntPtr property = ScaleImport.ACS_Remote_Scale_min(nativeRemote);
         ErrorException.CheckExceptionStatus();
@@ -156,7 +156,7 @@ internal class ScaleACS
         return property;
     }
 
-    private IntPtr scaleMaxProperty()
+    private IntPtr ScaleMaxProperty()
     {
         IntPtr property = ScaleImport.ACS_Remote_Scale_max(nativeRemote);
         ErrorException.CheckExceptionStatus();
@@ -164,7 +164,7 @@ internal class ScaleACS
         return property;
     }
 
-    private IntPtr rangeProperty()
+    private IntPtr RangeProperty()
     {
         IntPtr property = ScaleImport.ACS_Remote_Scale_range(nativeRemote);
         ErrorException.CheckExceptionStatus();
@@ -172,7 +172,7 @@ internal class ScaleACS
         return property;
     }
 
-    private IntPtr scaleActiveProperty()
+    private IntPtr ScaleActiveProperty()
     {
         IntPtr property = ScaleImport.ACS_Remote_Scale_active(nativeRemote);
         ErrorException.CheckExceptionStatus();
