@@ -23,7 +23,7 @@ namespace FenleRel.Internal.ACSWrappers
         /// context argument. Per-call state therefore lives in the captured closures, never in the
         /// native context pointer.
         /// </summary>
-        internal static readonly IntPtr NoContext = IntPtr.Zero; //<Pour simuler NO_CONTEXT
+        internal static readonly IntPtr NoContext = IntPtr.Zero;
         internal static readonly StreamImport.ACS_CallbackContext EmptyContext = new StreamImport.ACS_CallbackContext { context = IntPtr.Zero };
         /// <summary>
         /// Used wherever a wrapper or list reader needs an adapter but the native value already has
@@ -40,13 +40,13 @@ namespace FenleRel.Internal.ACSWrappers
         /// before the optional free, so the returned string stays valid after the native buffer is
         /// released. Pass true only when the caller owns the native string.
         /// </summary>
-        public static string GetString(IntPtr acss, bool ownsACSString)
+        public static string GetString(IntPtr nativeString, bool ownsACSString)
         {
             // This conversion must stay ahead of ACS_String_free; reading after the free would
             // touch released memory.
-            var result = CStringMarshaler.ToString(CommonImport.ACS_String_get(acss));
+            var result = CStringMarshaler.ToString(CommonImport.ACS_String_get(nativeString));
             if (ownsACSString)
-                CommonImport.ACS_String_free(acss);
+                CommonImport.ACS_String_free(nativeString);
 
             return result;
         }
@@ -726,8 +726,8 @@ namespace FenleRel.Internal.ACSWrappers
         {
             // The native string is borrowed for the duration of the callback. It is copied with
             // ownsACSString false, then adapted, then delivered, and it is never freed here.
-            return (acss, _) =>
-                onReceived.Invoke(adapter.Invoke(GetString(acss, ownsACSString: false)));
+            return (nativeString, _) =>
+                onReceived.Invoke(adapter.Invoke(GetString(nativeString, ownsACSString: false)));
         }
 
         //
@@ -763,7 +763,7 @@ namespace FenleRel.Internal.ACSWrappers
         /// it.
         /// </summary>
         private static ACS_Property_Legacy_FireCameraTemperatureRange_OnReceived wrapOnReceived(Action<FireCameraTemperatureRange> onReceived) =>
-            (fcr, _) => { onReceived(fcr); };
+            (range, _) => { onReceived(range); };
 
         //
         // Property<RemoteMeasurementSpot>
@@ -778,16 +778,16 @@ namespace FenleRel.Internal.ACSWrappers
         //
         
         internal static ACS_Property_Legacy_ListFireCameraTriggerBehaviour_OnReceived wrapOnReceived(Action<List<global::FenleRel.Live.FireCamera.FireCamera.TriggerBehaviour>> onReceived) =>
-            (v, _) =>
+            (list, _) =>
             {
                 // Each uint32 item is cast straight to the enum. A value with no named member
                 // passes through as that number; it is not rejected.
-                List<global::FenleRel.Live.FireCamera.FireCamera.TriggerBehaviour> val = GetList(v,
+                List<global::FenleRel.Live.FireCamera.FireCamera.TriggerBehaviour> items = GetList(list,
                     FireCameraControlImport.ACS_Legacy_ListFireCameraTriggerBehaviour_getSize,
                     FireCameraControlImport.ACS_Legacy_ListFireCameraTriggerBehaviour_getItem,
                     item => (global::FenleRel.Live.FireCamera.FireCamera.TriggerBehaviour)item
                 );
-                onReceived.Invoke(val);
+                onReceived.Invoke(items);
             };
 
         //
@@ -795,14 +795,14 @@ namespace FenleRel.Internal.ACSWrappers
         //
         
         internal static ACS_Property_Legacy_ListFireCameraMode_OnReceived wrapOnReceived(Action<List<global::FenleRel.Live.FireCamera.FireCamera.Mode>> onReceived) =>
-            (v, _) =>
+            (list, _) =>
             {
-                List<global::FenleRel.Live.FireCamera.FireCamera.Mode> val = GetList(v,
+                List<global::FenleRel.Live.FireCamera.FireCamera.Mode> items = GetList(list,
                     FireCameraControlImport.ACS_Legacy_ListFireCameraMode_getSize,
                     FireCameraControlImport.ACS_Legacy_ListFireCameraMode_getItem,
                     item => (global::FenleRel.Live.FireCamera.FireCamera.Mode)item
                 );
-                onReceived.Invoke(val);
+                onReceived.Invoke(items);
             };
 
         //
@@ -810,15 +810,15 @@ namespace FenleRel.Internal.ACSWrappers
         //
         
         internal static ACS_Property_Legacy_ListFireCameraTemperatureRange_OnReceived wrapOnReceived(Action<List<FireCameraTemperatureRange>> onReceived) =>
-            (v, _) =>
+            (list, _) =>
             {
                 // No adapter is given, so the identity overload returns each native item
                 // unchanged.
-                List<FireCameraTemperatureRange> val = GetList(v,
+                List<FireCameraTemperatureRange> items = GetList(list,
                     FireCameraControlImport.ACS_Legacy_ListFireCameraTemperatureRange_getSize,
                     FireCameraControlImport.ACS_Legacy_ListFireCameraTemperatureRange_getItem
                 );
-                onReceived.Invoke(val);
+                onReceived.Invoke(items);
             };
 
         //
@@ -862,7 +862,7 @@ namespace FenleRel.Internal.ACSWrappers
         //
 
         internal static ACS_Property_Int_OnReceived wrapOnReceived<T>(Action<T> onReceived, Func<int, T> adapter) =>
-            (k, _) => { onReceived(adapter(k)); };
+            (value, _) => { onReceived(adapter(value)); };
         
         //
         // Completion
