@@ -84,7 +84,7 @@ Identity *ACS_Identity_fromIpAddress(const char *ip)
 {
     unsigned char address[16];
     if (!ip || inet_pton(AF_INET, ip, address) != 1) {
-        acs_fail(3 /* InvalidIdentity */, "not an IPv4 address: %s", ip ? ip : "(null)");
+        acs_fail(ERR_INVALID_IDENTITY, "not an IPv4 address: %s", ip ? ip : "(null)");
         return NULL;
     }
     acs_ok();
@@ -152,7 +152,7 @@ void ACS_Discovery_scan(Discovery *d, uint32_t interfaces, void (*found)(Discove
     }
     if (interfaces & ~(uint32_t)(IFACE_USB | IFACE_NETWORK | IFACE_EMULATOR))
         error(interfaces & ~(uint32_t)(IFACE_USB | IFACE_NETWORK | IFACE_EMULATOR),
-              acs_error(13 /* InterfaceNotSupported */, "interface not supported"), context);
+              acs_error(ERR_INTERFACE_NOT_SUPPORTED, "interface not supported"), context);
     d->scanning = false;
     acs_ok();
 }
@@ -204,11 +204,11 @@ ACS_Error ACS_Camera_connect(Camera *c, Identity *id, void *security, OnDisconne
     (void)security, (void)parameters;
     if (!handle_ok(c, "Camera") || !handle_ok(id, "Identity")) return acs_last();
     if (!reaches_camera(id)) {
-        acs_fail(1 /* ConnectionTimeOut */, "no camera answers at %s", id->iface == IFACE_NETWORK ? id->ip : id->deviceId);
+        acs_fail(ERR_CONNECTION_TIMEOUT, "no camera answers at %s", id->iface == IFACE_NETWORK ? id->ip : id->deviceId);
         return acs_last();
     }
     if (client && client != c) {
-        acs_fail(35 /* ConnectionRefused */, "the camera is connected to another client");
+        acs_fail(ERR_CONNECTION_REFUSED, "the camera is connected to another client");
         return acs_last();
     }
     c->connected = true;
@@ -247,7 +247,7 @@ AuthenticationResponse ACS_Camera_authenticate(Camera *c, Identity *id, const ch
     (void)certificatePath, (void)baseName, (void)commonName, (void)timeoutMs;
     if (!handle_ok(c, "Camera") || !handle_ok(id, "Identity")) return (AuthenticationResponse){ 0 };
     if (!reaches_camera(id)) {
-        acs_fail(1 /* ConnectionTimeOut */, "no camera answers at %s", id->iface == IFACE_NETWORK ? id->ip : id->deviceId);
+        acs_fail(ERR_CONNECTION_TIMEOUT, "no camera answers at %s", id->iface == IFACE_NETWORK ? id->ip : id->deviceId);
         return (AuthenticationResponse){ 0 };
     }
     acs_ok();

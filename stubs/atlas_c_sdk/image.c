@@ -393,7 +393,7 @@ void ACS_ImageColorizer_free(ImageColorizer *ic)
 static bool scale_range(Colorizer *c, double *min, double *max)
 {
     if (!handle_ok(c, "Colorizer") || !handle_ok(c->image, "ThermalImage")) return false;
-    if (!c->image->width) { acs_fail(11 /* CouldNotRender */, "the image has no pixels"); return false; }
+    if (!c->image->width) { acs_fail(ERR_COULD_NOT_RENDER, "the image has no pixels"); return false; }
     if (c->autoScale) pixel_range(c->image, min, max);
     else *min = c->image->scale->min, *max = c->image->scale->max;
     return true;

@@ -48,7 +48,7 @@ SequencePlayer *ACS_ThermalSequencePlayer_alloc(const char *path)
     free(data);
     if (!p->count) {
         player_release(p);
-        acs_fail(29 /* ImageWithoutFrames */, "%s holds no frames", path);
+        acs_fail(ERR_IMAGE_WITHOUT_FRAMES, "%s holds no frames", path);
         return NULL;
     }
     acs_ok();

@@ -126,7 +126,7 @@ void ACS_ThermalStreamer_withThermalImage(Streamer *s, void (*func)(ThermalImage
 {
     if (!handle_ok(s, "Streamer")) return;
     if (s->stream->streaming && device()->connected) receive_frame(s->stream);
-    if (!s->stream->frames) { acs_fail(29 /* ImageWithoutFrames */, "no frame yet: the stream is not started"); return; }
+    if (!s->stream->frames) { acs_fail(ERR_IMAGE_WITHOUT_FRAMES, "no frame yet: the stream is not started"); return; }
     acs_ok();
     func(s->stream->image, context);
     acs_ok();
