@@ -66,7 +66,7 @@ namespace FenleRel.Live
         ///  Gets the time in seconds between shutter NUC calibrations.
         /// </summary>
         /// <returns>
-        ///  NUC calbration beat time in seconds
+        ///  NUC calibration beat time in seconds
         /// </returns>
         public int GetNucInterval()
         {
@@ -77,7 +77,7 @@ namespace FenleRel.Live
         ///  Gets the time in seconds between shutter NUC calibrations.
         /// </summary>
         /// <returns>
-        ///  NUC calbration beat time in seconds
+        ///  NUC calibration beat time in seconds
         /// </returns>
         public Task<int> GetNucIntervalAsync()
         {

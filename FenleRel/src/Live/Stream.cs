@@ -16,9 +16,9 @@ public class Stream : IStream
 
     internal Stream(StreamACS stream)
     {
+        this.StreamACS = stream;
         StreamACS.ImageReceived += OnImageReceived;
         StreamACS.ImageError += OnImageError;
-        this.StreamACS = stream;
     }
 
     public void Start()

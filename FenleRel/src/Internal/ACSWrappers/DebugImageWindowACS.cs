@@ -13,7 +13,7 @@ namespace FenleRel.Internal.ACSWrappers
         private readonly nint nativeWindow;
 
         /// <summary>
-        /// Konstructor using the title of the window as string
+        /// Constructor using the title of the window as string
         /// </summary>
         /// <param name="windowTitle">title of the window</param>
         public DebugImageWindowACS(string windowTitle)

@@ -15,7 +15,7 @@ namespace FenleRel.Internal.ACSWrappers
         private readonly nint nativeDiscovery;
 
         /// <summary>
-        /// Default Konstructor Creates Discovery object to perform camera discovery with cameras over network and USB ports.
+        /// Default constructor: creates Discovery object to perform camera discovery with cameras over network and USB ports.
         /// </summary>
         internal DiscoveryACS()
         {
@@ -44,7 +44,7 @@ namespace FenleRel.Internal.ACSWrappers
 
         /// <summary>
         /// <c>Scan</c> Scans through all discoverable cameras.
-        /// Starts a scan wich will find all discoverbale cameras and trigger the attached events
+        /// Starts a scan which will find all discoverable cameras and trigger the attached events
         /// </summary>
         /// <param name="interfaces"> interfaces to scan for discoverable cameras</param>
         internal void Scan( CommunicationInterface interfaces)

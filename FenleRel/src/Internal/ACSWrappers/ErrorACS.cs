@@ -18,7 +18,7 @@ namespace FenleRel.Internal.ACSWrappers
         private readonly ACS_Error nativeError;
 
         /// <summary>
-        /// Konstructor which takes a ACS_Error object. This ACS_Error is expected to be created using a call to a <c>dllimport</c> function 
+        /// Constructor which takes a ACS_Error object. This ACS_Error is expected to be created using a call to a <c>dllimport</c> function 
         /// </summary>
         /// <param name="error">the ACS_Error.</param>
         internal ErrorACS( ACS_Error error )

@@ -20,7 +20,7 @@ namespace FenleRel.Internal.ACSWrappers
         private readonly nint nativeExporter;
 
         /// <summary>
-        /// Constructor which takes a pointer to an aleready initialized <see cref="ACS_Exporter"/>.
+        /// Constructor which takes a pointer to an already initialized <see cref="ACS_Exporter"/>.
         /// </summary>
         internal ExporterACS(nint exporter)
         {

@@ -107,7 +107,7 @@ namespace FenleRel.Internal.ACSWrappers
         }
 
         /// <summary>
-        /// <c>FrameSync</c> Create a frame synchonization point, using either frame pacing or no pacing based on user's configuration.
+        /// <c>FrameSync</c> Create a frame synchronization point, using either frame pacing or no pacing based on user's configuration.
         /// The method is no-op when there is no target frame-rate (i.e. when it's zero).
         /// </summary>
         internal void FrameSync(FrameSynchronizationStrategy frameSynchronizationStrategy)

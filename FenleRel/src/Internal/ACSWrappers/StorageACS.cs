@@ -150,8 +150,6 @@ internal class StorageACS
         return isCombo;
     }
 
-    //** private **//
-
     private static StorageImport.ACS_StoredImage_OnReceived wrapOnReceived(Action<IStoredImage> onReceived)
     {
         // Each callback wraps the native image in a new owning wrapper, so the receiver is
